@@ -1,0 +1,18 @@
+using Wrapper;
+using BraviLor;
+using AdminAPI.CC.Common;
+using AltedexGrid;
+using CommonUtils;
+
+namespace AdminAPI {
+	namespace Fs {
+		/// <summary>
+		/// Node kinds in the storage tree.
+		/// </summary>
+		internal enum FsStorageNodeType
+		{
+			Storage,
+			Map
+		}
+	}
+}

@@ -1,0 +1,228 @@
+namespace AdminAPI.Misc.Scheduler
+{
+    partial class DbBackupSchedWeekly
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.gb = new System.Windows.Forms.GroupBox();
+            this.cbDay6 = new System.Windows.Forms.CheckBox();
+            this.cbDay5 = new System.Windows.Forms.CheckBox();
+            this.cbDay4 = new System.Windows.Forms.CheckBox();
+            this.cbDay3 = new System.Windows.Forms.CheckBox();
+            this.cbDay2 = new System.Windows.Forms.CheckBox();
+            this.cbDay1 = new System.Windows.Forms.CheckBox();
+            this.cbDay0 = new System.Windows.Forms.CheckBox();
+            this.lbWeeks = new System.Windows.Forms.Label();
+            this.lbEach = new System.Windows.Forms.Label();
+            this.numWeeks = new System.Windows.Forms.NumericUpDown();
+            this.gb.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numWeeks)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gb
+            // 
+            this.gb.Controls.Add(this.cbDay6);
+            this.gb.Controls.Add(this.cbDay5);
+            this.gb.Controls.Add(this.cbDay4);
+            this.gb.Controls.Add(this.cbDay3);
+            this.gb.Controls.Add(this.cbDay2);
+            this.gb.Controls.Add(this.cbDay1);
+            this.gb.Controls.Add(this.cbDay0);
+            this.gb.Controls.Add(this.lbWeeks);
+            this.gb.Controls.Add(this.lbEach);
+            this.gb.Controls.Add(this.numWeeks);
+            this.gb.Location = new System.Drawing.Point(4, 4);
+            this.gb.Margin = new System.Windows.Forms.Padding(4);
+            this.gb.Name = "gb";
+            this.gb.Padding = new System.Windows.Forms.Padding(4);
+            this.gb.Size = new System.Drawing.Size(508, 159);
+            this.gb.TabIndex = 0;
+            this.gb.TabStop = false;
+            this.gb.Tag = "SCHED_WEEKLY_SCHEDULE";
+            this.gb.Text = "Týdenní plánování";
+            // 
+            // cbDay6
+            // 
+            this.cbDay6.AutoSize = true;
+            this.cbDay6.Location = new System.Drawing.Point(393, 81);
+            this.cbDay6.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay6.Name = "cbDay6";
+            this.cbDay6.Size = new System.Drawing.Size(48, 21);
+            this.cbDay6.TabIndex = 9;
+            this.cbDay6.Text = "Ne";
+            this.cbDay6.UseVisualStyleBackColor = true;
+            this.cbDay6.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay5
+            // 
+            this.cbDay5.AutoSize = true;
+            this.cbDay5.Location = new System.Drawing.Point(393, 58);
+            this.cbDay5.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay5.Name = "cbDay5";
+            this.cbDay5.Size = new System.Drawing.Size(47, 21);
+            this.cbDay5.TabIndex = 8;
+            this.cbDay5.Text = "So";
+            this.cbDay5.UseVisualStyleBackColor = true;
+            this.cbDay5.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay4
+            // 
+            this.cbDay4.AutoSize = true;
+            this.cbDay4.Location = new System.Drawing.Point(393, 34);
+            this.cbDay4.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay4.Name = "cbDay4";
+            this.cbDay4.Size = new System.Drawing.Size(47, 21);
+            this.cbDay4.TabIndex = 7;
+            this.cbDay4.Text = "Pá";
+            this.cbDay4.UseVisualStyleBackColor = true;
+            this.cbDay4.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay3
+            // 
+            this.cbDay3.AutoSize = true;
+            this.cbDay3.Location = new System.Drawing.Point(264, 105);
+            this.cbDay3.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay3.Name = "cbDay3";
+            this.cbDay3.Size = new System.Drawing.Size(43, 21);
+            this.cbDay3.TabIndex = 6;
+            this.cbDay3.Text = "Čt";
+            this.cbDay3.UseVisualStyleBackColor = true;
+            this.cbDay3.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay2
+            // 
+            this.cbDay2.AutoSize = true;
+            this.cbDay2.Location = new System.Drawing.Point(264, 81);
+            this.cbDay2.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay2.Name = "cbDay2";
+            this.cbDay2.Size = new System.Drawing.Size(43, 21);
+            this.cbDay2.TabIndex = 5;
+            this.cbDay2.Text = "St";
+            this.cbDay2.UseVisualStyleBackColor = true;
+            this.cbDay2.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay1
+            // 
+            this.cbDay1.AutoSize = true;
+            this.cbDay1.Location = new System.Drawing.Point(264, 58);
+            this.cbDay1.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay1.Name = "cbDay1";
+            this.cbDay1.Size = new System.Drawing.Size(44, 21);
+            this.cbDay1.TabIndex = 4;
+            this.cbDay1.Text = "Út";
+            this.cbDay1.UseVisualStyleBackColor = true;
+            this.cbDay1.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // cbDay0
+            // 
+            this.cbDay0.AutoSize = true;
+            this.cbDay0.Location = new System.Drawing.Point(264, 34);
+            this.cbDay0.Margin = new System.Windows.Forms.Padding(4);
+            this.cbDay0.Name = "cbDay0";
+            this.cbDay0.Size = new System.Drawing.Size(47, 21);
+            this.cbDay0.TabIndex = 3;
+            this.cbDay0.Text = "Po";
+            this.cbDay0.UseVisualStyleBackColor = true;
+            this.cbDay0.CheckedChanged += new System.EventHandler(this.cbDay_CheckedChanged);
+            // 
+            // lbWeeks
+            // 
+            this.lbWeeks.AutoSize = true;
+            this.lbWeeks.Location = new System.Drawing.Point(181, 36);
+            this.lbWeeks.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.lbWeeks.Name = "lbWeeks";
+            this.lbWeeks.Size = new System.Drawing.Size(58, 17);
+            this.lbWeeks.TabIndex = 2;
+            this.lbWeeks.Tag = "SCHED_WEEKLY_IN";
+            this.lbWeeks.Text = "týden v:";
+            this.lbWeeks.EnabledChanged += new System.EventHandler(this.lbWeeks_EnabledChanged);
+            // 
+            // lbEach
+            // 
+            this.lbEach.AutoSize = true;
+            this.lbEach.Location = new System.Drawing.Point(11, 36);
+            this.lbEach.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.lbEach.Name = "lbEach";
+            this.lbEach.Size = new System.Drawing.Size(47, 17);
+            this.lbEach.TabIndex = 0;
+            this.lbEach.Tag = "SCHED_WEEKLY_EACH";
+            this.lbEach.Text = "Každý";
+            // 
+            // numWeeks
+            // 
+            this.numWeeks.Location = new System.Drawing.Point(83, 33);
+            this.numWeeks.Margin = new System.Windows.Forms.Padding(4);
+            this.numWeeks.Maximum = new decimal(new int[] {
+            53,
+            0,
+            0,
+            0});
+            this.numWeeks.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.numWeeks.Name = "numWeeks";
+            this.numWeeks.Size = new System.Drawing.Size(91, 22);
+            this.numWeeks.TabIndex = 1;
+            this.numWeeks.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            // 
+            // DbBackupSchedWeekly
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = false;
+            this.Controls.Add(this.gb);
+            this.Margin = new System.Windows.Forms.Padding(5);
+            this.Name = "DbBackupSchedWeekly";
+            this.Size = new System.Drawing.Size(516, 167);
+            this.gb.ResumeLayout(false);
+            this.gb.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numWeeks)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.GroupBox gb;
+        private System.Windows.Forms.NumericUpDown numWeeks;
+        private System.Windows.Forms.Label lbWeeks;
+        private System.Windows.Forms.Label lbEach;
+        private System.Windows.Forms.CheckBox cbDay6;
+        private System.Windows.Forms.CheckBox cbDay5;
+        private System.Windows.Forms.CheckBox cbDay4;
+        private System.Windows.Forms.CheckBox cbDay3;
+        private System.Windows.Forms.CheckBox cbDay2;
+        private System.Windows.Forms.CheckBox cbDay1;
+        private System.Windows.Forms.CheckBox cbDay0;
+    }
+}

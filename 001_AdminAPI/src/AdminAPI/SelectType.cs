@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+using Wrapper;
+using AltedexGrid;
+using CommonUtils;
+
+namespace AdminAPI {
+	namespace CC {
+		namespace Summary {
+			/// <summary>
+			/// What is selected in the summary tree.
+			/// </summary>
+			public enum SelectType {Group, SubGroup, User, Station}
+						public enum SummaryType {
+				None,
+				Group,
+				User,
+				Station
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+using Ns;
+
+namespace Wrapper
+{
+    /// <summary>
+    /// One change event of a table page, with its raw byte blocks.
+    /// </summary>
+    public class DbSyncNotifyRecord
+    {
+        public EDbEvent m_Event;
+        public int m_Table;
+        public int m_PageNr;
+        public List<byte[]> m_Bytes;
+        public bool m_HasTc;
+    }
+
+    public class DbSyncNotify
+    {
+        public int m_LogNr;
+        public List<DbSyncNotifyRecord> m_Records;
+    }
+
+}//Wrapper

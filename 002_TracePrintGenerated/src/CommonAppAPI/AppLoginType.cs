@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using CommonUtils.CommonException;
+using CommonUtils.Ini;
+using CommonUtils.Security;
+using CommonUtils.Serialization;
+using CommonUtils.IOUtils;
+using CommonUtils;
+
+namespace CommonAppAPI
+{
+    /// <summary>
+    /// Values are fixed at 0 and 1 so stored settings keep their meaning when members are added.
+    /// </summary>
+    public enum AppLoginType
+    {
+        Advance = 0,
+        Custom = 1
+    };
+}

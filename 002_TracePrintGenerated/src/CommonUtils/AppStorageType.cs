@@ -1,0 +1,23 @@
+using System.ComponentModel.Design;
+using System.Text;
+using System.Windows.Forms;
+using System.Security.Permissions;
+using CommonUtils.Controls;
+using CommonUtils.Controls.Docking;
+using Encoding = System.Text.Encoding;
+
+namespace CommonUtils
+{
+    /// <summary>
+    /// Stored settings may keep the ordinal value, so add new members at the end.
+    /// </summary>
+    public enum AppStorageType
+    {
+        AllUsers,
+        AllUsersVersion,
+        CurrentUser,
+        CurrentUserVersion,
+        ExeDir,
+        WorkingDir
+    }
+}

@@ -1,0 +1,11 @@
+namespace TracePrintGenerated
+{
+    /// <summary>
+    /// No messages are defined. The placeholder only occupies 0.
+    /// </summary>
+    public enum KER_MESS_ENUM_AVRTC35IMNG
+    {
+        KER_MESS_ENUM_AVRTC35IMNG_EMPTY = 0,
+        MAX = 1,
+    }
+}

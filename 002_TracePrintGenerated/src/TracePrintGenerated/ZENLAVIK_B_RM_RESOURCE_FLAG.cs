@@ -1,0 +1,12 @@
+namespace TracePrintGenerated {
+    using System;
+
+
+     /// <summary>
+     /// This flags type has one bit, so zero means not SPARE.
+     /// </summary>
+     [Flags()]
+      public enum ZENLAVIK_B_RM_RESOURCE_FLAG {
+        SPARE = 1,
+    }
+}
