@@ -87,6 +87,13 @@ namespace AdminAPI
     public int m_Mode;
     
     /// <summary>
+    /// A group entry: it has no page of its own.
+    /// </summary>
+    public AdminTreeDef( int level, string text ) : this( level, text, null )
+    {
+    }
+
+    /// <summary>
     /// Without a mode argument the entry is available in all modes.
     /// </summary>
     public AdminTreeDef( int level, string text, Type type )
