@@ -19,7 +19,7 @@ namespace AdminAPI
     /// </summary>
     public override void Init()
     {
-      this.checkBox5.Checked = AdminAPI.AdminMain.m_UserPref.m_GetDestBeforeDelete;
+      this.checkBox5.Checked = AdminAPI.Main.m_UserPref.m_GetDestBeforeDelete;
     }
 
     /// <summary>
@@ -27,7 +27,7 @@ namespace AdminAPI
     /// </summary>
     public override void SaveSettings()
     {
-      AdminAPI.AdminMain.m_UserPref.m_GetDestBeforeDelete = this.checkBox5.Checked;
+      AdminAPI.Main.m_UserPref.m_GetDestBeforeDelete = this.checkBox5.Checked;
     }
 
     protected override void Dispose(bool disposing)

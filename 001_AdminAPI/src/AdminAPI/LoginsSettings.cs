@@ -32,24 +32,24 @@ namespace AdminAPI
     /// </summary>
     public override void Init()
     {
-      this.colselLoginAdmin.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Admin;
+      this.colselLoginAdmin.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Admin;
       this.colselLoginAdmin.m_ColorDialog = this.colorDialog1;
-      this.colselLoginViceAdmin.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceAdmin;
+      this.colselLoginViceAdmin.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceAdmin;
       this.colselLoginViceAdmin.m_ColorDialog = this.colorDialog1;
-      this.colselLoginSuper.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Super;
+      this.colselLoginSuper.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Super;
       this.colselLoginSuper.m_ColorDialog = this.colorDialog1;
-      this.colselLoginViceSuper.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceSuper;
+      this.colselLoginViceSuper.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceSuper;
       this.colselLoginViceSuper.m_ColorDialog = this.colorDialog1;
-      this.colselLoginManager.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Manager;
+      this.colselLoginManager.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Manager;
       this.colselLoginManager.m_ColorDialog = this.colorDialog1;
-      this.colselLoginViceManager.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceManager;
+      this.colselLoginViceManager.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceManager;
       this.colselLoginViceManager.m_ColorDialog = this.colorDialog1;
-      this.colselLoginUser.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_User;
+      this.colselLoginUser.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_User;
       this.colselLoginUser.m_ColorDialog = this.colorDialog1;
       // Checked means colours are off, so it inverts m_UseLoginColors. It is set last because
       // turning it on fires checkBox5_CheckedChanged, which blacks out the colours just loaded and
       // disables panel2. Set earlier, the loads would overwrite the black.
-      this.checkBox5.Checked = !AdminAPI.AdminMain.m_UserPref.m_UseLoginColors;
+      this.checkBox5.Checked = !AdminAPI.Main.m_UserPref.m_UseLoginColors;
     }
 
     /// <summary>
@@ -58,14 +58,14 @@ namespace AdminAPI
     /// </summary>
     private void button5_Click(object sender, System.EventArgs e)
     {
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.SetToDefault();
-      this.colselLoginAdmin.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Admin;
-      this.colselLoginViceAdmin.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceAdmin;
-      this.colselLoginManager.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Manager;
-      this.colselLoginViceManager.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceManager;
-      this.colselLoginSuper.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Super;
-      this.colselLoginViceSuper.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceSuper;
-      this.colselLoginUser.Color = AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_User;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.SetToDefault();
+      this.colselLoginAdmin.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Admin;
+      this.colselLoginViceAdmin.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceAdmin;
+      this.colselLoginManager.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Manager;
+      this.colselLoginViceManager.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceManager;
+      this.colselLoginSuper.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_Super;
+      this.colselLoginViceSuper.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceSuper;
+      this.colselLoginUser.Color = AdminAPI.Main.m_UserPref.m_LoginLocors.m_User;
       this.panel2.Refresh();
     }
 
@@ -94,14 +94,14 @@ namespace AdminAPI
     /// </summary>
     public override void SaveSettings()
     {
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceManager = this.colselLoginViceManager.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_User = this.colselLoginUser.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Manager = this.colselLoginManager.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Admin = this.colselLoginAdmin.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceAdmin = this.colselLoginViceAdmin.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_Super = this.colselLoginSuper.Color;
-      AdminAPI.AdminMain.m_UserPref.m_LoginLocors.m_ViceSuper = this.colselLoginViceSuper.Color;
-      AdminAPI.AdminMain.m_UserPref.m_UseLoginColors = !this.checkBox5.Checked;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceManager = this.colselLoginViceManager.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_User = this.colselLoginUser.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_Manager = this.colselLoginManager.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_Admin = this.colselLoginAdmin.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceAdmin = this.colselLoginViceAdmin.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_Super = this.colselLoginSuper.Color;
+      AdminAPI.Main.m_UserPref.m_LoginLocors.m_ViceSuper = this.colselLoginViceSuper.Color;
+      AdminAPI.Main.m_UserPref.m_UseLoginColors = !this.checkBox5.Checked;
     }
 
     protected override void Dispose(bool disposing)

@@ -17,34 +17,34 @@ namespace AdminAPI
             // The box means "don't use colours", so it holds the inverse of m_UsePortColors. It is
             // set before the colours load. If it turns on here, its handler paints every selector
             // black, and the stored colours below then replace that black.
-            checkBox1.Checked = AdminMain.m_UserPref.m_UsePortColors == false;
+            checkBox1.Checked = Main.m_UserPref.m_UsePortColors == false;
 
             // All the selectors share the one colorDialog1.
-            colselPSBri.Color = AdminMain.m_UserPref.m_PortColors.m_Bri;
+            colselPSBri.Color = Main.m_UserPref.m_PortColors.m_Bri;
             colselPSBri.m_ColorDialog = this.colorDialog1;
-            colselPSPri.Color = AdminMain.m_UserPref.m_PortColors.m_Pri;
+            colselPSPri.Color = Main.m_UserPref.m_PortColors.m_Pri;
             colselPSPri.m_ColorDialog = this.colorDialog1;
-            colselPSCornet.Color = AdminMain.m_UserPref.m_PortColors.m_Cornet;
+            colselPSCornet.Color = Main.m_UserPref.m_PortColors.m_Cornet;
             colselPSCornet.m_ColorDialog = this.colorDialog1;
-            colselPSAvl.Color = AdminMain.m_UserPref.m_PortColors.m_Avl;
+            colselPSAvl.Color = Main.m_UserPref.m_PortColors.m_Avl;
             colselPSAvl.m_ColorDialog = this.colorDialog1;
-            colselPSAsl.Color = AdminMain.m_UserPref.m_PortColors.m_Asl;
+            colselPSAsl.Color = Main.m_UserPref.m_PortColors.m_Asl;
             colselPSAsl.m_ColorDialog = this.colorDialog1;
-            colselPSAux.Color = AdminMain.m_UserPref.m_PortColors.m_Aux;
+            colselPSAux.Color = Main.m_UserPref.m_PortColors.m_Aux;
             colselPSAux.m_ColorDialog = this.colorDialog1;
-            colselPSGsm.Color = AdminMain.m_UserPref.m_PortColors.m_Gsm;
+            colselPSGsm.Color = Main.m_UserPref.m_PortColors.m_Gsm;
             colselPSGsm.m_ColorDialog = this.colorDialog1;
-            colselPSSIPProxy.Color = AdminMain.m_UserPref.m_PortColors.m_SipProxy;
+            colselPSSIPProxy.Color = Main.m_UserPref.m_PortColors.m_SipProxy;
             colselPSSIPProxy.m_ColorDialog = this.colorDialog1;
-            colselPSSIPGateway.Color = AdminMain.m_UserPref.m_PortColors.m_SipGateway;
+            colselPSSIPGateway.Color = Main.m_UserPref.m_PortColors.m_SipGateway;
             colselPSSIPGateway.m_ColorDialog = this.colorDialog1;
-            colselPSSmtp.Color = AdminMain.m_UserPref.m_PortColors.m_Smtp;
+            colselPSSmtp.Color = Main.m_UserPref.m_PortColors.m_Smtp;
             colselPSSmtp.m_ColorDialog = this.colorDialog1;
-            colselPSSmtpd.Color = AdminMain.m_UserPref.m_PortColors.m_Smtpd;
+            colselPSSmtpd.Color = Main.m_UserPref.m_PortColors.m_Smtpd;
             colselPSSmtpd.m_ColorDialog = this.colorDialog1;
-            colselPSSoft.Color = AdminMain.m_UserPref.m_PortColors.m_Soft;
+            colselPSSoft.Color = Main.m_UserPref.m_PortColors.m_Soft;
             colselPSSoft.m_ColorDialog = this.colorDialog1;
-            colselPSSMPP.Color = AdminMain.m_UserPref.m_PortColors.m_Smpp;
+            colselPSSMPP.Color = Main.m_UserPref.m_PortColors.m_Smpp;
             colselPSSMPP.m_ColorDialog = this.colorDialog1;
         }
 
@@ -101,23 +101,23 @@ namespace AdminAPI
 
         public override void SaveSettings()
         {
-            AdminMain.m_UserPref.m_UsePortColors = checkBox1.Checked == false;
+            Main.m_UserPref.m_UsePortColors = checkBox1.Checked == false;
 
             // Each chained assignment writes the selector's colour into both the StackTypeDef set
             // and the user preferences, so the two hold the same values afterwards.
-            AdminMain.m_UserPref.m_PortColors.m_Pri = StackTypeDef.m_PortColors.m_Pri = colselPSPri.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Bri = StackTypeDef.m_PortColors.m_Bri = colselPSBri.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Avl = StackTypeDef.m_PortColors.m_Avl = colselPSAvl.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Asl = StackTypeDef.m_PortColors.m_Asl = colselPSAsl.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Aux = StackTypeDef.m_PortColors.m_Aux = colselPSAux.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Gsm = StackTypeDef.m_PortColors.m_Gsm = colselPSGsm.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Cornet = StackTypeDef.m_PortColors.m_Cornet = colselPSCornet.Color;
-            AdminMain.m_UserPref.m_PortColors.m_SipProxy = StackTypeDef.m_PortColors.m_SipProxy = colselPSSIPProxy.Color;
-            AdminMain.m_UserPref.m_PortColors.m_SipGateway = StackTypeDef.m_PortColors.m_SipGateway = colselPSSIPGateway.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Smtp = StackTypeDef.m_PortColors.m_Smtp = colselPSSmtp.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Smtpd = StackTypeDef.m_PortColors.m_Smtpd = colselPSSmtpd.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Soft = StackTypeDef.m_PortColors.m_Soft = colselPSSoft.Color;
-            AdminMain.m_UserPref.m_PortColors.m_Smpp = StackTypeDef.m_PortColors.m_Smpp = colselPSSMPP.Color;
+            Main.m_UserPref.m_PortColors.m_Pri = StackTypeDef.m_PortColors.m_Pri = colselPSPri.Color;
+            Main.m_UserPref.m_PortColors.m_Bri = StackTypeDef.m_PortColors.m_Bri = colselPSBri.Color;
+            Main.m_UserPref.m_PortColors.m_Avl = StackTypeDef.m_PortColors.m_Avl = colselPSAvl.Color;
+            Main.m_UserPref.m_PortColors.m_Asl = StackTypeDef.m_PortColors.m_Asl = colselPSAsl.Color;
+            Main.m_UserPref.m_PortColors.m_Aux = StackTypeDef.m_PortColors.m_Aux = colselPSAux.Color;
+            Main.m_UserPref.m_PortColors.m_Gsm = StackTypeDef.m_PortColors.m_Gsm = colselPSGsm.Color;
+            Main.m_UserPref.m_PortColors.m_Cornet = StackTypeDef.m_PortColors.m_Cornet = colselPSCornet.Color;
+            Main.m_UserPref.m_PortColors.m_SipProxy = StackTypeDef.m_PortColors.m_SipProxy = colselPSSIPProxy.Color;
+            Main.m_UserPref.m_PortColors.m_SipGateway = StackTypeDef.m_PortColors.m_SipGateway = colselPSSIPGateway.Color;
+            Main.m_UserPref.m_PortColors.m_Smtp = StackTypeDef.m_PortColors.m_Smtp = colselPSSmtp.Color;
+            Main.m_UserPref.m_PortColors.m_Smtpd = StackTypeDef.m_PortColors.m_Smtpd = colselPSSmtpd.Color;
+            Main.m_UserPref.m_PortColors.m_Soft = StackTypeDef.m_PortColors.m_Soft = colselPSSoft.Color;
+            Main.m_UserPref.m_PortColors.m_Smpp = StackTypeDef.m_PortColors.m_Smpp = colselPSSMPP.Color;
         }
     }
 }

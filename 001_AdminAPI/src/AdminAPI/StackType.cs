@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Wrapper;
-using AltedexGrid;
 using CommonUtils;
 
 using V3v9TranslateInfo = System.Collections.Generic.SortedDictionary<

@@ -16,15 +16,15 @@ namespace AdminAPI
             // The box holds the inverse of m_UseStationsColors. It is set before the colours load,
             // so if its handler blacks out the selectors, the stored colours below replace that
             // black.
-            checkBox6.Checked = AdminMain.m_UserPref.m_UseStationsColors == false;
+            checkBox6.Checked = Main.m_UserPref.m_UseStationsColors == false;
 
-            colselStationsDefault.Color = AdminMain.m_UserPref.m_StationColors.m_Default;
+            colselStationsDefault.Color = Main.m_UserPref.m_StationColors.m_Default;
             colselStationsDefault.m_ColorDialog = this.colorDialog1;
-            colselStationsSip.Color = AdminMain.m_UserPref.m_StationColors.m_SIP;
+            colselStationsSip.Color = Main.m_UserPref.m_StationColors.m_SIP;
             colselStationsSip.m_ColorDialog = this.colorDialog1;
-            colselStationsEmail.Color = AdminMain.m_UserPref.m_StationColors.m_Email;
+            colselStationsEmail.Color = Main.m_UserPref.m_StationColors.m_Email;
             colselStationsEmail.m_ColorDialog = this.colorDialog1;
-            colselStationsExternal.Color = AdminMain.m_UserPref.m_StationColors.m_External;
+            colselStationsExternal.Color = Main.m_UserPref.m_StationColors.m_External;
             colselStationsExternal.m_ColorDialog = this.colorDialog1;
             
         }
@@ -33,12 +33,12 @@ namespace AdminAPI
         {
             // This resets the user preferences directly, so the defaults stay there even if
             // SaveSettings never runs.
-            AdminMain.m_UserPref.m_StationColors.SetToDefault();
+            Main.m_UserPref.m_StationColors.SetToDefault();
 
-            colselStationsDefault.Color = AdminMain.m_UserPref.m_StationColors.m_Default;
-            colselStationsSip.Color = AdminMain.m_UserPref.m_StationColors.m_SIP;
-            colselStationsExternal.Color = AdminMain.m_UserPref.m_StationColors.m_External;
-            colselStationsEmail.Color = AdminMain.m_UserPref.m_StationColors.m_Email;
+            colselStationsDefault.Color = Main.m_UserPref.m_StationColors.m_Default;
+            colselStationsSip.Color = Main.m_UserPref.m_StationColors.m_SIP;
+            colselStationsExternal.Color = Main.m_UserPref.m_StationColors.m_External;
+            colselStationsEmail.Color = Main.m_UserPref.m_StationColors.m_Email;
 
             panel3.Refresh();
         }
@@ -60,14 +60,14 @@ namespace AdminAPI
 
         public override void SaveSettings()
         {
-            AdminMain.m_UserPref.m_UseStationsColors = checkBox6.Checked == false;
+            Main.m_UserPref.m_UseStationsColors = checkBox6.Checked == false;
 
             // Unlike the ports page, these colours go only to the user preferences, and no
             // StackTypeDef set is updated.
-            AdminMain.m_UserPref.m_StationColors.m_Default = colselStationsDefault.Color;
-            AdminMain.m_UserPref.m_StationColors.m_SIP = colselStationsSip.Color;
-            AdminMain.m_UserPref.m_StationColors.m_External = colselStationsExternal.Color;
-            AdminMain.m_UserPref.m_StationColors.m_Email = colselStationsEmail.Color;
+            Main.m_UserPref.m_StationColors.m_Default = colselStationsDefault.Color;
+            Main.m_UserPref.m_StationColors.m_SIP = colselStationsSip.Color;
+            Main.m_UserPref.m_StationColors.m_External = colselStationsExternal.Color;
+            Main.m_UserPref.m_StationColors.m_Email = colselStationsEmail.Color;
         }
     }
 }

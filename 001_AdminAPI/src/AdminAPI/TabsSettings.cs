@@ -30,19 +30,19 @@ namespace AdminAPI
         /// </summary>
         public override void Init()
         {
-            checkBox2.Checked = (AdminMain.m_UserPref.m_FastDataGridBackColor == SystemColors.Window.ToArgb());
+            checkBox2.Checked = (Main.m_UserPref.m_FastDataGridBackColor == SystemColors.Window.ToArgb());
             // Setting Checked raises CheckedChanged only when the value changes, so the handler is
             // called directly to keep the selector's Enabled state in step.
             checkBox2_CheckedChanged(null, null);
-            colSelGridBack.Color = AdminMain.m_UserPref.m_FastDataGridBackColor;
+            colSelGridBack.Color = Main.m_UserPref.m_FastDataGridBackColor;
             colSelGridBack.m_ColorDialog = colorDialog1;
         }
 
         private void button4_Click(object sender, System.EventArgs e)
         {
             // Writes the default colours into the preferences at once, not on SaveSettings.
-            AdminMain.m_UserPref.SetGridDefaultColors();
-            colSelGridBack.Color = AdminMain.m_UserPref.m_FastDataGridBackColor;
+            Main.m_UserPref.SetGridDefaultColors();
+            colSelGridBack.Color = Main.m_UserPref.m_FastDataGridBackColor;
             panel4.Refresh();
         }
 
@@ -55,8 +55,8 @@ namespace AdminAPI
         public override void SaveSettings()
         {
             // Grid and advanced backgrounds both take the one selected colour.
-            AdminMain.m_UserPref.m_FastDataGridBackColor = colSelGridBack.Color;
-            AdminMain.m_UserPref.m_AdvancedBackColor = colSelGridBack.Color;
+            Main.m_UserPref.m_FastDataGridBackColor = colSelGridBack.Color;
+            Main.m_UserPref.m_AdvancedBackColor = colSelGridBack.Color;
         }
 
         /// <summary>

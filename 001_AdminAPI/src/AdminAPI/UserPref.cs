@@ -45,6 +45,7 @@ namespace AdminAPI
     public string m_TextTestFromatString;
 
     public bool m_ComplexRoutersHideSections;
+    public bool m_GetDestBeforeDelete;
 
 		/// <summary>
 		/// XmlSerializer calls this first and then overwrites only the elements present in the
@@ -75,6 +76,7 @@ namespace AdminAPI
       m_CalledTestFromatString = "012345678";
       m_TextTestFromatString = "Text";
       m_ComplexRoutersHideSections = false;
+      m_GetDestBeforeDelete = true;
     }
 
     public void SetGridDefaultColors()

@@ -27,16 +27,17 @@ namespace VeldeNor {
 		m.SetBasicTree(this.NsWins);
 		// The hardware wizard check is handed over as a delegate, so the library can call into
 		// this program without referencing it.
-		m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
+		// not yet built: m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
 		// The library closes the application through this callback, so the normal FormClosing
 		// check still runs.
 		m.SetCloseApp(new AdminAPI.mainForm.CloseAppDelegate(this.CloseApp));
+		m.AppSettings = new mainSettings();
 		m.Parent = this;
 		m.Dock = DockStyle.Fill;
 		// Registering this form and initialising the device API come after the hosted form exists,
 		// so both can reach it.
 		AdminAPI.Main.SetMainForm(this);
-		BraviLor.NsMain.Init();
+		// not yet built: BraviLor.NsMain.Init();
 		// The title is replaced here because the designer sets a default text.
 		Text = string.Format("Netstar Administrator {0}", WrapperExternal.GetVersion());
 	}
@@ -58,99 +59,99 @@ namespace VeldeNor {
 	/// </summary>
 	public AdminAPI.AdminTreeDef[] NsWins = {
 		new AdminAPI.AdminTreeDef(0, "TREE_HW"),
-		new AdminAPI.AdminTreeDef(1, "TREE_BASIC", typeof(BraviLor.Basic)),
-		new AdminAPI.AdminTreeDef(1, "TREE_BOARDS", typeof(BraviLor.BoardsTab)),
-		new AdminAPI.AdminTreeDef(1, "TREE_SYNCHRONIZATION", typeof(AdminAPI.Sw.SwSynchronization)),
-		new AdminAPI.AdminTreeDef(1, "TREE_PH_PORT_LIST", typeof(BraviLor.PhPortsList)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_BASIC", typeof(BraviLor.Basic)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_BOARDS", typeof(BraviLor.BoardsTab)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SYNCHRONIZATION", typeof(AdminAPI.Sw.SwSynchronization)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_PH_PORT_LIST", typeof(BraviLor.PhPortsList)),
 		new AdminAPI.AdminTreeDef(0, "TREE_PORTS"),
-		new AdminAPI.AdminTreeDef(1, "TREE_ALL", typeof(AdminAPI.CC.Ports.PortsMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_BRI_PRI", typeof(AdminAPI.CC.Ports.PortsMain), "DSS1"),
-		new AdminAPI.AdminTreeDef(1, "TREE_CORNET", typeof(AdminAPI.CC.Ports.PortsMain), "CORNET"),
-		new AdminAPI.AdminTreeDef(1, "TREE_AVL", typeof(AdminAPI.CC.Ports.PortsMain), "AVL"),
-		new AdminAPI.AdminTreeDef(1, "TREE_ASL", typeof(AdminAPI.CC.Ports.PortsMain), "ASL"),
-		new AdminAPI.AdminTreeDef(1, "TREE_GSM", typeof(AdminAPI.CC.Ports.PortsMain), "GSM"),
-		new AdminAPI.AdminTreeDef(1, "TREE_SIP", typeof(AdminAPI.CC.Ports.PortsMain), "SIP"),
-		new AdminAPI.AdminTreeDef(1, "TREE_SMTP", typeof(AdminAPI.CC.Ports.PortsMain), "SMTP"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_ALL", typeof(AdminAPI.CC.Ports.PortsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_BRI_PRI", typeof(AdminAPI.CC.Ports.PortsMain), "DSS1"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CORNET", typeof(AdminAPI.CC.Ports.PortsMain), "CORNET"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_AVL", typeof(AdminAPI.CC.Ports.PortsMain), "AVL"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_ASL", typeof(AdminAPI.CC.Ports.PortsMain), "ASL"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_GSM", typeof(AdminAPI.CC.Ports.PortsMain), "GSM"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SIP", typeof(AdminAPI.CC.Ports.PortsMain), "SIP"),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SMTP", typeof(AdminAPI.CC.Ports.PortsMain), "SMTP"),
 		new AdminAPI.AdminTreeDef(0, "TREE_SIM"),
-		new AdminAPI.AdminTreeDef(1, "TREE_SIM_MNG", typeof(AdminAPI.PS.SIM.SimMngMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SIM_MNG", typeof(AdminAPI.PS.SIM.SimMngMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_NET"),
-		new AdminAPI.AdminTreeDef(1, "TREE_NET_INTERFACES", typeof(AdminAPI.Net.NetItfMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_NET_INTERFACES", typeof(AdminAPI.Net.NetItfMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_NET_SERVICES"),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_NTP", typeof(AdminAPI.Net.NetSvcNtp)),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_TFTP", typeof(AdminAPI.Net.NetTftpMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_MSGB", typeof(AdminAPI.Net.NetSvcMsgb)),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_SYSTEM", typeof(AdminAPI.Net.NetSvcSystem)),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_DHCP", typeof(AdminAPI.Net.NetDhcp)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_NTP", typeof(AdminAPI.Net.NetSvcNtp)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_TFTP", typeof(AdminAPI.Net.NetTftpMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_MSGB", typeof(AdminAPI.Net.NetSvcMsgb)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_SYSTEM", typeof(AdminAPI.Net.NetSvcSystem)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_DHCP", typeof(AdminAPI.Net.NetDhcp)),
 		new AdminAPI.AdminTreeDef(1, "TREE_NET_EVENTS"),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_REPORTER", typeof(AdminAPI.Coll.CollNmEventMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_SNMP", typeof(AdminAPI.Net.Snmp.NetSnmpTab)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_REPORTER", typeof(AdminAPI.Coll.CollNmEventMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_SNMP", typeof(AdminAPI.Net.Snmp.NetSnmpTab)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_GLOBAL_DATA"),
-		new AdminAPI.AdminTreeDef(1, "TREE_GLOBAL_PARAMS", typeof(AdminAPI.Global.GlobalParameters.GlobalParameters)),
-		new AdminAPI.AdminTreeDef(1, "TREE_EM_CALLS", typeof(AdminAPI.Global.GlobalParameters.Emergency)),
-		new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
-		new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
-		new AdminAPI.AdminTreeDef(1, "TREE_LANG_PACKAGES", typeof(AdminAPI.Global.LangPackages.LangPackages), 5),
-		new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfMain), 2),
-		new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfOnline), 5),
-		new AdminAPI.AdminTreeDef(1, "TREE_TONE_PROGRES", typeof(AdminAPI.Sw.SwProgressMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_TONE_RING", typeof(AdminAPI.CC.RingTones.RingToneMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_AC_PARAMS", typeof(AdminAPI.Global.ACParameters.ACParametersMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_STORAGES", typeof(BraviLor.NsFsStorage)),
-		new AdminAPI.AdminTreeDef(1, "TREE_DB_BACKUP", typeof(AdminAPI.Misc.DbBackup.DbBackup)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_GLOBAL_PARAMS", typeof(AdminAPI.Global.GlobalParameters.GlobalParameters)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_EM_CALLS", typeof(AdminAPI.Global.GlobalParameters.Emergency)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LANG_PACKAGES", typeof(AdminAPI.Global.LangPackages.LangPackages), 5),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfMain), 2),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfOnline), 5),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_TONE_PROGRES", typeof(AdminAPI.Sw.SwProgressMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_TONE_RING", typeof(AdminAPI.CC.RingTones.RingToneMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_AC_PARAMS", typeof(AdminAPI.Global.ACParameters.ACParametersMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_STORAGES", typeof(BraviLor.NsFsStorage)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_DB_BACKUP", typeof(AdminAPI.Misc.DbBackup.DbBackup)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_CAUSES"),
-		new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_OBJECTS", typeof(AdminAPI.CC.Causes.CausesObjectMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_USER_CAUSES", typeof(AdminAPI.CC.Causes.UserCauses)),
-		new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_MAPS", typeof(AdminAPI.CC.Causes.CausesMapMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_OBJECTS", typeof(AdminAPI.CC.Causes.CausesObjectMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_USER_CAUSES", typeof(AdminAPI.CC.Causes.UserCauses)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_MAPS", typeof(AdminAPI.CC.Causes.CausesMapMain)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_TIME_PARAMS"),
-		new AdminAPI.AdminTreeDef(2, "TREE_DATETIME", typeof(AdminAPI.Misc.PbxDateTime.GetDateTime), 5),
-		new AdminAPI.AdminTreeDef(2, "TREE_TIME_COND", typeof(AdminAPI.Misc.TimeConditions.TcMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_HOLIDAYS", typeof(AdminAPI.Misc.TimeConditions.HolidayMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_DATETIME", typeof(AdminAPI.Misc.PbxDateTime.GetDateTime), 5),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_TIME_COND", typeof(AdminAPI.Misc.TimeConditions.TcMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_HOLIDAYS", typeof(AdminAPI.Misc.TimeConditions.HolidayMain)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_ASSISTANT"),
-		new AdminAPI.AdminTreeDef(2, "TREE_ASIST_GLOBAL", typeof(AdminAPI.Assist.Global.GlobalMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_ASIST_REL", typeof(AdminAPI.Assist.Sessions.SessionsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_ASIST_GLOBAL", typeof(AdminAPI.Assist.Global.GlobalMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_ASIST_REL", typeof(AdminAPI.Assist.Sessions.SessionsMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_ROUTING"),
-		new AdminAPI.AdminTreeDef(1, "TREE_ROUTERS", typeof(AdminAPI.CC.Routers.RoutersMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_COMPLEX_ROUTERS", typeof(AdminAPI.CC.ComplexRouters.ComplexRoutersMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_ROUTERS", typeof(AdminAPI.CC.Routers.RoutersMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_COMPLEX_ROUTERS", typeof(AdminAPI.CC.ComplexRouters.ComplexRoutersMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_ROUTING_OBJECTS"),
-		new AdminAPI.AdminTreeDef(2, "TREE_BUNDLES", typeof(AdminAPI.CC.Bundles.BundlesMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_DISA", typeof(AdminAPI.SS.Disa.DisaMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_RING_GROUPS", typeof(AdminAPI.CC.RingGroups.RingGroupsMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_RING_TABS", typeof(AdminAPI.CC.RingTabs.RingTabsMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_MODEMS", typeof(AdminAPI.SS.Modems.ModemsMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_SETS", typeof(AdminAPI.CC.Sets.SetsMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_SS_AUX", typeof(AdminAPI.SS.Audio.SsAuxMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_SS_BIO", typeof(AdminAPI.SS.Bio.SsBioMain)),
-		new AdminAPI.AdminTreeDef(2, "TREE_OBJCALLBACK", typeof(AdminAPI.SS.ObjCallBack.ObjCallBackMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_IDENT_TABLES", typeof(AdminAPI.CC.IdentifyTabs.IdentifyTabsMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_AC_ROUTERS", typeof(AdminAPI.CC.ACRouters.ACRoutersMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_BUNDLES", typeof(AdminAPI.CC.Bundles.BundlesMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_DISA", typeof(AdminAPI.SS.Disa.DisaMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_RING_GROUPS", typeof(AdminAPI.CC.RingGroups.RingGroupsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_RING_TABS", typeof(AdminAPI.CC.RingTabs.RingTabsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_MODEMS", typeof(AdminAPI.SS.Modems.ModemsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_SETS", typeof(AdminAPI.CC.Sets.SetsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_SS_AUX", typeof(AdminAPI.SS.Audio.SsAuxMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_SS_BIO", typeof(AdminAPI.SS.Bio.SsBioMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_OBJCALLBACK", typeof(AdminAPI.SS.ObjCallBack.ObjCallBackMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_IDENT_TABLES", typeof(AdminAPI.CC.IdentifyTabs.IdentifyTabsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_AC_ROUTERS", typeof(AdminAPI.CC.ACRouters.ACRoutersMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_USERS"),
-		new AdminAPI.AdminTreeDef(1, "TREE_USER_GROUP", typeof(AdminAPI.CC.Summary.SummaryMain)),
-		new AdminAPI.AdminTreeDef(1, "TREE_RIGHTS", typeof(AdminAPI.Misc.Security.UserRightsMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_USER_GROUP", typeof(AdminAPI.CC.Summary.SummaryMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_RIGHTS", typeof(AdminAPI.Misc.Security.UserRightsMain)),
 
-		new AdminAPI.AdminTreeDef(1, "TREE_STATION_TYPES", typeof(AdminAPI.CC.StationTypes.StationTypesMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_STATION_TYPES", typeof(AdminAPI.CC.StationTypes.StationTypesMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_STATIONS"),
-		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_NORMAL", typeof(AdminAPI.CC.Stations.StationsMain), "NORMAL"),
-		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_SIP", typeof(AdminAPI.CC.Stations.StationsMain), "SIP"),
-		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EXTERNAL", typeof(AdminAPI.CC.Stations.StationsMain), "EXTERNAL"),
-		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EMAIL", typeof(AdminAPI.CC.Stations.StationsMain), "EMAIL"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_NORMAL", typeof(AdminAPI.CC.Stations.StationsMain), "NORMAL"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_SIP", typeof(AdminAPI.CC.Stations.StationsMain), "SIP"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EXTERNAL", typeof(AdminAPI.CC.Stations.StationsMain), "EXTERNAL"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EMAIL", typeof(AdminAPI.CC.Stations.StationsMain), "EMAIL"),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_PHONE_BOOK"),
-		new AdminAPI.AdminTreeDef(2, "TREE_PB_USERS", typeof(AdminAPI.PB.PbMain), "0"),
-		new AdminAPI.AdminTreeDef(2, "TREE_PB_GROUPS", typeof(AdminAPI.PB.PbMain), "1"),
-		new AdminAPI.AdminTreeDef(2, "TREE_PB_GENERATED", typeof(AdminAPI.PB.PbMainGen), "1", 5),
-		new AdminAPI.AdminTreeDef(2, "TREE_PB_COMMON", typeof(AdminAPI.PB.PbMain), "3"),
-		new AdminAPI.AdminTreeDef(2, "TREE_NET_SIPPB", typeof(AdminAPI.Net.NetSipPbMain)),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_USERS", typeof(AdminAPI.PB.PbMain), "0"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_GROUPS", typeof(AdminAPI.PB.PbMain), "1"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_GENERATED", typeof(AdminAPI.PB.PbMainGen), "1", 5),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_COMMON", typeof(AdminAPI.PB.PbMain), "3"),
+		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SIPPB", typeof(AdminAPI.Net.NetSipPbMain)),
 		
 		new AdminAPI.AdminTreeDef(0, "TREE_BILLING"),
-		new AdminAPI.AdminTreeDef(1, "TREE_BILLING", typeof(AdminAPI.Bill.TarifNamesMain))
+		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_BILLING", typeof(AdminAPI.Bill.TarifNamesMain))
 	};
  
 	/// <summary>

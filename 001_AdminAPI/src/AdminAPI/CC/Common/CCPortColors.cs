@@ -25,6 +25,8 @@ namespace AdminAPI.CC.Common
     [XmlAttribute] public int m_SipGateway;
     [XmlAttribute] public int m_Smtp;
     [XmlAttribute] public int m_Smtpd;
+    [XmlAttribute] public int m_Soft;
+    [XmlAttribute] public int m_Smpp;
 
     /// <summary>
     /// Every color starts from its default, so XML that omits an attribute keeps that default.
@@ -55,6 +57,8 @@ namespace AdminAPI.CC.Common
       m_SipGateway = Color.Orchid.ToArgb();
       m_Smtp     = Color.DarkOrange.ToArgb();
       m_Smtpd    = Color.MediumAquamarine.ToArgb();
+      m_Soft     = Color.SlateBlue.ToArgb();
+      m_Smpp     = Color.Sienna.ToArgb();
     }
   }
 }
