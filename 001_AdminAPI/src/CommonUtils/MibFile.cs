@@ -154,7 +154,7 @@ namespace CommonUtils
                 {
                     m_Result = compiler.Result;
                     m_LineNumber = compiler.LineNumber;
-                    if (m_Result == MibCompilerResult.OK)
+                    if (m_Result == MibCompilerResult.Ok)
                     {
                         State = MibFileState.Compiled;
                     }

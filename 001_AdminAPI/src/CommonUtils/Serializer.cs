@@ -57,5 +57,18 @@ namespace CommonUtils
 			}
 			return true;
 		}
+
+		public static bool Deserialize<T>(string file, ref T instance)
+		{
+			object obj = instance;
+			bool retVal = Deserialize(typeof(T), file, ref obj);
+			instance = (T)obj;
+			return retVal;
+		}
+
+		public static bool Serialize<T>(string file, T instance)
+		{
+			return Serialize(typeof(T), file, instance);
+		}
 	}
 }

@@ -133,6 +133,45 @@ namespace CommonUtils {
             return countParams == count;
         }
         #endregion
+        #region Parameters and comparison
+
+        /// <summary>
+        /// Name and value of a parameter for CheckNullParameters.
+        /// </summary>
+        public class ParamDef {
+            public string m_Name;
+            public object m_Value;
+
+            public ParamDef(string name, object value) {
+                m_Name = name;
+                m_Value = value;
+            }
+        }
+
+        /// <summary>
+        /// Throws ArgumentNullException naming the first parameter whose value is null.
+        /// </summary>
+        public static void CheckNullParameters(params ParamDef[] pars) {
+            foreach (ParamDef par in pars)
+                if (par.m_Value == null)
+                    throw new ArgumentNullException(par.m_Name);
+        }
+
+        /// <summary>
+        /// True when type is baseType or derives from it.
+        /// </summary>
+        public static bool InheritsFrom(Type type, Type baseType) {
+            return type == baseType || type.IsSubclassOf(baseType);
+        }
+
+        public static T Minimum<T>(T a, T b) where T : IComparable<T> {
+            return a.CompareTo(b) <= 0 ? a : b;
+        }
+
+        public static T Maximum<T>(T a, T b) where T : IComparable<T> {
+            return a.CompareTo(b) >= 0 ? a : b;
+        }
+        #endregion
     }
 
     //=============================================================================

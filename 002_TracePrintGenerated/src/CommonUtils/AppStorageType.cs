@@ -2,8 +2,6 @@ using System.ComponentModel.Design;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using CommonUtils.Controls;
-using CommonUtils.Controls.Docking;
 using Encoding = System.Text.Encoding;
 
 namespace CommonUtils

@@ -7,7 +7,6 @@ using CommonUtils;
 
 namespace CommonUtils.Navigator
 {
-    public delegate void SetUserControl(CommonControlDef def);
 
     public partial class LogicStructure : UserControl
     {
