@@ -98,33 +98,8 @@ namespace AdminAPI
 			National.FeedSubMenu(menuLanguage.DropDownItems);
 			National.OnLanguageChanged += new National.LanguageChanged(National_OnLanguageChanged);
 			MainSettings.SettingsChanged += new WrapperVoidDel(MainSettings_SettingsChanged);
-			SetTexts();
-			SetMode(DbMode.Login);
-		}
-
-		/// <summary>
-		/// Menu and tool bar items carry their text tag in Tag like the controls do.
-		/// </summary>
-		private void SetTexts()
-		{
 			National.SetTexts(this);
-			foreach (ToolStripItem item in AllItems(menuStrip1.Items))
-				if (item.Tag is string)
-					item.Text = National.GetText((string)item.Tag);
-			foreach (ToolStripItem item in toolStrip1.Items)
-				if (item.Tag is string)
-					item.Text = National.GetText((string)item.Tag);
-		}
-
-		private static IEnumerable<ToolStripItem> AllItems(ToolStripItemCollection items)
-		{
-			foreach (ToolStripItem item in items)
-			{
-				yield return item;
-				if (item is ToolStripMenuItem)
-					foreach (ToolStripItem child in AllItems(((ToolStripMenuItem)item).DropDownItems))
-						yield return child;
-			}
+			SetMode(DbMode.Login);
 		}
 
 		/// <summary>
@@ -528,7 +503,7 @@ namespace AdminAPI
 		private void National_OnLanguageChanged(string lang_id)
 		{
 			Main.m_UserPref.m_Language = lang_id;
-			SetTexts();
+			National.SetTexts(this);
 			foreach (TreeNode node in AllNodes(treeView1.Nodes))
 				node.Text = node.Tag.ToString();
 			if (m_DbViewerForm != null)

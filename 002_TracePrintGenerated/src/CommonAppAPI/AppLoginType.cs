@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CommonUtils.CommonException;
-using CommonUtils.Ini;
 using CommonUtils.Security;
-using CommonUtils.Serialization;
-using CommonUtils.IOUtils;
 using CommonUtils;
 
 namespace CommonAppAPI

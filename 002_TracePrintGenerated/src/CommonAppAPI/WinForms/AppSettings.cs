@@ -40,7 +40,7 @@ namespace CommonAppAPI.WinForms
       foreach (NationalItem lang in National.m_Langs)
       {
         comboLanguage.Items.Add(lang);
-        if (lang == National.m_ActLang)
+        if (lang.Id == National.TwoLetterISOLanguageName)
           comboLanguage.SelectedItem = lang;
       }
       National.SetTexts(this);
@@ -49,7 +49,7 @@ namespace CommonAppAPI.WinForms
     private void buttonOk_Click(object sender, EventArgs e)
     {
       NationalItem lang = comboLanguage.SelectedItem as NationalItem;
-      if (lang != null && lang != National.m_ActLang)
+      if (lang != null && lang.Id != National.TwoLetterISOLanguageName)
         National.SwitchLanguage(lang);
       if (SettingsSaved != null)
         SettingsSaved();
