@@ -68,7 +68,7 @@ namespace CommonUtils.ContextLinks
         /// <summary>
         /// Removes the links that are not static.
         /// </summary>
-        public new void Clear()
+        public void Clear()
         {
             foreach (Link link in m_Links)
                 DisposeLink(link);
