@@ -53,14 +53,14 @@ namespace CommonUtils
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
-            Select(e.Node, m_MultiSelect ? ModifierKeys : Keys.None);
+            SelectNode(e.Node, m_MultiSelect ? ModifierKeys : Keys.None);
             base.OnAfterSelect(e);
         }
 
         /// <summary>
         /// Changes the selection as a click on the node with the given modifier keys does.
         /// </summary>
-        protected void Select(TreeNode node, Keys modifiers)
+        protected void SelectNode(TreeNode node, Keys modifiers)
         {
             if (node == null)
                 return;
