@@ -2,7 +2,6 @@ using System;
 using System.Windows.Threading;
 using System.Windows.Automation.Peers;
 
-using TrcDiagLib;
 
 namespace TracePrintGenerated
 {

@@ -27,6 +27,10 @@ namespace Wrapper.Trace
       public static bool m_HasTrace = false;
       public static byte[] m_Bytes;
       public static int m_Count = 0;
+      /// <summary>
+      /// How numbers of addresses are printed and parsed by the trace analyzers.
+      /// </summary>
+      public static TraceExternalNumFormat m_NumFormat = TraceExternalNumFormat.DontChange;
 
       public static void Init()
       {

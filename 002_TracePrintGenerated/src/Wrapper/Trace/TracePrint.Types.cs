@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Wrapper.Trace;
-using WinUtils.PeerDictionary;
 
 
 namespace Wrapper.Trace {

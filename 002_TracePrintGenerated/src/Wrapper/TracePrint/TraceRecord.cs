@@ -552,9 +552,9 @@ using Wrapper.Trace;
 			}
 			// The core id comes from the core info, not from the body, and fills the CORE_ID slot.
 			if (Record.CoreIdAddress != null) {
-				Address[(int)KerDefinesTraceAddresses.CORE_ID].Addr = new TraceRecordElementBaseType[1];
-				Address[(int)KerDefinesTraceAddresses.CORE_ID].Addr[0] = Record.CoreIdAddress;
-				Address[(int)KerDefinesTraceAddresses.CORE_ID].Count = 1;
+				Address[(int)KerDefinesTraceAddresses.CoreId].Addr = new TraceRecordElementBaseType[1];
+				Address[(int)KerDefinesTraceAddresses.CoreId].Addr[0] = Record.CoreIdAddress;
+				Address[(int)KerDefinesTraceAddresses.CoreId].Count = 1;
 			}
 			if (m_Addresses != null) {
 				foreach (KeyValuePair<KerDefinesTraceAddresses, List<TraceRecordElementBaseType>> KEA in m_Addresses) {

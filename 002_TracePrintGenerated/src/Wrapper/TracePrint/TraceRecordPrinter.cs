@@ -2,7 +2,6 @@ using System;
 using CommonUtils.DefsGen;
 using Wrapper.Trace;
 using CommonUtils;
-using CommonUtils.Formating;
 
 namespace Wrapper.TracePrint
 {
