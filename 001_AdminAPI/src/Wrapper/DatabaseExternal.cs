@@ -50,7 +50,7 @@ namespace Wrapper
     {
       m_Event = EDbEvent.None;
 
-      if ((ev & (int) EDbEvent.Result) != 0)
+      if ((ev & (int) EExternalEvent.DbEvent) != 0)
       {
         // The native pointer is read right away; the structure is copied, so the fields stay valid
         // after the next native call.
@@ -162,10 +162,10 @@ namespace Wrapper
           m_Bytes = new List <byte []> ();
           for (int i = 0; i < res.BytesCount; i++)
           {
-            // Each entry is 8 bytes: a 4-byte length, then a pointer at offset 4. Entry 2 reads
-            // its length at 16 and its pointer at 20. This layout assumes 4-byte pointers.
-            int ln = Marshal.ReadInt32 (res.pBytes, i * 8);
-            IntPtr val = Marshal.ReadIntPtr (res.pBytes, i * 8 + 4);
+            // Each entry is a 4-byte length, then a pointer aligned to pointer width: 8 bytes
+            // (pointer at 4) with 4-byte pointers, 16 bytes (pointer at 8) with 8-byte ones.
+            int ln = Marshal.ReadInt32 (res.pBytes, i * 2 * IntPtr.Size);
+            IntPtr val = Marshal.ReadIntPtr (res.pBytes, i * 2 * IntPtr.Size + IntPtr.Size);
             byte [] bval = new byte [ln];
             Marshal.Copy (val, bval, 0, ln);
             m_Bytes.Add (bval); 
@@ -270,7 +270,7 @@ namespace Wrapper
     static public void ReadLocalScheme ()
     {
       ExternalEntryPoints.WDbReadLocalScheme();
-      GetResult ((int) EDbEvent.Result);
+      GetResult ((int) EExternalEvent.DbEvent);
     }
 
     static public void SyncBegin (int user_ref, EDbSyncType type, bool subscribe, byte [] guid, int last_log)

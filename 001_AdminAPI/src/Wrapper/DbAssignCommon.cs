@@ -1,16 +1,6 @@
 namespace Wrapper
 {
-	/// <summary>
-	/// Reason a view passes when asking an assignment to reload.
-	/// </summary>
-	public enum SetDataEventType
-	{
-		eDataChange,
-		eFilter,
-		eSelect,
-		eInsert
-    }
-
+	// SetDataEventType stands in NsWrapper.cs, with the members the assign items use.
 	public class SetDataEvent
 	{
 	    public SetDataEventType m_Type;

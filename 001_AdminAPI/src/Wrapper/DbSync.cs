@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using Ns;
-
 namespace Wrapper
 {
     /// <summary>

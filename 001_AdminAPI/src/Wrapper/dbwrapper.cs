@@ -319,12 +319,6 @@ namespace Wrapper
         Some,
         All,
     }
-    public enum EDbPkAffect
-    {
-        One,
-        Some,
-        All,
-    }
     public enum EDbStorageType
     {
         Nul,
