@@ -121,6 +121,11 @@ namespace Wrapper
             Begin(done, null);
         }
 
+        public void Begin()
+        {
+            Begin(null, null);
+        }
+
         // Call when all database input/output operations were successfully generated
         // Done callback will be called when the last ReqDone call is generated
         public void End()

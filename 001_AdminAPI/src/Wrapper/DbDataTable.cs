@@ -48,6 +48,22 @@ namespace Wrapper
         {
             TableName = name;
         }
+
+        /// <summary>
+        /// Position in the data set; requests of the table carry it as their user reference.
+        /// </summary>
+        public int GetIndex()
+        {
+            return DataSet == null ? -1 : DataSet.Tables.IndexOf(this);
+        }
+
+        /// <summary>
+        /// Id of the table in the exchange's scheme.
+        /// </summary>
+        public int GetDbId()
+        {
+            return m_DbTable.Id;
+        }
     }
 
     /// <summary>

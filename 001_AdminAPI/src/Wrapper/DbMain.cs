@@ -2089,7 +2089,7 @@ namespace Wrapper
                         if (i < 0)
                             continue;
                         table1 = (DbDataTable)actDb.Tables[i];
-                        if (table1.m_DbTable.Storage != EDbStorageType.Ref)
+                        if (table1.m_DbTable.Storage != EDbStorageType.Nul)
                             continue;
                         table.m_LoadState = table1.m_LoadState;
                         table.m_EmptyKeys = table1.m_EmptyKeys;
@@ -3877,7 +3877,7 @@ namespace Wrapper
                 while (tabs.MoveNext())
                 {
                     tab = (DbDataTable)tabs.Current;
-                    if ((tab.m_DbTable.ReadOnly == false) && (tab.m_DbTable.Storage == EDbStorageType.Ref))
+                    if ((tab.m_DbTable.ReadOnly == false) && (tab.m_DbTable.Storage == EDbStorageType.Nul))
                     {
                         IEnumerator rows = tab.Rows.GetEnumerator();
                         using (rows as IDisposable)

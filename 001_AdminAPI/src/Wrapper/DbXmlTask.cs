@@ -1516,7 +1516,7 @@ namespace Wrapper
         }
 
         // Strict mode is used for internal global variabled (like Path, PathData, ...)
-        public object GetVar(string name, bool strict)
+        public object GetVar(string name, bool strict = false)
         {
             object o;
             if (m_Vars.TryGetValue(name, out o))
@@ -1568,7 +1568,7 @@ namespace Wrapper
             return null;
         }
 
-        public string GetAttr(DbXmlNode node, string attr, bool strict)
+        public string GetAttr(DbXmlNode node, string attr, bool strict = false)
         {
             string ret = null;
             if (node.m_Attrs == null)

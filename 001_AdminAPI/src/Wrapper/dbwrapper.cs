@@ -318,6 +318,7 @@ namespace Wrapper
         Partial,
         Some,
         All,
+        KeyOnly = -20,  // user ref of a subscription for keys only; below the DbConst codes
     }
     public enum EDbStorageType
     {
