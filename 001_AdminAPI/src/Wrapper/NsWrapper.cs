@@ -112,6 +112,47 @@ namespace Wrapper {
         [DllImport("Wrapper.dll", EntryPoint="WrapperExit")]
         public static extern Int32 WrapperExit();
 
+        // The link itself (WrapperExternal): start, poll, authenticate, stop.
+        [DllImport("Wrapper.dll", EntryPoint="WrapperInitDone")]
+        public static extern void WrapperInitDone();
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperGetVersion")]
+        public static extern IntPtr WrapperGetVersion();
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperGetDevicesCount")]
+        public static extern Int32 WrapperGetDevicesCount();
+
+        /// <summary>
+        /// Points to a DeviceResult owned by the native side.
+        /// </summary>
+        [DllImport("Wrapper.dll", EntryPoint="WrapperGetDevice")]
+        public static extern IntPtr WrapperGetDevice(Int32 index);
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperStartCommunication")]
+        public static extern void WrapperStartCommunication(ref ExternalStartParam par);
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperStopCommunication")]
+        public static extern void WrapperStopCommunication();
+
+        /// <summary>
+        /// Takes the next message of the exchange; returns its EExternalEvent mask, 0 when none
+        /// waits. The results of the message stay valid until the next call.
+        /// </summary>
+        [DllImport("Wrapper.dll", EntryPoint="WrapperProcess")]
+        public static extern Int32 WrapperProcess();
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperGetResult")]
+        public static extern IntPtr WrapperGetResult();
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperAuthentize", CharSet=CharSet.Ansi)]
+        public static extern void WrapperAuthentize(string user, string password);
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperDataEncode")]
+        public static extern IntPtr WrapperDataEncode(byte[] data, Int32 size);
+
+        [DllImport("Wrapper.dll", EntryPoint="WrapperDataDecode")]
+        public static extern IntPtr WrapperDataDecode(byte[] data, Int32 size);
+
         [DllImport("Wrapper.dll", EntryPoint="WTraceInit")]
         public static extern void WTraceInit();
 
