@@ -191,9 +191,9 @@ namespace Wrapper.TracePrint
 			}
 		}
 
-		public string PrintTime(uint Time, TraceRecordTimeType Type)
+		public string PrintTime(uint Time, TracePrintTimeFormat Format)
 		{
-			return TraceTimePrint.FormatTraceTime(Time, Reader.StartTime, (TracePrintTimeFormat)(int)Type);
+			return TraceTimePrint.FormatTraceTime(Time, Reader.StartTime, Format);
 		}
 
 		/// <summary>
