@@ -318,12 +318,7 @@ namespace Wrapper
         Partial,
         Some,
         All,
-    }
-    public enum EDbPkAffect
-    {
-        One,
-        Some,
-        All,
+        KeyOnly = -20,  // user ref of a subscription for keys only; below the DbConst codes
     }
     public enum EDbStorageType
     {
