@@ -1267,6 +1267,34 @@ namespace BraviLor
 			UpdateProvided();
 			Invalidate();
 		}
+
+		/// <summary>
+		/// Selects the board and unit that hold the port in the shown case; not_found runs when no
+		/// unit of the case holds it.
+		/// </summary>
+		public void SetPort( decimal portId, Wrapper.WrapperVoidDel not_found )
+		{
+			for( int j = 0; j < m_ActCase.Length; j++ )
+			{
+				if( m_ActCase[j] == null || m_ActCase[j].m_Ports == null )
+				{
+					continue;
+				}
+				for( int u = 0; u < m_ActCase[j].m_Ports.Length; u++ )
+				{
+					if( m_ActCase[j].m_Ports[u].PortId == portId )
+					{
+						m_SelectedBoard = j;
+						ForceSelection( u );
+						return;
+					}
+				}
+			}
+			if( not_found != null )
+			{
+				not_found();
+			}
+		}
 		#endregion
 
 		#region Animation timer
