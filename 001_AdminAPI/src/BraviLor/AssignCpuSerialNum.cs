@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using BraviLor.Wrapper;
+using Wrapper;
 using System.Windows.Forms;
 using CommonUtils;
 
