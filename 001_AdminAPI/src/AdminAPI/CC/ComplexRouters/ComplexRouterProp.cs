@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using AdminAPI.CC.Common;
 using AdminAPI.CC.Delete;
-using AdminAPI.Wrapper;
+using Wrapper;
 using CommonUtils;
 
 namespace AdminAPI.CC.ComplexRouters
