@@ -65,6 +65,14 @@ namespace AdminAPI.CC
             DataRow row = m_ListBox.GetSelectedRow();
             if (row == null)
                 return;
+            // Objects that are no destination go at once.
+            if (m_DestType == null)
+            {
+                m_Accessor.Begin(null);
+                m_Accessor.Delete(row);
+                m_Accessor.End();
+                return;
+            }
             // BIO and AUX destinations name their objects by Cfg_Id, the others by Id.
             CCDestDef def = CCDest.GetDestDef(m_DestType);
             string id_col = def != null && def.IdName != "" ? def.IdName : "Id";

@@ -279,7 +279,7 @@ namespace AdminAPI.CC.IdentifyTabs
       Node node=m_TreeView.SelectedNode as Node;
       if(node==null)
         return;
-      DbBasicView.GotoView(typeof(Ports.PortsMain),null,node.GetGoToPar());
+      DbBasicView.Jump(typeof(Ports.PortsMain),null,node.GetGoToPar());
     }
 
     public override void SetData(SetDataEvent e)
