@@ -451,15 +451,15 @@ namespace AdminAPI.CC.ComplexRouters
             // section.
             fastDataGrid1.Sections[2].EndIndex = m_Grid.m_Grid.Items.Count;
 
-            DbFastDataGridComboBox item1 = new DbFastDataGridComboBox(m_Grid);
+            DbFastDataGridComboBox itemTimeCond = new DbFastDataGridComboBox(m_Grid);
             // Here "none" is 0, while the other combo boxes in this view use -1 for none or no
             // change.
-            item1.AddConstFiller(new Decimal(0), "COMMON_NONE", true);
-            item1.AddParFiller(m_TimeConditions, "Name", "Id");
-            item1.HeaderText = "TC_0";
-            item1.ColumnName = "TimeCond";
-			AssignSetWidth(item1, "TIME_COND", 130);
-            m_Grid.m_Grid.Items.Add(item1);
+            itemTimeCond.AddConstFiller(new Decimal(0), "COMMON_NONE", true);
+            itemTimeCond.AddParFiller(m_TimeConditions, "Name", "Id");
+            itemTimeCond.HeaderText = "TC_0";
+            itemTimeCond.ColumnName = "TimeCond";
+			AssignSetWidth(itemTimeCond, "TIME_COND", 130);
+            m_Grid.m_Grid.Items.Add(itemTimeCond);
         }
 
         #endregion
