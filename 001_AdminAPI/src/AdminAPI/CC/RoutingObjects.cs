@@ -295,8 +295,13 @@ namespace AdminAPI.CC
             SetVisiblePar(m_IdPar);
 
             m_Grid = Assign(fastDataGrid1, null, m_Objects);
+            FastDataGridItem name = new FastDataGridItem();
+            name.ColumnName = "Name";
+            name.HeaderText = "COMMON_NAME";
+            name.Width = 150;
+            m_Grid.m_Grid.Items.Add(name);
             if (m_Mask != 0)
-                CCDest.AddToFastDataGrid(m_Grid, 0, m_Mask, m_DestPar, "COMMON_DEST_TYPE", "COMMON_DEST_ID", "Dest");
+                CCDest.AddToFastDataGrid(m_Grid, 1, m_Mask, m_DestPar, "COMMON_DEST_TYPE", "COMMON_DEST_ID", "Dest");
         }
     }
 
