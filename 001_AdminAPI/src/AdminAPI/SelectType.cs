@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Wrapper;
-using AltedexGrid;
 using CommonUtils;
 
 namespace AdminAPI {
@@ -10,7 +9,7 @@ namespace AdminAPI {
 			/// <summary>
 			/// What is selected in the summary tree.
 			/// </summary>
-			public enum SelectType {Group, SubGroup, User, Station}
+			public enum SelectType {Group, SubGroup, User, Station, None}
 						public enum SummaryType {
 				None,
 				Group,

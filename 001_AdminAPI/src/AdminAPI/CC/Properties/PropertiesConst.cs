@@ -1,5 +1,4 @@
 using Wrapper;
-using AltedexGrid;
 using CommonUtils;
 
 namespace AdminAPI.CC.Properties

@@ -92,7 +92,7 @@ namespace AdminAPI.CC.Properties
         /// SidId must parse as a decimal in the current culture. Otherwise the exception is
         /// swallowed and the script never runs.
         /// </summary>
-        public static void CreateFsTables(string SidType, string SidId, DbXmlTaskDone done)
+        public static void CreateFsTables(string SidType, string SidId, DbXmlTaskDone done = null)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace AdminAPI.CC.Properties
         /// Same rules as CreateFsTables: an unparsable SidId, or any exception, is silently
         /// dropped.
         /// </summary>
-        public static void DeleteFsTables(string SidType, string SidId, DbXmlTaskDone done)
+        public static void DeleteFsTables(string SidType, string SidId, DbXmlTaskDone done = null)
         {
             try
             {

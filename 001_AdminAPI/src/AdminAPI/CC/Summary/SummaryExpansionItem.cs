@@ -2,7 +2,6 @@ using System;
 using CommonUtils;
 using CommonUtils.MultiselectTreeView;
 using System.Windows.Forms;
-using AdminAPI.Help;
 
 namespace AdminAPI.CC.Summary
 {
