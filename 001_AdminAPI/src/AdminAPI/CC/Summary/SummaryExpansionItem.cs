@@ -1,6 +1,5 @@
 using System;
 using CommonUtils;
-using CommonUtils.MultiselectTreeView;
 using System.Windows.Forms;
 
 namespace AdminAPI.CC.Summary

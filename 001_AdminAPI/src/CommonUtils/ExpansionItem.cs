@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace CommonUtils.MultiselectTreeView
+namespace CommonUtils
 {
 	/// <summary>
 	/// Remembers one tree node between sessions: its text, id and whether it was expanded and
