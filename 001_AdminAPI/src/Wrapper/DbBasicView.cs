@@ -1164,9 +1164,9 @@ namespace Wrapper
          /// <param name="jump_par">Jump parameter</param>
         public static void Jump(Type view, object view_par, object jump_par)
         {
-            // The view is not opened here; the request goes out as an OpenBasicView info event
+            // The view is not opened here; the request goes out as a JumpInvoked info event
             // with the type and both parameters.
-            WrapperMain.InfoEventDelegate(WrapperInfoEvent.OpenBasicView, new object[] { view, view_par, jump_par });
+            WrapperMain.InfoEventDelegate(WrapperInfoEvent.JumpInvoked, new object[] { view, view_par, jump_par });
         }
         
 
