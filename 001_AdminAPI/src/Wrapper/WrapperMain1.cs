@@ -150,7 +150,7 @@ public static partial class WrapperMain {
     // Saving is allowed only with the user-update right.
     DbMain.m_SaveEnabled = (WrapperExternal.m_Rights & 
                                     (int) EDataRight.UserUpdate) != 0;
-    InfoEventDelegate(WrapperInfoEvent.LoginRightsChanged,
+    InfoEventDelegate(WrapperInfoEvent.RightsChanged,
                             WrapperExternal.m_Rights);
     if (m_DbViewer != null) m_DbViewer.RightsChanged();
   } // RightsChanged
