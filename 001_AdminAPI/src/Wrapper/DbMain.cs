@@ -29,8 +29,8 @@ namespace Wrapper
         /// </summary>
         static DbMain()
         {
-            m_CacheDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData ) +
-                "\\" + AppConsts.CacheDir + "\\";
+            m_CacheDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData ),
+                AppConsts.CacheDir) + Path.DirectorySeparatorChar;
 
             if (Directory.Exists(m_CacheDir) == false)
                 Directory.CreateDirectory(m_CacheDir);
@@ -73,7 +73,7 @@ namespace Wrapper
                 else
                     return false;
             }
-            m_StoredFilename = path + "\\" + AppConsts.DbFileName;
+            m_StoredFilename = Path.Combine(path, AppConsts.DbFileName);
             return true;
         }
 
@@ -1940,8 +1940,8 @@ namespace Wrapper
                     DateTime dt = file_info.LastWriteTime;
                     string new_name;
 
-                    new_name = String.Format("{0}\\{1:D4}-{2:D2}-{3:D2} {4:D2}-{5:D2}.xml",
-                        path, dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute);
+                    new_name = Path.Combine(path, String.Format("{0:D4}-{1:D2}-{2:D2} {3:D2}-{4:D2}.xml",
+                        dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute));
                     File.Copy(m_StoredFilename, new_name, true);
                 }
                 DirectoryInfo dir = new DirectoryInfo(path);

@@ -169,7 +169,7 @@ namespace Wrapper
 			++m_ActLoadId;
 			string source_prefix = "File:'" + filename + "'";
 			try {
-				XmlReader xml = XmlReader.Create( dir + "\\" + filename );
+				XmlReader xml = XmlReader.Create( Path.Combine( dir, filename ) );
 				Add( source_prefix, xml, load_id );
 				xml.Close();
 			}
@@ -262,15 +262,15 @@ namespace Wrapper
 			case DbDirType.OneUser:
 			{
 				string[] path = { System.Environment.GetFolderPath( Environment.SpecialFolder.Personal ),
-								  "\\", AppConsts.IniDir, "\\", dir_name };
-				full_path = String.Concat( path );
+								  AppConsts.IniDir, dir_name };
+				full_path = Path.Combine( path );
 				break;
 			}
 			case DbDirType.AllUsers:
 			{
 				string[] path = { System.Environment.GetFolderPath( Environment.SpecialFolder.CommonApplicationData ),
-								  "\\", AppConsts.IniDir, "\\", dir_name };
-				full_path = String.Concat( path );
+								  AppConsts.IniDir, dir_name };
+				full_path = Path.Combine( path );
 				break;
 			}
 			case DbDirType.Exe:
