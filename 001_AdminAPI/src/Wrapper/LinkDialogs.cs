@@ -243,14 +243,16 @@ namespace Wrapper
 		public Label label1 = new Label();
 		public ProgressBar progressBar = new ProgressBar();
 		public Button buttonCancel = new Button();
+		public PictureBox pictureBox1 = new PictureBox();
 
 		public Progress()
 		{
 			label1.SetBounds(10, 10, 375, 40);
+			pictureBox1.SetBounds(10, 80, 25, 25);
 			progressBar.SetBounds(10, 55, 375, 18);
 			buttonCancel.SetBounds(305, 80, 80, 25);
 			buttonCancel.DialogResult = DialogResult.Cancel;
-			Controls.Add(label1); Controls.Add(progressBar); Controls.Add(buttonCancel);
+			Controls.Add(label1); Controls.Add(progressBar); Controls.Add(buttonCancel); Controls.Add(pictureBox1);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.Manual;
 			MinimizeBox = MaximizeBox = ControlBox = false;

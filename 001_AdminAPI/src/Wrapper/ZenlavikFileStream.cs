@@ -166,7 +166,7 @@ namespace Wrapper
 		{
 			// Length is set before the Ready and Active transitions, and Active reissues any
 			// queued reads.
-			SetLength(Data.Size);
+			SetLength((long)Data.Size);
 			Opened = true;
 			ZenlavikEventReady();
 			ZenlavikEventActive();
