@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
+using Wrapper.TracePrint;
 
 namespace Wrapper {
     /// <summary>

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Wrapper
 {
-   public class RoutingSettings : TraceAnalyzerControl
+   public partial class RoutingSettings : TraceAnalyzerControl
    {
       private RoutingAnalyzer m_Rt;
 

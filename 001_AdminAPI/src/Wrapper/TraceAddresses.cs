@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
+using Wrapper.TracePrint;
 
 namespace Wrapper
 {
@@ -286,7 +287,7 @@ namespace Wrapper
             {
                 if (this.EndTime.HasValue)
                 {
-                    return m_Tm.m_TraceMain.PrintTime(this.EndTime.Value, Type);
+                    return m_Tm.m_TraceMain.PrintTime(this.EndTime.Value, (Trace.TracePrintTimeFormat)Type);
                 }
 
                 // An open address, one with no EndTime, prints as "inf".
@@ -295,11 +296,11 @@ namespace Wrapper
 
             if (Time == AddressTime.Start)
             {
-                return m_Tm.m_TraceMain.PrintTime(this.StartTime, Type);
+                return m_Tm.m_TraceMain.PrintTime(this.StartTime, (Trace.TracePrintTimeFormat)Type);
             }
 
             // Any other AddressTime prints the last seen Time.
-            return m_Tm.m_TraceMain.PrintTime(this.Time, Type);
+            return m_Tm.m_TraceMain.PrintTime(this.Time, (Trace.TracePrintTimeFormat)Type);
         }
 
         public string PrintName(string Table, object Member)

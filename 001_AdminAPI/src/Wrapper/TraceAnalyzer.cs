@@ -4,6 +4,7 @@ using CommonUtils;
 using System.Xml.Serialization;
 using System.Reflection;
 using System.Collections.Generic;
+using Wrapper.TracePrint;
 
 namespace Wrapper
 {

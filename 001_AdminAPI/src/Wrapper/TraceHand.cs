@@ -9,16 +9,6 @@ namespace Wrapper {
         void SetTraceAnalyzerMode();
     }
 
-    public interface ITraceChild {
-        void AddRecords();
-
-        void ClearRecords();
-
-        void Init(TraceMain trace_main);
-
-        void ModeChanged(DbMode Mode);
-    }
-
     public enum PbxTrace {
 
         Never = 0,
