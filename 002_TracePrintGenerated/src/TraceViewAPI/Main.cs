@@ -48,7 +48,7 @@ namespace TraceViewAPI
             }
             else
             {
-                m_IniFileName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + AppConsts.IniDir;
+                m_IniFileName = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), AppConsts.IniDir);
                 
                 // Create folder if not exists
                 if (!System.IO.Directory.Exists(m_IniFileName))
@@ -67,7 +67,7 @@ namespace TraceViewAPI
             Wrapper.WrapperMain.Init(m_IniFileName, 17);
             // Init has already received the bare folder, so only TraceView.xml's own path gets the
             // file name appended here.
-            m_IniFileName += "\\TraceView.xml";
+            m_IniFileName = System.IO.Path.Combine(m_IniFileName, "TraceView.xml");
 
             LoadSettings();
 

@@ -48,8 +48,8 @@ namespace TraceViewAPI
         {
             String s = System.IO.Directory.GetCurrentDirectory();
 
-            textBox1.Text = s+@"\messages";
-            textBox2.Text = s+@"\NsPbx.map";
+            textBox1.Text = System.IO.Path.Combine(s, "messages");
+            textBox2.Text = System.IO.Path.Combine(s, "NsPbx.map");
         }
 
         /// <summary>
