@@ -1,4 +1,3 @@
-using Wrapper.GlobalSettings;
 using System.Windows.Forms;
 using Wrapper;
 
