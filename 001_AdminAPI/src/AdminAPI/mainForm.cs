@@ -179,10 +179,10 @@ namespace AdminAPI
 				case WrapperInfoEvent.ModeChanged:
 					SetMode(WrapperMain.Mode);
 					break;
-				case WrapperInfoEvent.LoginRightsChanged:
+				case WrapperInfoEvent.RightsChanged:
 					SetMenuEnabled();
 					break;
-				case WrapperInfoEvent.OpenBasicView:
+				case WrapperInfoEvent.JumpInvoked:
 					OpenView((Type)pars[0], pars[1], pars[2]);
 					break;
 			}

@@ -23,7 +23,7 @@ namespace VeldeNor
         /// </summary>
         protected override string BuildConfigPath(string id, bool currentUser, bool version, ref bool setCurrentUser)
         {
-            if (id == AppConsts.DbCacheDir)
+            if (id == AppConsts.CacheDir)
             {
                 setCurrentUser = false;
                 return GetAllUserConfigPath();
