@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Wrapper;
@@ -17,7 +18,7 @@ namespace Netstar.Tests.Link
 		public LinkTests()
 		{
 			m_Dir = Path.Combine(Path.GetTempPath(), "nslink" + Guid.NewGuid().ToString("N"));
-			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
 			File.Copy(Path.Combine(root, "stubs/wrapper/exchange.ini"), Path.Combine(m_Dir, "exchange.ini"));
 			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
@@ -119,6 +120,94 @@ namespace Netstar.Tests.Link
 			Assert.Equal(1, WrapperExternal.m_Rights);
 		}
 
+		/// <summary>
+		/// A storage service address, as the storage views make it.
+		/// </summary>
+		class ServiceAddr : ZenlavikAddr
+		{
+			public ServiceAddr(ZenlavikStorageService service)
+			{
+				Name = service.ToString();
+				SetStorageServiceValue(service);
+			}
+		}
+
+		static void Online()
+		{
+			typeof(WrapperMain).GetField("m_Components", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, (int)EComponent.Zenlavik);
+			WrapperExternal.StartCommunication(Local());
+			WaitFor(EExternalMainEvent.Authentication);
+			WrapperExternal.Authentize("admin", "netstar");
+			Assert.True(WaitFor(EExternalMainEvent.StartDb));
+		}
+
+		static List<ZenlavikFileState> Transfer(ZenlavikFile file, Action start)
+		{
+			List<ZenlavikFileState> states = new List<ZenlavikFileState>();
+			file.StateChanged += delegate { states.Add(file.State); };
+			start();
+			while (WrapperExternal.Process())
+				;
+			file.Close();
+			return states;
+		}
+
+		[Fact]
+		public void FilePutIntoStorageIsListedAndReadBack()
+		{
+			Online();
+			ZenlavikAddr addr = new ServiceAddr(ZenlavikStorageService.Temporary);
+			string text = new string('x', 70000) + "end";
+			File.WriteAllText(Path.Combine(m_Dir, "put.txt"), text);
+
+			ZenlavikFile file = new ZenlavikFile();
+			List<ZenlavikFileState> up = Transfer(file, () => file.UploadFile(Path.Combine(m_Dir, "put.txt"), addr, "put.txt"));
+			Assert.Contains(ZenlavikFileState.Complete, up);
+
+			ZenlavikStorage storage = new ZenlavikStorage();
+			ZenlavikAsyncResult listed = null;
+			storage.StateChanged += (sender, e) => { if (e.State == ZenlavikStorageState.Result) listed = e.Result; };
+			storage.Open(addr);
+			storage.List("", "root");
+			while (WrapperExternal.Process())
+				;
+			Assert.True(listed.IsOpSuccesful());
+			Assert.Equal("root", listed.AsyncState);
+			ZenlavikStorageInfo info = Assert.Single(listed.ZenlavikStorageInfoList);
+			Assert.Equal("put.txt", info.Name);
+			Assert.Equal(text.Length, info.Size);
+			Assert.IsType<ZenlavikFileInfo>(info);
+
+			string back = Path.Combine(m_Dir, "back.txt");
+			List<ZenlavikFileState> down = Transfer(file, () => file.DownloadFile(addr, "put.txt", back));
+			Assert.Contains(ZenlavikFileState.Complete, down);
+			Assert.Equal(text, File.ReadAllText(back));
+		}
+
+		[Fact]
+		public void StorageRefusesWhatIsNotThere()
+		{
+			Online();
+			ZenlavikAddr addr = new ServiceAddr(ZenlavikStorageService.Log);
+			ZenlavikFile file = new ZenlavikFile();
+			List<ZenlavikFileState> down = Transfer(file, () => file.DownloadFile(addr, "none.log", Path.Combine(m_Dir, "none.log")));
+			Assert.Contains(ZenlavikFileState.SourceError, down);
+			Assert.DoesNotContain(ZenlavikFileState.Complete, down);
+
+			ZenlavikStorage storage = new ZenlavikStorage();
+			List<ZenlavikAsyncResult> results = new List<ZenlavikAsyncResult>();
+			storage.StateChanged += (sender, e) => { if (e.State == ZenlavikStorageState.Result) results.Add(e.Result); };
+			storage.Open(addr);
+			storage.GetInfo("none.log", null);
+			storage.CreateDirectory("d", null);
+			storage.CreateDirectory("d", null);
+			while (WrapperExternal.Process())
+				;
+			Assert.Equal(new[] { ZenlavikStorageOperation.GetInfo, ZenlavikStorageOperation.CreateDir, ZenlavikStorageOperation.CreateDir },
+				results.ConvertAll(r => r.Operation).ToArray());
+			Assert.Equal(new[] { false, true, false }, results.ConvertAll(r => r.IsOpSuccesful()).ToArray());
+		}
+
 		[Fact]
 		public void MissingSettingsOrOtherAddressFindsNoExchange()
 		{
@@ -127,6 +216,7 @@ namespace Netstar.Tests.Link
 			WrapperExternal.StartCommunication(other);
 			Assert.True(WaitFor(EExternalMainEvent.Info));
 			Assert.Equal(EExternalInfo.DeviceAllocError, WrapperExternal.m_Info);
+			WrapperExternal.StopCommunication();
 
 			File.Delete(Path.Combine(m_Dir, "exchange.ini"));
 			WrapperExternal.StartCommunication(Local());
