@@ -1,8 +1,6 @@
 using System;
 using CommonUtils;
-using CommonUtils.MultiselectTreeView;
 using System.Windows.Forms;
-using AdminAPI.Help;
 
 namespace AdminAPI.CC.Summary
 {
