@@ -44,11 +44,11 @@ namespace AdminAPI
 			// Everything below runs once, on first use of Main, and fixes the order: ini
 			// directory, wrapper init, user prefs, help, views, custom items.
 			string userDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-			m_IniFileName = userDir + @"\" + AppConsts.IniDir;
+			m_IniFileName = Path.Combine(userDir, AppConsts.IniDir);
 			if (!Directory.Exists(m_IniFileName))
 				Directory.CreateDirectory(m_IniFileName);
-			m_ViewsFileName = m_IniFileName + @"\" + AppConsts.ViewsName;
-			m_CustomConfigsFileName = m_IniFileName + @"\" + AppConsts.CustomConfigName;
+			m_ViewsFileName = Path.Combine(m_IniFileName, AppConsts.ViewsName);
+			m_CustomConfigsFileName = Path.Combine(m_IniFileName, AppConsts.CustomConfigName);
 
 			National.LoadLanguages(AppConsts.LangName);
 			Wrapper.WrapperMain.TraceMain.IniFileName = "TraceMain.xml";
@@ -56,7 +56,7 @@ namespace AdminAPI
 			// below, so this call must stay ahead of that line.
 			Wrapper.WrapperMain.Init(m_IniFileName, 63);
 
-			m_IniFileName = m_IniFileName + @"\" + AppConsts.IniName;
+			m_IniFileName = Path.Combine(m_IniFileName, AppConsts.IniName);
 			LoadSettings();
 			// The port colours object is shared by reference, so later edits through StackTypeDef
 			// show up in m_UserPref until SaveSettings copies it back.
