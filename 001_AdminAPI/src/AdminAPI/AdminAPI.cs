@@ -5,14 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 
 using Wrapper;
-using AltedexTree;
-using AltedexGrid;
-using AltedexGlobalData;
-using AltedexLogin;
-using AltedexInterface;
-using AltedexPanels;
-using AltedexWizard;
-using AltedexMibs;
 using CommonUtils;
 
 namespace AdminAPI {

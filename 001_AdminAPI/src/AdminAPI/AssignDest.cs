@@ -125,6 +125,17 @@ namespace AdminAPI
 
         static public List<CCDestDef> m_Dests;
 
+        /// <summary>
+        /// The tables of the destinations with the column that names their objects; a record found
+        /// by CCGetDests is shown under this name.
+        /// </summary>
+        static public List<CCDestTableDef> m_TableDests = new List<CCDestTableDef>();
+
+        /// <summary>
+        /// Tables whose records CCGetDests never lists as holding a destination.
+        /// </summary>
+        static public List<string> m_MaskedTablesDests = new List<string>();
+
         static CCDest()
         {
             m_Dests = new List<CCDestDef>();

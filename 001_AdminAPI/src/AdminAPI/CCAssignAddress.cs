@@ -80,9 +80,9 @@ namespace AdminAPI
       switch (address_default)
       {
         case CCAddressDefault.None: enum_filler.EnableItem("DEFAULT", false); break;
-        case CCAddressDefault.Default: enum_filler.DefineItemText("DEFAULT", "ADDRESS_DEFAULT"); break;
-        case CCAddressDefault.Disabled: enum_filler.DefineItemText("DEFAULT", "ADDRESS_DISABLED"); break;
-        case CCAddressDefault.Preserve: enum_filler.DefineItemText("DEFAULT", "ADDRESS_PRESERVE"); break;
+        case CCAddressDefault.Default: enum_filler.DefineItemText("DEFAULT", "ADDRESS_DEFAULT", true); break;
+        case CCAddressDefault.Disabled: enum_filler.DefineItemText("DEFAULT", "ADDRESS_DISABLED", true); break;
+        case CCAddressDefault.Preserve: enum_filler.DefineItemText("DEFAULT", "ADDRESS_PRESERVE", true); break;
       }
       
       view.AddAssign(m_ComboBoxScheme);

@@ -62,8 +62,8 @@ namespace AdminAPI
         m_Updating = false;
         return;
       }
-      string service = m_View.Accessor.FormatParam("Par(ServiceId)");
-      string props = m_View.Accessor.FormatParam("Par(PropertiesId)");
+      string service = m_View.m_Accessor.FormatParam("Par(ServiceId)");
+      string props = m_View.m_Accessor.FormatParam("Par(PropertiesId)");
       // Both parameters coming back as their bare names means no service is selected.
       if (service == "ServiceId" && props == "PropertiesId")
       {
@@ -81,7 +81,7 @@ namespace AdminAPI
         return;
       }
       decimal dest = (decimal)rows[0][m_DestType];
-      DbEnum destTable = m_View.Accessor.GetEnumByName("CC_DESTINATION_ENUM");
+      DbEnum destTable = m_View.m_Accessor.GetEnumByName("CC_DESTINATION_ENUM");
       if (destTable == null)
       {
         m_Updating = false;
@@ -141,7 +141,7 @@ namespace AdminAPI
       {
         if (m_Row != null)
         {
-          DbEnum enumTable = m_View.Accessor.GetEnumByName("CC_DESTINATION_ENUM");
+          DbEnum enumTable = m_View.m_Accessor.GetEnumByName("CC_DESTINATION_ENUM");
           if (enumTable == null)
             return;
           decimal value = new decimal(0);

@@ -568,7 +568,7 @@ namespace AdminAPI
             decimal destId,
             CheckDestsDoneDel checkDestsDone)
         {
-            if (!AdminMain.m_UserPref.m_GetDestBeforeDelete)
+            if (!Main.m_UserPref.m_GetDestBeforeDelete)
             {
                 if(checkDestsDone != null)
                     checkDestsDone(new DestObject[0]);

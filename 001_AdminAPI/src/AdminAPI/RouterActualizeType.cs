@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Wrapper;
-using AltedexGrid;
 using CommonUtils;
 
 namespace AdminAPI {

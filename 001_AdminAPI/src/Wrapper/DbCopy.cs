@@ -549,6 +549,26 @@ namespace Wrapper
         }
 
         /// <summary>
+        /// Copies one record's values into another row of the same table: its key columns and the
+        /// preserved columns keep the values of the target row.
+        /// </summary>
+        public static void CopyRow(DataRow SourceRow, DataRow TargetRow, string[] PreservedColumns)
+        {
+            DbDataTable table = (DbDataTable)TargetRow.Table;
+            for (int i = 0; i < table.Columns.Count; i++)
+            {
+                if (i >= table.m_PkStartIndex && i < table.m_PkStartIndex + table.m_PkCount)
+                    continue;
+                string name = table.Columns[i].ColumnName;
+                if (table.Columns[i].ReadOnly || !SourceRow.Table.Columns.Contains(name))
+                    continue;
+                if (PreservedColumns != null && !IsAllowedToCopy(name, PreservedColumns))
+                    continue;
+                TargetRow[name] = SourceRow[name];
+            }
+        }
+
+        /// <summary>
         /// Copies each column both tables share; preserved columns are skipped on existing rows but
         /// filled on new rows. Always returns true.
         /// </summary>

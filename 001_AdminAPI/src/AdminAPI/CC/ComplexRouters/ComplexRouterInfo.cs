@@ -79,7 +79,7 @@ namespace AdminAPI.CC.ComplexRouters
 
 				case ComplexRouterInfoType.ChangeInfo:
 					this.HeaderText = "COMPLEX_ROUTERS_10";
-					this.BackColor = Color.FromArgb(this.Main.m_UserPref.m_FastDataGridBackColor);
+					this.BackColor = Color.FromArgb(Main.m_UserPref.m_FastDataGridBackColor);
 					m_Main.AssignSetWidth(this, "CHANGE_INFO", 200);
 					m_ChangeCallingScheme = info.GetColumnState("CALLING_SCHEME") == CheckState.Indeterminate;
 					m_ChangeCallingAttrs = info.GetColumnState("CALLING_ATTRS") == CheckState.Indeterminate;

@@ -449,7 +449,7 @@ namespace AdminAPI.CC.ComplexRouters
             this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "ComplexRouterProp";
             this.Size = new System.Drawing.Size(893, 558);
-            this.LoadCustomConfig += new AdminAPI.Wrapper.DbBasicView.DbCustomConfigEvent(this.ComplexRouterProp_LoadCustomConfig);
+            this.LoadCustomConfig += new Wrapper.DbBasicView.DbCustomConfigEvent(this.ComplexRouterProp_LoadCustomConfig);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);

@@ -482,7 +482,7 @@ namespace AdminAPI.CC.ComplexRouters
         {
             // The confirmation comes first, and nothing is deleted when no RouterId is provided by
             // the parent view.
-            if (!Utils.ConfirmDeleteDialog(this, m_RoutersRecs))
+            if (!Common.Utils.ConfirmDeleteDialog(this, m_RoutersRecs))
                 return;
             object parRouterId = GetProvidedParFromParent("RouterId");
 

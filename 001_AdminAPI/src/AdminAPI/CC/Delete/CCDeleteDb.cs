@@ -260,8 +260,8 @@ namespace AdminAPI.CC.Delete
 
             GroupDeleteDialog gdd = new GroupDeleteDialog(m_Accessor,
                 (decimal)row["Id"], is_complex ?
-                    GroupDeleteDialog.GroupType.ComplexRouter :
-                    GroupDeleteDialog.GroupType.NormalRouter);
+                    GroupDeleteDialog.GroupType.ComplexRouters :
+                    GroupDeleteDialog.GroupType.Routers);
 
             if (gdd.IsEmpty())
             {
