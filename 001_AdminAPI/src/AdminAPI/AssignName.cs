@@ -1,7 +1,7 @@
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using AdminAPI.Wrapper;
+using Wrapper;
 
 namespace AdminAPI
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using Wrapper;
 using AdminAPI.CC.Common;
-using PlugIns;
 using CommonUtils;
 
 

@@ -47,7 +47,7 @@ namespace BraviLor
     private Label label1;
     private SplitContainer splitContainer1;
     private GroupBox groupBox1;
-    private NetItfParams netItfParams1;
+    private NetItfParamsFull netItfParams1;
     private TabControl tabControl1;
     private TabPage tabPagePorts;
     private TabPage tabPageCPU;
@@ -542,7 +542,7 @@ namespace BraviLor
       this.groupBox2 = new GroupBox();
       this.fastDataGrid1 = new FastDataGrid();
       this.groupBox1 = new GroupBox();
-      this.netItfParams1 = new NetItfParams();
+      this.netItfParams1 = new NetItfParamsFull();
       this.checkBox2 = new CheckBox();
       this.label3 = new Label();
       this.label12 = new Label();

@@ -1,6 +1,5 @@
 using AdminAPI;
 using Wrapper;
-using AdminAPI.Backup;
 
 namespace BraviLor
 {

@@ -1,11 +1,9 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Wrapper;
-using AltedexGrid;
 using CommonUtils;
 using AdminAPI;
 using AdminAPI.CC.Ports;
-using AdminApi;
 
 namespace BraviLor {
 			/// <summary>

@@ -1,7 +1,6 @@
 using System.Data;
 using Wrapper;
 using CommonUtils;
-using ProcessUtils;
 using AdminAPI.CC.Add;
 
 namespace BraviLor

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Wrapper;
-using PlugIns;
 
 namespace BraviLor
 {

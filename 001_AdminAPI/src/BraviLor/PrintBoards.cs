@@ -6,7 +6,6 @@ using Wrapper;
 using CommonUtils;
 using CommonUtils.Printing.Reports;
 using CommonUtils.Printing.Preview;
-using Wrapper.JournalTypes;
 using System.ComponentModel;
 
 namespace BraviLor

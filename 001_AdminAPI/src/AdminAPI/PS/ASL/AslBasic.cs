@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Errors;
 using Wrapper;
 
 namespace AdminAPI.PS.ASL

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using PropertyManager;
 
 using Wrapper;
 using CommonUtils;
