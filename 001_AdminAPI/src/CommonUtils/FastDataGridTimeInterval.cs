@@ -26,7 +26,7 @@ namespace CommonUtils
 		/// The order matters. TimeFormat scans from ss upward, so the largest unit in the format
 		/// becomes the unbounded one.
 		/// </summary>
-		enum MaxTimeStampEnum
+		public enum MaxTimeStampEnum
 		{
 			ss,
 			mm,
@@ -101,6 +101,15 @@ namespace CommonUtils
 		}
 
 		private string IntTime2Str(decimal IntTime)
+		{
+			return IntTime2Str(IntTime, m_TimeFormat, m_MaxTimeStamp);
+		}
+
+		/// <summary>
+		/// The text of IntTime seconds in the format m_TimeFormat, m_MaxTimeStamp being its
+		/// largest unit (e.g. 62:05 with "mm:ss" and mm).
+		/// </summary>
+		public static string IntTime2Str(decimal IntTime, string m_TimeFormat, MaxTimeStampEnum m_MaxTimeStamp)
 		{
 			string strdate;
 			if (IntTime >= 0)
@@ -203,7 +212,7 @@ namespace CommonUtils
 			}
 		}
 
-		private void Replace(ref string prev, ref string frm, string stamp, int val)
+		private static void Replace(ref string prev, ref string frm, string stamp, int val)
 		{
 			// search for frminterval (hh, mm, ss)
 			prev = frm;

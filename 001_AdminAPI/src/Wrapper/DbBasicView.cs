@@ -23,6 +23,8 @@ namespace Wrapper
         private List<DbBasicView> m_Childs;
         private DbBasicView m_Parent;
         public DbAccessor m_Accessor;
+        /// <summary>The view's accessor, as the assign items name it (m_View.Accessor).</summary>
+        public DbAccessor Accessor { get { return m_Accessor; } }
         private DbAssignProvidedFromParent m_ProvidedFromParent;
         private bool m_NeedReload;
         private static EventHandler m_HelpHandler;

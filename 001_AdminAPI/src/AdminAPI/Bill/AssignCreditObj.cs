@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using System.Data;
 using AdminAPI.CC.Add;
-using AdminAPI.CC.Find;
 using AdminAPI.CC;
 
 namespace AdminAPI.Bill

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using Wrapper;
 using CommonUtils;
-using StdNetApi;
 
 namespace AdminAPI.CC.Stations
 {

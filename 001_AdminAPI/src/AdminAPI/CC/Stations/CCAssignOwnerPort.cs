@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using Wrapper;
 using CommonUtils;
-using StdNetApi;
 
 namespace AdminAPI.CC.Stations
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using Wrapper;
 using CommonUtils;
-using StdNetApi;
 using AdminAPI.CC.Common;
 
 namespace AdminAPI.CC.Stations

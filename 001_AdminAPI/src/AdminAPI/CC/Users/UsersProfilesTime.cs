@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CommonUtils;
 using Wrapper;
-using DataTables;
 using AdminAPI.CC.Add;
 
 namespace AdminAPI.CC.Users {
