@@ -144,14 +144,14 @@ namespace VeldeNor {
 		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EMAIL", typeof(AdminAPI.CC.Stations.StationsMain), "EMAIL"),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_PHONE_BOOK"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_USERS", typeof(AdminAPI.PB.PbMain), "0"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_GROUPS", typeof(AdminAPI.PB.PbMain), "1"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_GENERATED", typeof(AdminAPI.PB.PbMainGen), "1", 5),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_PB_COMMON", typeof(AdminAPI.PB.PbMain), "3"),
+		new AdminAPI.AdminTreeDef(2, "TREE_PB_USERS", typeof(AdminAPI.PB.PbMain), "0"),
+		new AdminAPI.AdminTreeDef(2, "TREE_PB_GROUPS", typeof(AdminAPI.PB.PbMain), "1"),
+		new AdminAPI.AdminTreeDef(2, "TREE_PB_GENERATED", typeof(AdminAPI.PB.PbMainGen), "1", 5),
+		new AdminAPI.AdminTreeDef(2, "TREE_PB_COMMON", typeof(AdminAPI.PB.PbMain), "3"),
 		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SIPPB", typeof(AdminAPI.Net.NetSipPbMain)),
 		
 		new AdminAPI.AdminTreeDef(0, "TREE_BILLING"),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_BILLING", typeof(AdminAPI.Bill.TarifNamesMain))
+		new AdminAPI.AdminTreeDef(1, "TREE_BILLING", typeof(AdminAPI.Bill.TarifNamesMain))
 	};
  
 	/// <summary>
