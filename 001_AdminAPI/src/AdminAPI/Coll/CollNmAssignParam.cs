@@ -4,7 +4,7 @@ namespace AdminAPI.Coll
     using System.Data;
     using System.Windows.Forms;
     using CommonUtils;
-    using AdminAPI.Wrapper;
+    using Wrapper;
 
     /// <summary>
     /// Keeps the event view's parameter highlight in step with the selected notification taken from

@@ -308,6 +308,11 @@ namespace AdminAPI.Net
     /// </summary>
     class NetDhcpSubnetListFiller : Wrapper.DbAssignEnumCombinedFillerPar
     {
+        public NetDhcpSubnetListFiller(Wrapper.DbAssignEnum parent, int par)
+            : base(parent, par, null, "IpAddrMin,IpAddrMax", "{0} - {1}", false, "Id")
+        {
+        }
+
         #region Filling
         /// <summary>
         /// Naplní kolekci.
