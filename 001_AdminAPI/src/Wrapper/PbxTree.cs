@@ -690,7 +690,7 @@ namespace Wrapper
         private void CreatePbx(TreeNodePbxGroup parent)
         {
             // uloit do poadovaneho adresare po confirmu
-            string temp_dir = WrapperMain.m_StorageDir + @"\Pbx";
+            string temp_dir = Path.Combine(WrapperMain.m_StorageDir, "Pbx");
             string dir;
             int i = 1;
             // Takes the first free numbered folder. With Pbx1 and Pbx2 present, Pbx3 is created.
