@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI;
 using CommonUtils;
@@ -16,21 +18,51 @@ namespace Netstar.Tests.Shell
 	}
 
 	/// <summary>
-	/// The administrator's shell: the page tree, page creation, settings and language. Main and
-	/// National are static, so these tests share one collection with the localisation tests.
+	/// Main reads its settings once per process: here from a folder of the tests, with the
+	/// program's language file.
 	/// </summary>
-	[Collection("National")]
-	public class ShellTests
+	static class ShellSetup
 	{
-		static ShellTests()
+		static ShellSetup()
 		{
-			AdminAPI.AppConsts.IniDir = "NetstarShellTests";
+			AdminAPI.AppConsts.IniDir = Path.Combine(Path.GetTempPath(), "NetstarShellTests");
 			AdminAPI.AppConsts.IniName = "Admin.xml";
-			AdminAPI.AppConsts.LangName = Path.Combine(Path.GetDirectoryName(typeof(ShellTests).Assembly.Location), "VeldeNorIni.txt");
+			AdminAPI.AppConsts.LangName = Path.Combine(Path.GetDirectoryName(typeof(ShellSetup).Assembly.Location), "VeldeNorIni.txt");
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Main).TypeHandle);
 		}
 
-		public ShellTests()
+		internal static void Init()
 		{
+		}
+
+		internal static T Find<T>(Control c, Predicate<T> match) where T : Control
+		{
+			if (c is T && match((T)c))
+				return (T)c;
+			foreach (Control child in c.Controls)
+			{
+				T found = Find(child, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// The administrator's shell: the page tree, page creation, settings, language and closing.
+	/// Main starts the wrapper, whose stand-in reads its scheme once per process: these tests share
+	/// the database tests' exchange folder.
+	/// </summary>
+	[Collection("Db")]
+	public class ShellTests
+	{
+		Netstar.Tests.Db.OfflineDbFixture m_Fx;
+
+		public ShellTests(Netstar.Tests.Db.OfflineDbFixture fx)
+		{
+			m_Fx = fx;
+			ShellSetup.Init();
 			// The localisation tests load their own file; these read the program's.
 			National.LoadLanguages(AdminAPI.AppConsts.LangName);
 			National.SwitchLanguage("En");
@@ -49,23 +81,29 @@ namespace Netstar.Tests.Shell
 
 		static TreeView FindTree(Control c)
 		{
-			if (c is TreeView)
-				return (TreeView)c;
-			foreach (Control child in c.Controls)
-			{
-				TreeView t = FindTree(child);
-				if (t != null)
-					return t;
-			}
-			return null;
+			return ShellSetup.Find<TreeView>(c, delegate(TreeView t) { return true; });
+		}
+
+		/// <summary>
+		/// The shell in a shown window, as the program docks it (the tree selects only then).
+		/// </summary>
+		static mainForm Shown(DbMode mode)
+		{
+			Form host = new Form();
+			mainForm m = new mainForm();
+			m.Dock = DockStyle.Fill;
+			m.Parent = host;
+			m.SetBasicTree(Tree());
+			Main.m_UserPref.m_StartView = null;
+			m.SetMode(mode);
+			host.Show();
+			return m;
 		}
 
 		[Fact]
 		public void TreeFollowsLevelsAndEnablesEntriesByMode()
 		{
-			mainForm m = new mainForm();
-			m.SetBasicTree(Tree());
-			m.SetMode(DbMode.Offline);
+			mainForm m = Shown(DbMode.Offline);
 			TreeView tree = FindTree(m);
 
 			Assert.Single(tree.Nodes);
@@ -74,18 +112,19 @@ namespace Netstar.Tests.Shell
 			Assert.Equal(3, ports.Nodes.Count);
 			Assert.Single(ports.Nodes[2].Nodes);
 
-			// The licence entry needs a connection: offline it cannot be chosen.
+			// The licence entry needs a connection: offline it cannot be chosen, online it can.
 			tree.SelectedNode = ports.Nodes[1];
 			Assert.NotSame(ports.Nodes[1], tree.SelectedNode);
 			Assert.Null(m.ActView);
+			m.SetMode(DbMode.Online);
+			tree.SelectedNode = ports.Nodes[1];
+			Assert.IsType<ShellTestPage>(m.ActView);
 		}
 
 		[Fact]
 		public void ChosenEntryCreatesItsPageWithItsParameter()
 		{
-			mainForm m = new mainForm();
-			m.SetBasicTree(Tree());
-			m.SetMode(DbMode.Offline);
+			mainForm m = Shown(DbMode.Offline);
 			TreeView tree = FindTree(m);
 
 			tree.SelectedNode = tree.Nodes[0].Nodes[0];
@@ -95,15 +134,23 @@ namespace Netstar.Tests.Shell
 			Assert.Equal("TREE_SIP", Main.m_UserPref.m_StartView);
 		}
 
+		/// <summary>
+		/// OK in the program's settings dialog writes Admin.xml; a new start reads it back.
+		/// </summary>
 		[Fact]
-		public void SettingsSavedAreReadBackFromAdminXml()
+		public void SettingsSavedInTheDialogAreReadBackFromAdminXml()
 		{
-			AdvancedSettings page = new AdvancedSettings();
+			new mainForm();
 			Main.m_UserPref.m_GetDestBeforeDelete = true;
-			page.Init();
-			((CheckBox)page.Controls[0]).Checked = false;
-			page.SaveSettings();
-			Main.SaveSettings();
+			using (VeldeNor.mainSettings dlg = new VeldeNor.mainSettings())
+			{
+				dlg.Show();
+				Application.DoEvents();
+				CheckBox box = ShellSetup.Find<CheckBox>(dlg, delegate(CheckBox c) { return (string)c.Tag == "SETTINGS_ADVANCED_GET_DESTS"; });
+				Assert.True(box.Checked);
+				box.Checked = false;
+				ShellSetup.Find<Button>(dlg, delegate(Button b) { return (string)b.Tag == "COMMON_OK"; }).PerformClick();
+			}
 
 			Main.m_UserPref = null;
 			Main.LoadSettings();
@@ -112,15 +159,19 @@ namespace Netstar.Tests.Shell
 		}
 
 		[Fact]
-		public void LanguageSwitchRetextsTreeAndIsKept()
+		public void LanguageMenuRetextsTreeAndMenuAndIsKept()
 		{
 			mainForm m = new mainForm();
 			m.SetBasicTree(Tree());
 			TreeView tree = FindTree(m);
+			MenuStrip menu = ShellSetup.Find<MenuStrip>(m, delegate(MenuStrip s) { return true; });
+			ToolStripMenuItem tools = (ToolStripMenuItem)menu.Items[2];
+			ToolStripMenuItem languages = (ToolStripMenuItem)tools.DropDownItems[1];
 			try
 			{
-				National.SwitchLanguage("Cz");
+				languages.DropDownItems[1].PerformClick();
 				Assert.Equal("Porty", tree.Nodes[0].Text);
+				Assert.Equal(National.GetText("MAIN_MENU_TOOLS"), tools.Text);
 				Assert.Equal("Cz", Main.m_UserPref.m_Language);
 			}
 			finally
@@ -128,6 +179,61 @@ namespace Netstar.Tests.Shell
 				National.SwitchLanguage("En");
 			}
 			Assert.Equal("Ports", tree.Nodes[0].Text);
+		}
+
+		static void SetWrapper(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		[Fact]
+		public void CloseIsRefusedWhileChangesAreUnsaved()
+		{
+			VeldeNor.mainForm f = new VeldeNor.mainForm();
+			Assert.StartsWith("Netstar Administrator ", f.Text);
+			// The program starts into its exchange list once the wrapper reports it is ready.
+			f.Show();
+			System.Threading.Thread.Sleep(50);
+			Application.DoEvents();
+			Pbx pbx = new Pbx();
+			pbx.m_Storage = Path.Combine(m_Fx.m_Dir, "close_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(pbx.m_Storage);
+			SetWrapper("m_ActPbx", pbx);
+			SetWrapper("m_ActCon", new PbxConnection());
+			SetWrapper("m_ActOnline", false);
+			DbMain.Start();
+			DbBasicView view = new DbBasicView();
+			view.m_Accessor.Begin();
+			view.m_Accessor.Insert("CCT_GROUPS", "", new DbColFill("Name", "Sales"));
+			view.m_Accessor.End();
+						bool closed = false;
+			f.FormClosed += delegate { closed = true; };
+
+			// The save question is answered with Cancel.
+			bool asked = false;
+			Timer answer = new Timer();
+			answer.Interval = 50;
+			answer.Tick += delegate {
+				foreach (Form open in Application.OpenForms)
+					asked |= open is DbSaveChanges;
+				if (asked)
+					Application.OpenForms[Application.OpenForms.Count - 1].DialogResult = DialogResult.Cancel;
+			};
+			answer.Start();
+			try
+			{
+				f.Close();
+			}
+			finally
+			{
+				answer.Stop();
+				f.Hide();
+				DbMain.Stop();
+			}
+
+			Assert.True(asked);
+			Assert.False(closed);
+			Assert.False(f.IsDisposed);
 		}
 	}
 }
