@@ -648,6 +648,8 @@ namespace AdminAPI
 			this.splitContainer1.Panel1.Controls.Add(this.treeView1);
 			this.splitContainer1.Panel2.Controls.Add(this.panelView);
 			this.splitContainer1.Panel2.Controls.Add(this.panelFloating);
+			this.splitContainer1.Size = new System.Drawing.Size(800, 490);
+			this.splitContainer1.FixedPanel = FixedPanel.Panel1;
 			this.splitContainer1.SplitterDistance = 220;
 			this.treeView1.Dock = DockStyle.Fill;
 			this.treeView1.HideSelection = false;
