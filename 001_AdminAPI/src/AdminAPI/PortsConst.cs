@@ -18,7 +18,8 @@ namespace AdminAPI {
 			/// </summary>
 			public enum SelectPortMode {
 				None,
-				UniquePort
+				UniquePort,
+				PriorLastSelected
 			}
 		}
 	}

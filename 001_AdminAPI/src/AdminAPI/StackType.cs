@@ -31,6 +31,7 @@ namespace AdminAPI {
 				Voip,
 				Smtp,
 				Smtpd,
+				E1,
 				Max
 			}
 		}

@@ -157,5 +157,16 @@ namespace Wrapper
             m_Label.Text = correct ? National.GetText("COMMON_TITLE_EXIST") : "";
             return ShowDialog();
         }
+
+        /// <summary>
+        /// The same with the caption and the explaining text given as language tags.
+        /// </summary>
+        public DialogResult ShowDialog(bool correct, string name, string caption_tag, string text_tag)
+        {
+            Text = National.GetText(caption_tag);
+            textBox1.Text = name;
+            m_Label.Text = correct ? National.GetText("COMMON_TITLE_EXIST") : National.GetText(text_tag);
+            return ShowDialog();
+        }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
-using AdminAPI.Wrapper;
+using Wrapper;
 using System.Collections;
 using System.IO;
 using AdminAPI.CC.Wizards;
@@ -35,7 +35,7 @@ namespace AdminAPI.CC.Add
 
         protected enum Error  {BAD_FILE, NO_TABLE, BAD_COLUMNS, FILE_IN_USE, DB_ERROR}
         public enum Format { XML, CSV }
-        protected class XmlCPParameterArray: AdminAPI.Wrapper.IDbXmlArray, AdminAPI.Wrapper.IDbXmlStruct
+        protected class XmlCPParameterArray: Wrapper.IDbXmlArray, Wrapper.IDbXmlStruct
         {
             private DataRow m_Parameters;
             private DataTable m_Table;
@@ -221,7 +221,7 @@ namespace AdminAPI.CC.Add
 
                 for (int i = 0; i < rows.Length; i++)
                 {
-                    tab.ImportRow(rows.GetRow((decimal)i));
+                    tab.ImportRow(rows.GetRow(i));
                 }
                 return Build(tab);
             }

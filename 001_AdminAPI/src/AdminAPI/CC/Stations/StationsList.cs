@@ -52,7 +52,7 @@ namespace AdminAPI.CC.Stations
 
 			// Colours come from user preferences, and a list recolours on a settings change only
 			// while visible.
-			GlobalSettings.SettingsChanged += new WrapperVoidDel(GlobalSettings_SettingsChanged);			
+			MainSettings.SettingsChanged += new WrapperVoidDel(GlobalSettings_SettingsChanged);			
 		}
 
 		private void GlobalSettings_SettingsChanged()

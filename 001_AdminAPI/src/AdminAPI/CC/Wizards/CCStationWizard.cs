@@ -7,6 +7,7 @@ using Wrapper;
 
 namespace AdminAPI.CC.Wizards
 {
+  using StationsSettings = WizardItems.StationsSettings;
   public class CCStationWizard : Wizard
   {
     StationsSettings m_ActualItem;

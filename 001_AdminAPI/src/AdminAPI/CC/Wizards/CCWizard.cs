@@ -39,7 +39,7 @@ namespace AdminAPI.CC.Wizards
             InitializeThirdPanel();
             
             base.Run();
-            base.SetButtons(Wizard.WizardButtons.NextCancel);
+            base.SetButtons(WizardButtons.NextCancel);
 
             tbxWizardResult.Text = National.GetText("CC_WIZARD_NOSTATIONSCREATED");
         }
@@ -60,7 +60,7 @@ namespace AdminAPI.CC.Wizards
         
         #region base overrides
         
-        protected override void OnPanelChanged(int panel, Wizard.WizardAction action)
+        protected override void OnPanelChanged(int panel, WizardAction action)
         {
             m_CurrentPanel = panel;
             
@@ -127,7 +127,7 @@ namespace AdminAPI.CC.Wizards
                         DbXmlExecutor.Execute(cmbLocalization, null);
                     }
 
-                    SetButtons(Wizard.WizardButtons.Finish);
+                    SetButtons(WizardButtons.Finish);
             }
         }
         

@@ -6,6 +6,7 @@ using AdminAPI.CC.Wizards.WizardItems;
 
 namespace AdminAPI.CC.Wizards
 {
+	using StationsSettings = WizardItems.StationsSettings;
     /// <summary>
     /// Testovaci Wizard, ktery bude prototypem pro tvorbu Wizardu pro admin tools.
     /// </summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using AdminAPI.LicenceData;
 using Wrapper;
-using AdminAPI.Global.GlobalParameters;
 
 namespace AdminAPI.Global.Localisation
 {

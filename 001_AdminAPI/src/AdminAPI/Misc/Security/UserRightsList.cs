@@ -185,7 +185,7 @@ namespace AdminAPI.Misc.Security
 
 			změnitHesloToolStripMenuItem.Enabled = false;
 
-			GlobalSettings.SettingsChanged += GlobalSettings_SettingsChanged;
+			MainSettings.SettingsChanged += GlobalSettings_SettingsChanged;
 		}
 
 		void GlobalSettings_SettingsChanged()

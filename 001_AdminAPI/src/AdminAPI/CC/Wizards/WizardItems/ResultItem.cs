@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using AdminAPI;
 
-using Wrapper = AdminAPI.Sys.Wrapper;
 
 namespace AdminAPI.CC.Wizards.WizardItems
 {

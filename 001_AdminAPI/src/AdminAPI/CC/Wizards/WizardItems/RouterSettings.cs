@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using AdminAPI;
 
-using Res = AdminAPI.Sys.Res;
-using Shell = AdminAPI.Sys.Shell;
-using Wrapper = AdminAPI.Sys.Wrapper;
 
 namespace AdminAPI.CC.Wizards.WizardItems
 {
