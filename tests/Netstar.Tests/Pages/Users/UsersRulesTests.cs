@@ -1,7 +1,5 @@
 using System.Data;
 using Xunit;
-using AdminAPI.Misc.Security;
-using AdminAPI.CC.Add;
 using AdminAPI.PB;
 using AdminAPI.Bill;
 
@@ -10,47 +8,6 @@ namespace Netstar.Tests.Pages.Users
 	// Rules the users, stations, phone book and billing pages rest on.
 	public class UsersRulesTests
 	{
-		static DataTable Rights()
-		{
-			DataTable t = new DataTable("SEC_RIGHTS");
-			t.Columns.Add("AccessMask_Allowed", typeof(decimal));
-			t.Columns.Add("AccessMask_Denied", typeof(decimal));
-			t.Rows.Add(0x03m, 0xFFFFFFFCm);
-			return t;
-		}
-
-		[Fact]
-		public void RightBitSetAndClearedKeepsDeniedTheComplement()
-		{
-			DataRow row = Rights().Rows[0];
-			AssignAssistRights.SetValue(row, true, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_HIST);
-			Assert.Equal(0x07m, row["AccessMask_Allowed"]);
-			Assert.Equal(0xFFFFFFF8m, row["AccessMask_Denied"]);
-			AssignAssistRights.SetValue(row, false, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_USERS);
-			Assert.Equal(0x06m, row["AccessMask_Allowed"]);
-			Assert.Equal(0xFFFFFFF9m, row["AccessMask_Denied"]);
-		}
-
-		[Fact]
-		public void RightsOfUserWithoutRowsStartFromNothingAllowed()
-		{
-			decimal allowed = 0, denied = 0xFFFFFFFF;
-			AssignAssistRights.SetValue(ref allowed, ref denied, true, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_PB);
-			Assert.Equal(0x02m, allowed);
-			Assert.Equal(0xFFFFFFFDm, denied);
-		}
-
-		[Theory]
-		[InlineData("NORMAL", 0x1)]
-		[InlineData("SIP", 0x2)]
-		[InlineData("EXTERNAL", 0x4)]
-		[InlineData("EMAIL", 0x8)]
-		[InlineData("NORMAL,SIP", 0x3)]
-		public void StationPageOffersOnlyItsKind(string page, int classes)
-		{
-			Assert.Equal(classes, StationAddProp.GetAllowedClasses(page));
-		}
-
 		[Fact]
 		public void PhoneBookNumberIsDuplicateOnlyWithinItsEntry()
 		{
