@@ -2606,6 +2606,8 @@ namespace Wrapper
             try
             {
                 DbExternal.ReadLocalScheme();
+                if (DbExternal.m_Error != null)
+                    DbExc.Throw(DbExternal.m_Error);
                 m_ActScheme     = DbScheme.CreateFromWrapper();
                 m_ActScheme     = m_ActScheme.CreateStoredScheme();
                 m_ActDb         = m_ActScheme.CreateDataSet(DbDataSetType.Act);
