@@ -84,6 +84,29 @@ namespace AdminAPI
 			if (swhPref != null)
 				DbBasicView.SetCustomConfigItems(swhPref.m_DbCustomItems, true, true);
 
+			SetAdminApiResources();
+		}
+
+		/// <summary>
+		/// Registers the XML scripts (functions, profiles and tables run by DbXmlExecutor): the
+		/// string resources of AdminAPI that exist, then the *.xml files of the folder Xml
+		/// (working directory) and of the user's folder.
+		/// </summary>
+		static void SetAdminApiResources()
+		{
+			foreach (string name in new string[] { "CcAddPort", "CcAddDb", "CcLocations", "SwProgress", "GsmScripts",
+				"CCDefault", "CCDeleteDb", "CCInitRouters", "CompanyProfile", "PBImportExport", "InitHolidays",
+				"ServicesDefault", "CCRingTones", "NetSnmpDefaults", "XmlSecurity", "SpAddDb", "SipGw",
+				"FsStorageDefaults", "CCPropertiesAdd", "Credits", "Tarifs", "DbCopyRules", "CollParam", "DSS1DbUtils",
+				"ZenlavikDefaults", "GetDests", "ShedUtils", "SoftphoneFindTerminal", "CcCopy", "SsCopy",
+				"NetIp4RoutesUtils", "NetSvcMsgbUtils" })
+			{
+				string code = Properties.Resources.ResourceManager.GetString(name);
+				if (code != null)
+					DbXmlExecutor.AddResource(name, code);
+			}
+			DbXmlExecutor.AddDir(DbDirType.Exe, "Xml");
+			DbXmlExecutor.AddDir(DbDirType.OneUser, "Xml");
 		}
 
 		public static void SetMainForm(Form frm)

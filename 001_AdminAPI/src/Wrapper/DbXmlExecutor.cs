@@ -60,6 +60,13 @@ namespace Wrapper
 			RegisterCommand( "progress_init", typeof( DbXmlProgressInit ) );
 			RegisterCommand( "progress", typeof( DbXmlProgress ) );
 			RegisterCommand( "getmode", typeof( DbXmlCmdGetMode ) );
+			RegisterCommand( "question", typeof( DbXmlCmdQuestion ) );
+			RegisterCommand( "string_replace", typeof( DbXmlCmdStringReplace ) );
+			RegisterCommand( "array_new", typeof( DbXmlCmdArrayNew ) );
+			RegisterCommand( "array_add", typeof( DbXmlCmdArrayAdd ) );
+			RegisterCommand( "array_add_range", typeof( DbXmlCmdArrayAddRange ) );
+			RegisterCommand( "array_clear", typeof( DbXmlCmdArrayClear ) );
+			RegisterCommand( "array_get", typeof( DbXmlCmdArrayGet ) );
 		}
 
 		/// <summary>

@@ -1,0 +1,179 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Wrapper;
+using Xunit;
+
+namespace Netstar.Tests.Xml
+{
+	/// <summary>
+	/// An exchange folder with the whole shipped scheme (stubs/scheme/*.txt), named to the stand-in
+	/// by WrapperInit, and the program's scripts registered by AdminAPI.Main.
+	/// </summary>
+	public class ShippedSchemeFixture : IDisposable
+	{
+		public string m_Dir;
+		public string m_Root;
+
+		public ShippedSchemeFixture()
+		{
+			Shell.ShellSetup.Init();
+			// the main window the program hands to the wrapper, over which progress is shown
+			if (WrapperMain.MainForm == null)
+				WrapperMain.MainForm = new Form();
+			m_Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+			m_Dir = Path.Combine(Path.GetTempPath(), "nsxml" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
+			File.Copy(Path.Combine(m_Root, "stubs/wrapper/exchange.ini"), Path.Combine(m_Dir, "exchange.ini"));
+			foreach (string f in Directory.GetFiles(Path.Combine(m_Root, "stubs/scheme"), "*.txt"))
+				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
+			NameExchange(m_Dir);
+		}
+
+		public static void NameExchange(string dir)
+		{
+			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", dir);
+			WrapperExternal.m_Exited = false;
+			WrapperExternal.Init();
+		}
+
+		public void Dispose()
+		{
+			DbMain.Stop();
+			try { Directory.Delete(m_Dir, true); } catch { }
+		}
+	}
+
+	[CollectionDefinition("Xml")]
+	public class XmlCollection : ICollectionFixture<ShippedSchemeFixture> { }
+
+	/// <summary>
+	/// The offline database made from the whole shipped scheme, on which the pages' scripts run.
+	/// </summary>
+	[Collection("Xml")]
+	public class XmlScriptTests : IDisposable
+	{
+		ShippedSchemeFixture m_Fx;
+		DbBasicView m_View;
+
+		public XmlScriptTests(ShippedSchemeFixture fx)
+		{
+			m_Fx = fx;
+			m_View = new DbBasicView();
+		}
+
+		public void Dispose()
+		{
+			m_View.Dispose();
+			DbMain.Stop();
+		}
+
+		/// <summary>
+		/// A new offline database of its own, created from the stand-in's scheme (DbMain.CreateDb).
+		/// </summary>
+		void StartOffline()
+		{
+			Pbx pbx = new Pbx();
+			pbx.m_Name = "Xml";
+			pbx.m_Storage = Path.Combine(m_Fx.m_Dir, "pbx_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(pbx.m_Storage);
+			SetWrapper("m_ActPbx", pbx);
+			SetWrapper("m_ActCon", new PbxConnection());
+			SetWrapper("m_ActOnline", false);
+			DbMain.Start();
+		}
+
+		static void SetWrapper(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		DataTable Table(string name)
+		{
+			return m_View.m_Accessor.GetTable(name);
+		}
+
+		[Fact]
+		public void WholeShippedSchemeMakesTheOfflineDatabase()
+		{
+			DbExternal.ReadLocalScheme();
+			Assert.Null(DbExternal.m_Error);
+			// a scheme the program refuses fails here with its message (CreateDb would show it in a box)
+			DbScheme.CreateFromWrapper().CreateStoredScheme().CreateDataSet(DbDataSetType.Act);
+			StartOffline();
+			Assert.Equal(DbMode.Offline, WrapperMain.Mode);
+			foreach (string f in Directory.GetFiles(Path.Combine(m_Fx.m_Root, "stubs/scheme"), "*.txt"))
+				foreach (string line in File.ReadAllLines(f).Where(l => l.StartsWith("table ")))
+				{
+					string[] w = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+					if (w[4] == "Cfg")
+						Assert.True(Table(w[2]) != null, Path.GetFileName(f) + ": " + w[2]);
+				}
+			// the core tables carry the columns the users and routing pages read
+			foreach (string col in new[] { "GroupId", "PropertiesId", "InternalNumber" })
+				Assert.True(Table("CCT_USERS").Columns.Contains(col), col);
+			Assert.True(Table("CCT_GROUPS").Columns.Contains("PropertiesId"));
+		}
+
+		[Fact]
+		public void BadSchemeLineIsReportedWithItsFileAndLine()
+		{
+			string dir = Path.Combine(m_Fx.m_Dir, "bad");
+			Directory.CreateDirectory(Path.Combine(dir, "scheme"));
+			File.WriteAllText(Path.Combine(dir, "scheme", "a.txt"), "table 1 T 8 Cfg\ncolumn T Id 0 4 Integer Default pk\n");
+			File.WriteAllText(Path.Combine(dir, "scheme", "b.txt"), "# area b\ncolumn T Name 4 8 Char Default\n");
+			try
+			{
+				ShippedSchemeFixture.NameExchange(dir);
+				DbExternal.ReadLocalScheme();
+				Assert.Equal("Scheme b.txt line 2: column beyond the record", DbExternal.m_Error);
+			}
+			finally
+			{
+				ShippedSchemeFixture.NameExchange(m_Fx.m_Dir);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The rules of the script language the functions rest on.
+	/// </summary>
+	[Collection("Xml")]
+	public class XmlScriptRulesTests
+	{
+		static DbXmlTask Run(string script, string func, params object[] pars)
+		{
+			int id = DbXmlExecutor.AddResource("test", script);
+			Assert.NotEqual(-1, id);
+			try
+			{
+				DbXmlTask done = null;
+				DbXmlExecutor.Execute(func, delegate(DbXmlTask t) { done = t; }, pars);
+				return done;
+			}
+			finally { DbXmlExecutor.DeleteItems(id); }
+		}
+
+		[Fact]
+		public void CalledFunctionHandsBackItsOutsAndLoopsAndBranchesRun()
+		{
+			DbXmlTask t = Run("<root>" +
+				"<func Name='Sum' Pars='From,To' Outs='Total'><set Var='Total' Exp='0'/><set Var='i' Exp='From'/>" +
+				"<while Exp='i &lt;= To'><if Exp='i % 2 = 0'><add Var='Total' Exp='i'/></if><else><sub Var='Total' Exp='1'/></else><inc Var='i'/></while></func>" +
+				"<func Name='Main' Pars='N'><Sum From='1' To='N + 1'/><set Var='Res' Exp=\"'total ' + Total\"/></func></root>",
+				"Main", 4m);
+			// 2 + 4 - 1 - 1 - 1
+			Assert.Equal("total 3", t.GetVar("Res"));
+		}
+
+		[Fact]
+		public void ErrorEndsTheTaskWithoutAResult()
+		{
+			Assert.Null(Run("<root><func Name='Bad' Pars='X'><error Exp='X &gt; 0' Msg=\"'X must be positive'\"/><set Var='Y' Exp='1'/></func></root>", "Bad", -1m));
+			Assert.Equal(-1, DbXmlExecutor.AddResource("test", "<script/>"));
+		}
+	}
+}
