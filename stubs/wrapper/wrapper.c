@@ -67,7 +67,7 @@ typedef struct Msg {
 	MainResult main;
 	DbResult db;
 	int nbytes;
-	ExternalData *bytes;
+	DbBytesEntry *bytes;
 	uint8_t guid[16];
 	char *error;
 	XmlResult xml;
@@ -105,7 +105,7 @@ static void msg_free(Msg *m)
 
 static void msg_add_bytes(Msg *m, const void *data, int len)
 {
-	m->bytes = realloc(m->bytes, (m->nbytes + 1) * sizeof(ExternalData));
+	m->bytes = realloc(m->bytes, (m->nbytes + 1) * sizeof(DbBytesEntry));
 	m->bytes[m->nbytes].Size = len;
 	m->bytes[m->nbytes].pData = malloc(len > 0 ? len : 1);
 	if (len > 0) memcpy(m->bytes[m->nbytes].pData, data, len);

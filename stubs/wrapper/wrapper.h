@@ -11,11 +11,15 @@
 
 #include <stdint.h>
 
+/* One entry of DbResult.pBytes: a length, then the pointer at pointer alignment, as
+   DbExternal.GetResult reads them (stride 2 * pointer size). */
+typedef struct { int32_t Size; void *pData; } DbBytesEntry;
+
 #pragma pack(push, 4)
 
 typedef int32_t BOOL32;
 
-/* ExternalData: a size and a pointer. Also one entry of DbResult.pBytes. */
+/* ExternalData: a size and a pointer. */
 typedef struct { int32_t Size; void *pData; } ExternalData;
 
 typedef struct DbExternalTable {
@@ -91,7 +95,7 @@ typedef struct {
 	int32_t Ref;
 	int32_t UserRef;
 	int32_t CommonInt;
-	ExternalData *pBytes;
+	DbBytesEntry *pBytes;
 	int32_t BytesCount;
 	int32_t Tran;
 	const char *pError;
