@@ -27,7 +27,7 @@ namespace VeldeNor {
 		m.SetBasicTree(this.NsWins);
 		// The hardware wizard check is handed over as a delegate, so the library can call into
 		// this program without referencing it.
-		// not yet built: m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
+		m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
 		// The library closes the application through this callback, so the normal FormClosing
 		// check still runs.
 		m.SetCloseApp(new AdminAPI.mainForm.CloseAppDelegate(this.CloseApp));
@@ -37,7 +37,7 @@ namespace VeldeNor {
 		// Registering this form and initialising the device API come after the hosted form exists,
 		// so both can reach it.
 		AdminAPI.Main.SetMainForm(this);
-		// not yet built: BraviLor.NsMain.Init();
+		BraviLor.NsMain.Init();
 		// The title is replaced here because the designer sets a default text.
 		Text = string.Format("Netstar Administrator {0}", WrapperExternal.GetVersion());
 	}
