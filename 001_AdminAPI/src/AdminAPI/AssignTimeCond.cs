@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CommonUtils;
-using AdminAPI.Wrapper;
+using Wrapper;
 
 namespace AdminAPI
 {

@@ -1,7 +1,6 @@
 using Wrapper;
 using BraviLor;
 using AdminAPI.CC.Common;
-using AltedexGrid;
 using CommonUtils;
 
 namespace AdminAPI {

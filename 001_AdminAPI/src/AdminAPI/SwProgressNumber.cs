@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Wrapper;
 using BraviLor;
-using AltedexGrid;
 using CommonUtils;
 
 namespace AdminAPI {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using AdminAPI.Ld;
 using CommonUtils;
 using Wrapper;
 #endregion

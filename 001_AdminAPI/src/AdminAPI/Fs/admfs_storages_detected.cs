@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CommonUtils;
 using Wrapper;
 using AdminAPI.Fs;
-using CommonUtils.PropertyGridExtension;
 namespace AdminAPI.Fs
 {
 	// ------------------------------------------------------------------------

@@ -9,7 +9,6 @@ using Wrapper;
 using System.IO;
 using AdminAPI.Fs;
 using AdminAPI.Zenlavik;
-using CommonUtils.PropertyGridExtension;
 using Wrapper.Zenlavik;
 using CommonUtils.Wave;
 namespace AdminAPI.Fs

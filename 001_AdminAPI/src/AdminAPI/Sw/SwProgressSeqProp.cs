@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using STD.Utils;
 using Wrapper;
 using AdminAPI;
-using AdminAPI.Forms;
 using Wrapper.Zenlavik;
 using CommonUtils;
 

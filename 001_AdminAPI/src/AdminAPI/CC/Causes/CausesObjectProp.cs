@@ -58,8 +58,8 @@ namespace AdminAPI.CC.Causes
       // Flags_NOT_ENUMERATED is a boolean: false is shown as enumerated and true as not
       // enumerated.
       assign_combo = new Wrapper.DbAssignComboBox(this, comboBox1, label3, m_CauseObjects, "Flags_NOT_ENUMERATED");
-      assign_combo.AddConstFiller(false, "CAUSE_OBJECTS_ENUMERATED");
-      assign_combo.AddConstFiller(true, "CAUSE_OBJECTS_NOT_ENUMERATED");
+      assign_combo.AddConstFiller(false, "CAUSE_OBJECTS_ENUMERATED", true);
+      assign_combo.AddConstFiller(true, "CAUSE_OBJECTS_NOT_ENUMERATED", true);
       AddAssign(assign_combo);
 
       m_Grid = Assign(fastDataGrid1, null, m_CauseObjectsRecords);

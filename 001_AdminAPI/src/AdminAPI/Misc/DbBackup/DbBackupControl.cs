@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using AdminAPI.Wrapper;
+using Wrapper;
 using CommonUtils;
 
 namespace AdminAPI.Misc.DbBackup

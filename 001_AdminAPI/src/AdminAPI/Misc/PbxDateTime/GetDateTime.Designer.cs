@@ -16,7 +16,7 @@ namespace AdminAPI.Misc.PbxDateTime
         private System.Windows.Forms.Label labelDateData;
         private System.Windows.Forms.Label labelDate;
         private System.Windows.Forms.Timer timer1;
-        private AdminAPI.Wrapper.CtiHelper ctiHelper;
+        private Wrapper.CtiHelper ctiHelper;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -50,7 +50,7 @@ namespace AdminAPI.Misc.PbxDateTime
             this.labelDateData = new System.Windows.Forms.Label();
             this.labelDate = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.ctiHelper = new AdminAPI.Wrapper.CtiHelper(this.components);
+            this.ctiHelper = new Wrapper.CtiHelper(this.components);
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 

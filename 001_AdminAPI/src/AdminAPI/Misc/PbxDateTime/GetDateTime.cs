@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Xml;
 
-using AdminAPI.Wrapper;
+using Wrapper;
 using CommonUtils;
 
 namespace AdminAPI.Misc.PbxDateTime

@@ -20,7 +20,7 @@ namespace AdminAPI.Misc.PbxDateTime
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button button3;
         private TimeZoneStringsCombo m_TimeZoneCombo;
-        private AdminAPI.Wrapper.CtiHelper ctiHelper;
+        private Wrapper.CtiHelper ctiHelper;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -57,7 +57,7 @@ namespace AdminAPI.Misc.PbxDateTime
             this.numericUpDownTimeMin = new System.Windows.Forms.NumericUpDown();
             this.numericUpDownTimeSec = new System.Windows.Forms.NumericUpDown();
             this.button3 = new System.Windows.Forms.Button();
-            this.ctiHelper = new AdminAPI.Wrapper.CtiHelper(this.components);
+            this.ctiHelper = new Wrapper.CtiHelper(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTimeHour)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTimeMin)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTimeSec)).BeginInit();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 
-using AdminAPI.Wrapper;
+using Wrapper;
 
 namespace AdminAPI.Misc.PbxDateTime
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Wrapper;
-using Commons;
-using Misc;
 
 namespace AdminAPI.Misc.TimeConditions
 {
