@@ -1,0 +1,65 @@
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using AdminAPI.CC.Add;
+using Xunit;
+
+namespace Netstar.Tests.Extras
+{
+	public class CsvImportTests
+	{
+		// Reads the file through the project's CSV import and gives the rows it would send to the
+		// exchange (CreateDataParams).
+		class Probe : CSVXMLImport
+		{
+			public Probe(ColumnMappingCollection cmc, string file) : base("ImportTelNums", cmc, file, "TELNUMS") { }
+			public DataTransferParams Rows() { return (DataTransferParams)CreateDataParams(); }
+		}
+
+		static string Csv(string text)
+		{
+			string file = Path.Combine(Path.GetTempPath(), "netstar_import_" + Path.GetRandomFileName() + ".csv");
+			File.WriteAllText(file, text);
+			return file;
+		}
+
+		static Probe Read(string text)
+		{
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			return new Probe(PreparedColumnMappingCollections.GetColumnMappingCollection(
+				PreparedColumnMappingCollections.PreparedCollections.TELNUMS), Csv(text));
+		}
+
+		[Fact]
+		public void HandMadeCsvIsMappedToTheDatabaseColumns()
+		{
+			DataTransferParams rows = Read("Prezdivka,Jmeno,Schema,PrefixID,CisloURL,RingTon\n" +
+				"jan,'Jan Novak',TEL,2,123456,x\n").Rows();
+			Assert.Equal(1m, rows.Length);
+			DataTransferParam row = (DataTransferParam)rows[0];
+			Assert.Equal("jan", row.Get("Nick"));
+			Assert.Equal("Jan Novak", row.Get("Name"));
+			Assert.Equal(2m, row.Get("Contact_Prefix"));
+			Assert.Equal(123456m, row.Get("Contact_pInfo"));
+			// A ring tone that is no number, and the absent forward columns, take their defaults.
+			Assert.Equal(-1, row.Get("RingPatternId"));
+			Assert.Equal("DEFAULT", row.Get("CFUDest_Type"));
+		}
+
+		[Fact]
+		public void MissingColumnWithoutDefaultIsRefused()
+		{
+			Probe probe = Read("Prezdivka,Jmeno,Schema,PrefixID\njan,Jan,TEL,2\n");
+			ImportException e = Assert.Throws<ImportException>(() => probe.Rows());
+			Assert.Equal(ImportException.ErrorCode.BADTABLESCHEMA, e.m_ErrorCode);
+		}
+
+		[Fact]
+		public void LineWithMoreFieldsThanColumnsIsABadFile()
+		{
+			ImportException e = Assert.Throws<ImportException>(() => Read("Prezdivka,Jmeno\njan,Jan,extra\n"));
+			Assert.Equal(ImportException.ErrorCode.BADFILEFORMAT, e.m_ErrorCode);
+		}
+	}
+}
