@@ -510,7 +510,17 @@ namespace AdminAPI
 				National.SetTexts(m_DbViewerForm);
 			if (m_StatViewerForm != null)
 				National.SetTexts(m_StatViewerForm);
+			// The wrapper writes the status texts only when the mode changes.
+			statusMode.Text = National.GetText(ModeTags[(int)WrapperMain.Mode]);
+			Pbx pbx = WrapperMain.GetActPbx();
+			PbxConnection con = WrapperMain.GetActCon();
+			if (WrapperMain.Mode != DbMode.OfflineTrace)
+				statusPbx.Text = (pbx != null && con != null)
+					? National.GetText("WRAPPER_PBX") + " " + string.Format("'{0} - {1}'", pbx.m_Name, con.m_Name)
+					: National.GetText("WRAPPER_NO_PBX");
 		}
+
+		static readonly string[] ModeTags = { "WRAPPER_LOGIN", "WRAPPER_ONLINE", "WRAPPER_OFFLINE", "WRAPPER_OFFLINE_CONNECTED", "WRAPPER_OFFLINE_TRACE" };
 
 		private void InitializeComponent()
 		{
