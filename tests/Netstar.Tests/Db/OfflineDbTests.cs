@@ -51,6 +51,8 @@ namespace Netstar.Tests.Db
 			National.SwitchLanguage("En");
 			// the main window the program hands to the wrapper, over which progress is shown
 			WrapperMain.MainForm = new Form();
+			// the client library looks up its exchange folder when the wrapper starts
+			WrapperExternal.Init();
 		}
 
 		public void Dispose()
@@ -196,6 +198,90 @@ namespace Netstar.Tests.Db
 
 			Assert.Equal(1, Users.Rows.Count);
 			Assert.Equal("Anna", Users.Rows[0]["Name"]);
+		}
+
+		[Fact]
+		public void NeededParameterShowsTheRowsItsFilterPicksWithTheProvidedValue()
+		{
+			StartOffline();
+			Insert("CCT_USERS", new DbColFill("Name", "Cyril"), new DbColFill("GroupId", 1m));
+			Insert("CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("GroupId", 2m));
+			Insert("CCT_USERS", new DbColFill("Name", "Bert"), new DbColFill("GroupId", 2m));
+
+			DbNeededParConst par = new DbNeededParConst(m_View, "CCT_USERS", null, null, "GroupId = Slf(GroupId)", "Name");
+			// without the value the filter names, the parameter gives nothing
+			Assert.Null(par.LoadData());
+
+			m_View.SetProvidedPar("GroupId", 2);
+			par = new DbNeededParConst(m_View, "CCT_USERS", null, null, "GroupId = Slf(GroupId)", "Name");
+			DataView dv = par.LoadData();
+			Assert.Equal(new[] { "Anna", "Bert" }, new[] { dv[0]["Name"], dv[1]["Name"] });
+			Assert.Equal(2, dv.Count);
+			// rows added or deleted later show at once
+			Insert("CCT_USERS", new DbColFill("Name", "Aaron"), new DbColFill("GroupId", 2m));
+			dv[1].Row.Delete();
+			Assert.Equal(new[] { "Aaron", "Bert" }, new[] { dv[0]["Name"], dv[1]["Name"] });
+		}
+
+		[Fact]
+		public void EnumAndBitFieldColumnsAreNamedAndPackedIntoTheRecord()
+		{
+			StartOffline();
+			DataRow r = Insert("CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("Kind", "KIND_OPERATOR"),
+				new DbColFill("Flags_Active", true), new DbColFill("Flags_Level", "LEVEL_HIGH"), new DbColFill("Flags_Slot", (byte)5));
+
+			byte[] rec = DbMain.Serialize(r, null);
+			Assert.Equal(44, rec.Length);
+			Assert.Equal(3, BitConverter.ToInt16(rec, 40));
+			// Active bit 0, Level bits 1-2, Slot bits 3-6
+			Assert.Equal(1 | (2 << 1) | (5 << 3), BitConverter.ToInt16(rec, 42));
+
+			Assert.True(DbMain.Save());
+			DbMain.Stop();
+			StartOffline();
+			r = Users.Rows[0];
+			Assert.Equal(new object[] { "KIND_OPERATOR", true, "LEVEL_HIGH", (byte)5 },
+				new[] { r["Kind"], r["Flags_Active"], r["Flags_Level"], r["Flags_Slot"] });
+
+			// a value the enum does not name reads as invalid
+			rec[40] = 7;
+			DbMain.Deserialize(r, rec, null);
+			Assert.Equal("__invalid", r["Kind"]);
+		}
+
+		[Fact]
+		public void BrokenDatabaseFileIsRefusedWithItsMessage()
+		{
+			StartOffline();
+			Assert.True(DbMain.Save());
+			DbMain.Stop();
+			string file = Path.Combine(m_Storage, AppConsts.DbFileName);
+			string text = File.ReadAllText(file);
+			int data = text.IndexOf("<Data", text.IndexOf("</Scheme>"));
+			File.WriteAllText(file, text.Substring(0, data) + "</Database>");
+
+			// the message box asks whether to start a new database instead: No
+			string shown = null;
+			Timer t = new Timer();
+			t.Interval = 50;
+			t.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						t.Stop();
+						shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+						f.DialogResult = DialogResult.No;
+						return;
+					}
+			};
+			t.Start();
+			StartOffline();
+			t.Dispose();
+
+			Assert.Equal("Cannot read " + file + ": Cannot find 'Data' keyword", shown);
+			Assert.Null(DbMain.GetDataSet());
+			Assert.Equal(text.Substring(0, data) + "</Database>", File.ReadAllText(file));
 		}
 	}
 }
