@@ -162,10 +162,10 @@ namespace Wrapper
           m_Bytes = new List <byte []> ();
           for (int i = 0; i < res.BytesCount; i++)
           {
-            // Each entry is an ExternalData packed to 4 bytes: a 4-byte length, then the pointer
-            // at 4, so 8 bytes with 4-byte pointers and 12 with 8-byte ones.
-            int ln = Marshal.ReadInt32 (res.pBytes, i * (4 + IntPtr.Size));
-            IntPtr val = Marshal.ReadIntPtr (res.pBytes, i * (4 + IntPtr.Size) + 4);
+            // Each entry is a 4-byte length, then a pointer aligned to pointer width: 8 bytes
+            // (pointer at 4) with 4-byte pointers, 16 bytes (pointer at 8) with 8-byte ones.
+            int ln = Marshal.ReadInt32 (res.pBytes, i * 2 * IntPtr.Size);
+            IntPtr val = Marshal.ReadIntPtr (res.pBytes, i * 2 * IntPtr.Size + IntPtr.Size);
             byte [] bval = new byte [ln];
             Marshal.Copy (val, bval, 0, ln);
             m_Bytes.Add (bval); 
