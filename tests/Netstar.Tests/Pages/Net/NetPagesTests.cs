@@ -91,5 +91,22 @@ namespace Netstar.Tests.Pages.Net
 			Assert.Equal("127.0.0.1", Field<TextBox>(page, "textServer").Text);
 			Assert.True(Field<CheckBox>(page, "checkBoxEnable").Checked);
 		}
+
+		[Fact]
+		public void DhcpRangeIsSavedAndListedAfterRestart()
+		{
+			NetDhcp page = Open<NetDhcp>();
+			NetDhcpSubnetList list = Field<NetDhcpSubnetList>(page, "subnetList");
+			list.m_Accessor.Begin(null);
+			list.m_Accessor.Insert("DHCP_SUBNETS", "",
+				new DbColFill("IpAddrMin", (decimal)0x0A00000A), new DbColFill("IpAddrMax", (decimal)0x0A000014));
+			list.m_Accessor.End();
+			Application.DoEvents();
+			Restart();
+
+			page = Open<NetDhcp>();
+			ListBox box = Field<ListBox>(Field<NetDhcpSubnetList>(page, "subnetList"), "list");
+			Assert.Equal("10.0.0.10 - 10.0.0.20", box.Items[0].ToString());
+		}
 	}
 }
