@@ -27,7 +27,7 @@ namespace VeldeNor {
 		m.SetBasicTree(this.NsWins);
 		// The hardware wizard check is handed over as a delegate, so the library can call into
 		// this program without referencing it.
-		// not yet built: m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
+		m.SetCheckWizards(new AdminAPI.mainForm.WizardCheck(BraviLor.NsMain.CheckHwWizard));
 		// The library closes the application through this callback, so the normal FormClosing
 		// check still runs.
 		m.SetCloseApp(new AdminAPI.mainForm.CloseAppDelegate(this.CloseApp));
@@ -37,7 +37,7 @@ namespace VeldeNor {
 		// Registering this form and initialising the device API come after the hosted form exists,
 		// so both can reach it.
 		AdminAPI.Main.SetMainForm(this);
-		// not yet built: BraviLor.NsMain.Init();
+		BraviLor.NsMain.Init();
 		// The title is replaced here because the designer sets a default text.
 		Text = string.Format("Netstar Administrator {0}", WrapperExternal.GetVersion());
 	}
@@ -76,16 +76,16 @@ namespace VeldeNor {
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SIM_MNG", typeof(AdminAPI.PS.SIM.SimMngMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_NET"),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_NET_INTERFACES", typeof(AdminAPI.Net.NetItfMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_NET_INTERFACES", typeof(AdminAPI.Net.NetItfMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_NET_SERVICES"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_NTP", typeof(AdminAPI.Net.NetSvcNtp)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_TFTP", typeof(AdminAPI.Net.NetTftpMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_MSGB", typeof(AdminAPI.Net.NetSvcMsgb)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_SYSTEM", typeof(AdminAPI.Net.NetSvcSystem)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_DHCP", typeof(AdminAPI.Net.NetDhcp)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_NTP", typeof(AdminAPI.Net.NetSvcNtp)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_TFTP", typeof(AdminAPI.Net.NetTftpMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_MSGB", typeof(AdminAPI.Net.NetSvcMsgb)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_SVC_SYSTEM", typeof(AdminAPI.Net.NetSvcSystem)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_DHCP", typeof(AdminAPI.Net.NetDhcp)),
 		new AdminAPI.AdminTreeDef(1, "TREE_NET_EVENTS"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_REPORTER", typeof(AdminAPI.Coll.CollNmEventMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_SNMP", typeof(AdminAPI.Net.Snmp.NetSnmpTab)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_REPORTER", typeof(AdminAPI.Coll.CollNmEventMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_EVENTS_SNMP", typeof(AdminAPI.Net.Snmp.NetSnmpTab)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_GLOBAL_DATA"),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_GLOBAL_PARAMS", typeof(AdminAPI.Global.GlobalParameters.GlobalParameters)),
