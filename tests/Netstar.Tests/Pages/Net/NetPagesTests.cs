@@ -11,7 +11,7 @@ namespace Netstar.Tests.Pages.Net
 {
 	/// <summary>
 	/// The network pages on an offline database that DbMain creates from the stand-in's scheme
-	/// (core.txt and net.txt), saved to DB.XML and loaded again as after a restart.
+	/// (the whole shipped scheme, stubs/scheme/*.txt), saved to DB.XML and loaded again as after a restart.
 	/// </summary>
 	[Collection("OfflineDb")]
 	public class NetPagesTests : IDisposable
@@ -25,9 +25,10 @@ namespace Netstar.Tests.Pages.Net
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "db"));
-			foreach (string f in new[] { "core.txt", "net.txt" })
-				File.Copy(Path.Combine(root, "stubs/scheme", f), Path.Combine(m_Dir, "scheme", f));
-			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
+				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
+			// the stand-in reads the scheme of the folder WrapperInit names
+			Xml.ShippedSchemeFixture.NameExchange(m_Dir);
 			if (global::CommonUtils.National.m_Langs.Count == 0)
 			{
 				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
