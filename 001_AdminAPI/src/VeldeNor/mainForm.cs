@@ -148,7 +148,7 @@ namespace VeldeNor {
 		new AdminAPI.AdminTreeDef(2, "TREE_PB_GROUPS", typeof(AdminAPI.PB.PbMain), "1"),
 		new AdminAPI.AdminTreeDef(2, "TREE_PB_GENERATED", typeof(AdminAPI.PB.PbMainGen), "1", 5),
 		new AdminAPI.AdminTreeDef(2, "TREE_PB_COMMON", typeof(AdminAPI.PB.PbMain), "3"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_NET_SIPPB", typeof(AdminAPI.Net.NetSipPbMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_NET_SIPPB", typeof(AdminAPI.Net.NetSipPbMain)),
 		
 		new AdminAPI.AdminTreeDef(0, "TREE_BILLING"),
 		new AdminAPI.AdminTreeDef(1, "TREE_BILLING", typeof(AdminAPI.Bill.TarifNamesMain))

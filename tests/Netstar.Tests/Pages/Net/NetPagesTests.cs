@@ -109,5 +109,25 @@ namespace Netstar.Tests.Pages.Net
 			ListBox box = Field<ListBox>(Field<NetDhcpSubnetList>(page, "subnetList"), "list");
 			Assert.Equal("10.0.0.10 - 10.0.0.20", box.Items[0].ToString());
 		}
+
+		[Fact]
+		public void SipPhoneBookSourceIsRepairedChosenAndShownAfterRestart()
+		{
+			NetSipPbMain page = Open<NetSipPbMain>();
+			Button repair = Field<Button>(page, "button1");
+			Assert.True(repair.Visible);
+			repair.PerformClick();
+			Application.DoEvents();
+			Assert.False(repair.Visible);
+			ComboBox type = Field<ComboBox>(page, "cbPbSrcType");
+			type.SelectedIndex = type.FindStringExact("User");
+			Application.DoEvents();
+			Restart();
+
+			page = Open<NetSipPbMain>();
+			Assert.False(Field<Button>(page, "button1").Visible);
+			Assert.Equal("User", Field<ComboBox>(page, "cbPbSrcType").Text);
+			Assert.True(Field<ComboBox>(page, "cbPbSrcId").Enabled);
+		}
 	}
 }
