@@ -29,11 +29,9 @@ namespace Netstar.Tests.Pages.Net
 				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
 			// the stand-in reads the scheme of the folder WrapperInit names
 			Xml.ShippedSchemeFixture.NameExchange(m_Dir);
-			if (global::CommonUtils.National.m_Langs.Count == 0)
-			{
-				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
-				global::CommonUtils.National.SwitchLanguage("En");
-			}
+			// the program's texts, in English (other collections load their own)
+			global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
+			global::CommonUtils.National.SwitchLanguage("En");
 			WrapperMain.MainForm = new Form();
 			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Net", m_Storage = Path.Combine(m_Dir, "db") });
 			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
