@@ -16,6 +16,8 @@ namespace AdminAPI.Misc.TimeConditions
 		{
 			InitializeComponent();
 			holidayList1.AddChildView(holidayParams1);
+			// the date editor refreshes the list (names with dates) when the date changes
+			holidayParams1.m_HolidayList = holidayList1;
 		}
 
 		private void InitializeComponent()
