@@ -47,6 +47,8 @@ namespace AdminAPI
     public bool m_ComplexRoutersHideSections;
     public bool m_GetDestBeforeDelete;
 
+    public AdminAPI.Zenlavik.ZenlavikFileViewPref m_ZenlavikFileViewPref;
+
 		/// <summary>
 		/// XmlSerializer calls this first and then overwrites only the elements present in the
 		/// file, so these act as defaults for older files.
@@ -77,6 +79,7 @@ namespace AdminAPI
       m_TextTestFromatString = "Text";
       m_ComplexRoutersHideSections = false;
       m_GetDestBeforeDelete = true;
+      m_ZenlavikFileViewPref = new AdminAPI.Zenlavik.ZenlavikFileViewPref();
     }
 
     public void SetGridDefaultColors()

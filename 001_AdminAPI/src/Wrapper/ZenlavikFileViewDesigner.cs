@@ -8,7 +8,7 @@ namespace Wrapper
 	/// <summary>
 	/// Designer that lets the file view be moved and resized on all four edges.
 	/// </summary>
-	class ZenlavikFileViewDesigner : ControlDesigner
+	public class ZenlavikFileViewDesigner : ControlDesigner
 	{
 		public override SelectionRules SelectionRules
 		{

@@ -5,8 +5,8 @@ namespace Wrapper
 {
     public class ZenlavikStorageInfo
     {
-        ZenlavikStorageItemType       Type;
-        ZenlavikStorageItemAttribute  Attrib;
+        public ZenlavikStorageItemType       Type;
+        public ZenlavikStorageItemAttribute  Attrib;
 
         public ZenlavikAddr           StorageAddr;
         public string             FullName;

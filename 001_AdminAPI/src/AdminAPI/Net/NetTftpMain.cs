@@ -19,7 +19,7 @@ namespace AdminAPI.Net
         private int m_Storages;
 
         private IContainer components = null;
-        private ZenlavikFileView zenlavikFileView1;
+        private Wrapper.ZenlavikFileView zenlavikFileView1;
 
         /// <summary>
         /// Konstruktor, der View wird in einer Designer erzeugt

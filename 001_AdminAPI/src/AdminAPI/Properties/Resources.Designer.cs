@@ -50,6 +50,16 @@ namespace AdminAPI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap DirCreate {
+            get {
+                object obj = ResourceManager.GetObject("DirCreate", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap arrow_down_enabled {
             get {
                 object obj = ResourceManager.GetObject("arrow-down-enabled", resourceCulture);

@@ -94,7 +94,7 @@ namespace AdminAPI.Sw
 
         private void addExistingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ZenlavikFileDialog FileDialog = new ZenlavikFileDialog();
+            Wrapper.ZenlavikFileDialog FileDialog = new Wrapper.ZenlavikFileDialog();
             FileDialog.AddStorageRoot(new ZenlavikStorageAddr(ZenlavikStorageService.Progress));
             if (FileDialog.ShowDialog() != DialogResult.OK)
                 return;

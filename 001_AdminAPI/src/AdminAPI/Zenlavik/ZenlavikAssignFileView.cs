@@ -11,11 +11,11 @@ namespace AdminAPI.Zenlavik
 	/// </summary>
 	public class ZenlavikAssignFileView : DbAssignCommon
 	{
-		public ZenlavikFileView m_ZenlavikFileView;
+		public Wrapper.ZenlavikFileView m_ZenlavikFileView;
 
 		int m_LogStorage, m_PhyStorage, m_Map;
 
-		public ZenlavikAssignFileView(DbBasicView view, ZenlavikFileView fileView, int logStorage)
+		public ZenlavikAssignFileView(DbBasicView view, Wrapper.ZenlavikFileView fileView, int logStorage)
 			: base(view)
 		{
 			m_ZenlavikFileView = fileView;
@@ -35,7 +35,7 @@ namespace AdminAPI.Zenlavik
 		/// <param name="logStorage">LogStorageView par, columns { Service }</param>
 		/// <param name="phyStorage">PhysicalStorageView par, columns { Name, Uuid }</param>
 		/// <param name="map">MappingView par, columns { Path }</param>
-		public ZenlavikAssignFileView(DbBasicView view, ZenlavikFileView fileView, int logStorage, int phyStorage, int map)
+		public ZenlavikAssignFileView(DbBasicView view, Wrapper.ZenlavikFileView fileView, int logStorage, int phyStorage, int map)
 			: base(view)
 		{
 			m_ZenlavikFileView = fileView;

@@ -5,8 +5,10 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using AdminAPI.Wrapper;
-using AdminAPI.CommonUtils;
+using System.Collections;
+using CommonUtils;
+using CommonUtils.Wave;
+using Wrapper;
 
 namespace AdminAPI.Zenlavik
 {
@@ -279,7 +281,7 @@ namespace AdminAPI.Zenlavik
 				{
 					if (item.Info != null)
 					{
-						if ((item.Info.SystemAttributes & FileAttributes.Directory) == 0)
+						if ((item.Info.Attributes & FileAttributes.Directory) == 0)
 						{
 							if (item.Info is ZenlavikFileInfo)
 							{
@@ -335,7 +337,7 @@ namespace AdminAPI.Zenlavik
 				{
 					return null;
 				}
-				if ((listInfoItem.Info.SystemAttributes & FileAttributes.Directory) != 0)
+				if ((listInfoItem.Info.Attributes & FileAttributes.Directory) != 0)
 				{
 					return (ZenlavikDirInfo)listInfoItem.Info;
 				}
@@ -357,7 +359,7 @@ namespace AdminAPI.Zenlavik
 				{
 					if (item.Info != null)
 					{
-						if ((item.Info.SystemAttributes & FileAttributes.Directory) == 0)
+						if ((item.Info.Attributes & FileAttributes.Directory) == 0)
 						{
 							return (ZenlavikFileInfo)item.Info;
 						}
@@ -462,7 +464,7 @@ namespace AdminAPI.Zenlavik
 				{
 					// A newly created preference is registered with the user preferences so that
 					// ZenlavikFileViewPref.Save persists it.
-					AdminMain.m_UserPref.m_ZenlavikFileViewPref.Dirs.Add(m_DirPref);
+					Main.m_UserPref.m_ZenlavikFileViewPref.Dirs.Add(m_DirPref);
 				}
 			}
 
@@ -615,7 +617,7 @@ namespace AdminAPI.Zenlavik
 				return;
 			}
 
-			if ((listInfoItem.Info.SystemAttributes & FileAttributes.Directory) != 0)
+			if ((listInfoItem.Info.Attributes & FileAttributes.Directory) != 0)
 			{
 				if (!m_EnableDirs)
 				{
@@ -856,7 +858,7 @@ namespace AdminAPI.Zenlavik
 				{
 					switch (Args.Result.Operation)
 					{
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.LIST:
+						case ZenlavikStorageOperation.List:
 						{
 							if (!(Args.Result.AsyncState is ZenlavikFileViewDir))
 							{
@@ -885,7 +887,7 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.CREATE_DIR:
+						case ZenlavikStorageOperation.CreateDir:
 						{
 							if (!Args.Result.IsOpSuccesful())
 							{
@@ -893,11 +895,11 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.DELETE_DIR:
+						case ZenlavikStorageOperation.DeleteDir:
 						{
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.DELETE_DIR_TREE:
+						case ZenlavikStorageOperation.RecursiveDeleteDir:
 						{
 							if (!Args.Result.IsOpSuccesful())
 							{
@@ -905,7 +907,7 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.DELETE_FILE:
+						case ZenlavikStorageOperation.DeleteFile:
 						{
 							if (!Args.Result.IsOpSuccesful())
 							{
@@ -913,7 +915,7 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.RENAME:
+						case ZenlavikStorageOperation.Rename:
 						{
 							if (!Args.Result.IsOpSuccesful())
 							{
@@ -921,11 +923,7 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.SET_INFO:
-						{
-							break;
-						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.GET_INFO:
+						case ZenlavikStorageOperation.GetInfo:
 						{
 							if (!(Args.Result.AsyncState is ZenlavikFileViewEventArgs))
 							{
@@ -939,11 +937,11 @@ namespace AdminAPI.Zenlavik
 							}
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.GET_USAGE:
+						case ZenlavikStorageOperation.GetUsage:
 						{
 							break;
 						}
-						case TracePrintGenerated.ZENLAVIK_E_STORAGE_OPERATION.GET_DIR_TREE_USAGE:
+						case ZenlavikStorageOperation.GetDIrUsage:
 						{
 							break;
 						}
@@ -993,10 +991,10 @@ namespace AdminAPI.Zenlavik
 					{
 						foreach (ZenlavikStorageInfo info in dirInfo.Items)
 						{
-							if (((info.Attrib & TracePrintGenerated.ZENLAVIK_B_STORAGE_ITEM_ATTRIBUTES.HIDDEN) == 0) || (m_ShowHidden))
+							if (((info.Attrib & ZenlavikStorageItemAttribute.Hidden) == 0) || (m_ShowHidden))
 							{
 								ListInfoItem listInfoItem = new ListInfoItem(info);
-								if (info.Type == TracePrintGenerated.ZENLAVIK_E_STORAGE_ITEM_TYPE.FILE)
+								if (info.Type == ZenlavikStorageItemType.File)
 									{
 										// The filter applies to files only and is matched
 										// case-insensitively. Directories always pass.
@@ -1059,7 +1057,7 @@ namespace AdminAPI.Zenlavik
 			}
 			else
 			{
-				switch (listInfoItem.Info.Type)
+				switch ((TracePrintGenerated.ZENLAVIK_E_STORAGE_ITEM_TYPE)listInfoItem.Info.Type)
 				{
 					case TracePrintGenerated.ZENLAVIK_E_STORAGE_ITEM_TYPE.DIR:
 					{
@@ -1085,7 +1083,7 @@ namespace AdminAPI.Zenlavik
 				}
 				// Directory and Normal are removed so that plain files and folders show an empty
 				// Attributes column.
-				FileAttributes attr = listInfoItem.Info.SystemAttributes;
+				FileAttributes attr = listInfoItem.Info.Attributes;
 				attr &= ~(FileAttributes.Directory | FileAttributes.Normal);
 				listInfoItem.SubItems.Add((attr != 0) ? attr.ToString() : String.Empty);
 			}
@@ -1145,7 +1143,7 @@ namespace AdminAPI.Zenlavik
 				return;
 			}
 
-			if ((listInfoItem.Info.SystemAttributes & FileAttributes.Directory) != 0)
+			if ((listInfoItem.Info.Attributes & FileAttributes.Directory) != 0)
 			{
 				EnterDir(listInfoItem.Info);
 			}
@@ -1342,7 +1340,7 @@ namespace AdminAPI.Zenlavik
 				return item.Info != null;
 			}), (item) =>
 			{
-				return (((item.Info.SystemAttributes & FileAttributes.Directory) == 0) || ((item.Info.SystemAttributes & FileAttributes.Directory) != 0 && m_EnableDirs));
+				return (((item.Info.Attributes & FileAttributes.Directory) == 0) || ((item.Info.Attributes & FileAttributes.Directory) != 0 && m_EnableDirs));
 			})));
 			if (!have)
 			{
@@ -1357,7 +1355,7 @@ namespace AdminAPI.Zenlavik
 				ListInfoItem listInfoItem = (ListInfoItem)listView.SelectedItems[i];
 				if (listInfoItem.Info != null)
 				{
-					if ((listInfoItem.Info.SystemAttributes & FileAttributes.Directory) != 0)
+					if ((listInfoItem.Info.Attributes & FileAttributes.Directory) != 0)
 					{
 						if (m_EnableDirs)
 						{
@@ -1457,7 +1455,7 @@ namespace AdminAPI.Zenlavik
             this.toolStripAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSave = new System.Windows.Forms.ToolStripMenuItem();
             this.listViewEditBox = new System.Windows.Forms.TextBox();
-            this.zenlavikStorage = new AdminAPI.Wrapper.ZenlavikStorage(this.components);
+            this.zenlavikStorage = new ZenlavikStorage(this.components);
             this.listViewContextMenu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -1629,4 +1627,224 @@ namespace AdminAPI.Zenlavik
 		private ZenlavikStorage zenlavikStorage;
 		public ListView listView;
 	}
+
+    /// <summary>
+    /// Event data for a file view. Only the address and the info are set by the constructors;
+    /// FullName and Valid are left at their defaults.
+    /// </summary>
+    public class ZenlavikFileViewEventArgs : EventArgs
+    {
+        public ZenlavikAddr StorageAddr;
+        public ZenlavikStorageInfo StorageInfo;
+        public string FullName;
+        public bool Valid;
+
+        public ZenlavikFileViewEventArgs(ZenlavikAddr Addr)
+        {
+            this.StorageAddr = Addr;
+        }
+
+        public ZenlavikFileViewEventArgs(ZenlavikAddr Addr, string Path)
+        {
+            this.StorageAddr = Addr;
+        }
+
+        public ZenlavikFileViewEventArgs(ZenlavikAddr Addr, ZenlavikStorageInfo Info)
+        {
+            this.StorageAddr = Addr;
+            this.StorageInfo = Info;
+        }
+    }
+
+    public class ZenlavikFileViewDir
+    {
+        public string Path;
+        public ZenlavikStorageInfo[] Items;
+        public ZenlavikStorageInfo SelectedItem;
+
+        public ZenlavikFileViewDir(string path)
+        {
+            this.Path = path;
+        }
+
+        /// <summary>
+        /// Snapshots the list into an array. Later changes to the linked list do not alter Items.
+        /// </summary>
+        public void SaveList(LinkedList<ZenlavikStorageInfo> list)
+        {
+            Items = new ZenlavikStorageInfo[list.Count];
+            list.CopyTo(Items, 0);
+        }
+    }
+
+    internal class ListInfoItem : ListViewItem
+    {
+        public ZenlavikStorageInfo Info;
+
+        public ListInfoItem() : base()
+        {
+        }
+
+        public ListInfoItem(string name) : base(name)
+        {
+        }
+
+        public ListInfoItem(ZenlavikStorageInfo info) : base(info.Name)
+        {
+            this.Info = info;
+        }
+    }
+
+    /// <summary>
+    /// One comparer per column. Select installs it as the list's sorter, and ChangeOrder flips its
+    /// direction and re-sorts.
+    /// </summary>
+    internal class DirListViewComparer : System.Collections.IComparer
+    {
+        private ListView listView1;
+
+        private SortOrder Order;
+        private int Column;
+
+        public DirListViewComparer(ListView view, int column)
+        {
+            this.listView1 = view;
+            this.Order = SortOrder.Ascending;
+            this.Column = column;
+        }
+
+        public void ChangeOrder()
+        {
+            if (this.Order != SortOrder.Ascending)
+            {
+                Order = SortOrder.Ascending;
+                listView1.Columns[this.Column].ImageKey = "ArrowUp";
+            }
+            else
+            {
+                Order = SortOrder.Descending;
+                listView1.Columns[this.Column].ImageKey = "ArrowDown";
+            }
+
+            // Sort uses whatever comparer is installed as ListViewItemSorter, so Select must have
+            // run for this column's order to apply.
+            listView1.Sort();
+        }
+
+        public void Deselect()
+        {
+            listView1.Columns[this.Column].ImageKey = null;
+        }
+
+        public void Select()
+        {
+            if (this.Order == SortOrder.Ascending)
+                listView1.Columns[this.Column].ImageKey = "ArrowUp";
+            else
+                listView1.Columns[this.Column].ImageKey = "ArrowDown";
+
+            this.listView1.ListViewItemSorter = this;
+        }
+
+        public int Compare(object x, object y)
+        {
+            int rc = 0;
+            ListInfoItem ix = (ListInfoItem)x;
+            ListInfoItem iy = (ListInfoItem)y;
+
+            // Items without Info are handled before the direction is applied, so they sort ahead
+            // of items with Info in both ascending and descending order.
+            if (ix.Info == null || iy.Info == null)
+            {
+                if (ix.Info != null)
+                    return 1;
+                else
+                    return -1;
+            }
+
+            // The XOR is non-zero only when exactly one of the two is a directory. Directories
+            // then come first, and since this returns before the negation, they stay first when
+            // descending.
+            if (((ix.Info.Attributes ^ iy.Info.Attributes) & FileAttributes.Directory) != 0)
+            {
+                if ((ix.Info.Attributes & FileAttributes.Directory) != 0)
+                    return -1;
+                else
+                    return 1;
+            }
+
+            // Columns are 0 name, 1 size, 2 last write time (UTC), 3 attributes. Any other column
+            // leaves rc at 0, so all items compare equal.
+            switch (this.Column)
+            {
+                case 0:
+                    rc = String.Compare(ix.Info.Name, iy.Info.Name);
+                    break;
+                case 1:
+                    rc = 0;
+                    if (ix.Info.Size > iy.Info.Size)
+                        rc = 1;
+                    else if (ix.Info.Size < iy.Info.Size)
+                        rc = -1;
+                    break;
+                case 2:
+                    rc = DateTime.Compare(ix.Info.LastWriteTimeUtc, iy.Info.LastWriteTimeUtc);
+                    break;
+                case 3:
+                    rc = 0;
+                    // Attributes are compared by their numeric flag value.
+                    if (ix.Info.Attributes > iy.Info.Attributes)
+                        rc = 1;
+                    else if (ix.Info.Attributes < iy.Info.Attributes)
+                        rc = -1;
+                    break;
+            }
+
+            if (Order == SortOrder.Ascending)
+                return rc;
+            else
+                return -rc;
+        }
+    }
+
+    [Serializable]
+    public class ZenlavikFileViewDirPref
+    {
+        public string StorageName;
+        public string Path;
+
+        public ZenlavikFileViewDirPref()
+        {
+            StorageName = String.Empty;
+        }
+    }
+
+    [Serializable]
+    public class ZenlavikFileViewPref
+    {
+        public List<ZenlavikFileViewDirPref> Dirs;
+
+        public ZenlavikFileViewPref()
+        {
+            Dirs = new List<ZenlavikFileViewDirPref>();
+        }
+
+        public static void Save()
+        {
+            Main.SaveSettings();
+        }
+
+        /// <summary>
+        /// Returns the first saved entry for this storage name, or null when there is none.
+        /// </summary>
+        public static ZenlavikFileViewDirPref Load(String StorageName)
+        {
+            foreach (ZenlavikFileViewDirPref dd in Main.m_UserPref.m_ZenlavikFileViewPref.Dirs)
+            {
+                if (dd.StorageName == StorageName)
+                    return dd;
+            }
+            return null;
+        }
+    }
 }
