@@ -251,5 +251,35 @@ namespace AdminAPI
         return "";
       }
 		}
+		static System.Windows.Forms.Timer m_RestartPbxTimer;
+		static bool m_RestartPbxLogout;
+
+		/// <summary>
+		/// Asks whether to restart the exchange (once the database is saved); on Yes sends the
+		/// reboot request and logs out on the reply or after 1500 ms, whichever comes first.
+		/// </summary>
+		public static void RestartPbxDialog(string CaptionTag, string TextTag)
+		{
+			if (!DbMain.CheckSaved())
+				return;
+			DbYesNoForm restartPbxForm = new DbYesNoForm(CaptionTag, TextTag);
+			restartPbxForm.ShowDialog();
+			if (restartPbxForm.m_ChosenOption != DbYesNoForm.DbYesNoFormResult.YES)
+				return;
+			m_RestartPbxTimer = new Timer { Interval = 1500 };
+			m_RestartPbxLogout = true;
+			m_RestartPbxTimer.Tick += delegate { RestartPbxDialogDone(null); };
+			new CtiRequestGeneric(new CtiMessage("CTI_REBOOT_REQ"), RestartPbxDialogDone).Send();
+			m_RestartPbxTimer.Start();
+		}
+
+		static void RestartPbxDialogDone(CtiMessage msg)
+		{
+			if (!m_RestartPbxLogout)
+				return;
+			m_RestartPbxLogout = false;
+			m_RestartPbxTimer.Stop();
+			WrapperMain.LogoutForced();
+		}
 	}
 }

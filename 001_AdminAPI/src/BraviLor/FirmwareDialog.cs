@@ -25,7 +25,7 @@ namespace BraviLor
             // handler sets once the upload reaches Complete; Cancel or an error skips it.
             FirmwareDialog dlg = new FirmwareDialog();
             if (dlg.ShowUpgradeDialog() == DialogResult.OK)
-                AdminMain.RestartPbxDialog("RESET_PBX_CAPTION_QUERY", "UPGRADE_FW_OK_RESTART");
+                Main.RestartPbxDialog("RESET_PBX_CAPTION_QUERY", "UPGRADE_FW_OK_RESTART");
         }
 
         public FirmwareDialog()
@@ -132,7 +132,7 @@ namespace BraviLor
         private void zenlavikFirmwareComponent_StateChanged(object sender, EventArgs args)
         {
             // Set label text from component state.
-            ZenlavikFirmware obj = sender as ZenlavikFirmware;
+            ZenlavikFile obj = sender as ZenlavikFile;
             if (obj == null)
                 return;
 

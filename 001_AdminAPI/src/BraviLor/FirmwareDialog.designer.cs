@@ -13,7 +13,7 @@ namespace BraviLor
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private ZenlavikFirmware zenlavikFirmware;
+        private ZenlavikFile zenlavikFirmware;
         private ProgressBar progressBar;
         private Button btnUpload;
 
@@ -52,7 +52,7 @@ namespace BraviLor
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FirmwareDialog));
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.btnUpload = new System.Windows.Forms.Button();
-            this.zenlavikFirmware = new ZenlavikFirmware(this.components);
+            this.zenlavikFirmware = new ZenlavikFile(this.components);
             this.label2 = new System.Windows.Forms.Label();
             this.cbFile = new System.Windows.Forms.ComboBox();
             this.btnFile = new System.Windows.Forms.Button();
