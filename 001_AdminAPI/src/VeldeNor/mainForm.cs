@@ -91,7 +91,7 @@ namespace VeldeNor {
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_GLOBAL_PARAMS", typeof(AdminAPI.Global.GlobalParameters.GlobalParameters)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_EM_CALLS", typeof(AdminAPI.Global.GlobalParameters.Emergency)),
 		new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
+		new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
 		new AdminAPI.AdminTreeDef(1, "TREE_LANG_PACKAGES", typeof(AdminAPI.Global.LangPackages.LangPackages), 5),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfMain), 2),
