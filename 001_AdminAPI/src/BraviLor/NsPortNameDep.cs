@@ -16,8 +16,27 @@ namespace BraviLor
 		public override void CacheTables(DbAccessor accessor)
 		{
 			// Only the key columns that GetAddress reads are cached.
-			accessor.ReadColumns("NS_BOARD_CFG", "Key_Rack,Key_Case,Key_Board");
+			accessor.ReadColumns("NS_BOARD_CFG", "Key_Rack,Key_Case,Key_Board,Type");
 			accessor.ReadColumns("NS_PORT_CFG", "Key_Board,Key_Unit,VirtAddr");
+		}
+
+		/// <summary>
+		/// Returns the board row (NS_BOARD_CFG) holding the port of the virtual address, null when
+		/// none; port_row is its NS_PORT_CFG row.
+		/// </summary>
+		public DataRow GetBoard(DbAccessor accessor, decimal port, out DataRow port_row)
+		{
+			port_row = null;
+			DataTable ports = accessor.GetTable("NS_PORT_CFG");
+			DataTable boards = accessor.GetTable("NS_BOARD_CFG");
+			if (ports == null || boards == null)
+				return null;
+			DataRow[] rows = ports.Select("VirtAddr=" + port.ToString());
+			if (rows.Length == 0)
+				return null;
+			port_row = rows[0];
+			rows = boards.Select("Id=" + rows[0]["Key_Board"].ToString());
+			return rows.Length == 0 ? null : rows[0];
 		}
 
 		/// <summary>

@@ -31,6 +31,12 @@ namespace CommonUtils {
 			set { m_MoveRootEnabled = value; }
 		}
 
+		[DefaultValue(null)]
+		public ImageList Images {
+			get { return ImageList; }
+			set { ImageList = value; }
+		}
+
 		public DragDropTreeView() {
 			AllowDrop = true;
 			HideSelection = false;

@@ -16,6 +16,7 @@ namespace Wrapper
             Add,
             Delete,
             Change,
+            RollBack,
         }
 
         public class ChangedEvent
@@ -191,8 +192,10 @@ namespace Wrapper
                 case DataRowAction.Change:
                 case DataRowAction.ChangeCurrentAndOriginal:
                 case DataRowAction.ChangeOriginal:
-                case DataRowAction.Rollback:
                     TablesChanged(new ChangedEvent(ChangedEventType.Change, e.Row));
+                    break;
+                case DataRowAction.Rollback:
+                    TablesChanged(new ChangedEvent(ChangedEventType.RollBack, e.Row));
                     break;
             }
         }

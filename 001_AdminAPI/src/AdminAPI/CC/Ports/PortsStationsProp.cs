@@ -165,12 +165,12 @@ namespace AdminAPI.CC.Ports
             // The port's StackId decides whether an added station is set up as SIP.
             m_Ports = AddNeededPar("CCT_PORTS", "Par(PortId)", "StackId");                 
             m_Stations = AddNeededPar("CCT_STATIONS", "", "Name,Contact_pInfo,Owner_PortId,Owner_TerminalId,Owner_Order,Flags_RESEND_MSG,Flags_SIP",
-                "Owner_PortId=Par(PortId) AND Owner_TerminalId=Par(TerminalId)");
+                "Owner_PortId=Par(PortId) AND Owner_TerminalId=Par(TerminalId)", null);
             SetVisiblePar("PortId");
             m_ActiveStation = AddNeededPar(new ParActiveStation(this));
             // List of assigned stations
             m_ListBox = new Wrapper.DbAssignListBox(this, listBox1, label3);
-            m_ListBox.AddParCombinedFiller(m_Stations, "Id", "Name,Contact_pInfo", "{0} ({1})");
+            m_ListBox.AddParCombinedFiller(m_Stations, "Id", "Name,Contact_pInfo", "{0} ({1})", false);
             m_ListBox.AddPar(m_Stations, false,
                 new Wrapper.DbAssignColumn("Owner_PortId", typeof(decimal)),
                 new Wrapper.DbAssignColumn("Owner_TerminalId", typeof(decimal)));
@@ -179,8 +179,8 @@ namespace AdminAPI.CC.Ports
             // Active station selection
             Wrapper.DbAssignComboBox C = new Wrapper.DbAssignComboBox(this, comboBox1, label2, m_ActiveStation, "StationId");
             // -1 is the "none" value that ParActiveStation uses.
-            C.AddConstFiller((decimal)-1, "COMMON_NONE");
-            C.AddParCombinedFiller(m_Stations, "Id", "Name,Contact_pInfo", "{0} ({1})");
+            C.AddConstFiller((decimal)-1, "COMMON_NONE", true);
+            C.AddParCombinedFiller(m_Stations, "Id", "Name,Contact_pInfo", "{0} ({1})", false);
             C.AddPar(m_Stations, false,
                 new Wrapper.DbAssignColumn("Owner_PortId", typeof(decimal)),
                 new Wrapper.DbAssignColumn("Owner_TerminalId", typeof(decimal)));

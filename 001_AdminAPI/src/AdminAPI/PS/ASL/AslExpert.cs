@@ -36,11 +36,11 @@ namespace AdminAPI.PS.ASL
 
 			this.AddProvidedParFromColumn("AslChipType", this.m_ASLCfg, "Cfg_ChipType");
 			this.m_Combo = new DbAssignComboBox(this, this.comboBox1, this.label1, this.m_ASLCfg, "Cfg_ChipType");
-			this.m_Combo.AddEnumFiller("HW_CHIPSET_TYPE");
+			this.m_Combo.AddEnumFiller("HW_CHIPSET_TYPE", null);
 
 			this.AddAssign(this.m_Combo);
 			this.AddAssign(new AssignChipsetConfig(this, this.m_ASLCfg, this.comboBox2, this.m_Defs));
-			InitView(this.aslExpertContainer1);
+			InitView(this.aslExpertContainer1, null);
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

@@ -38,7 +38,7 @@ namespace AdminAPI.PS.RTP {
 			m_MoveDown = btMoveDown;
 
 			AddParFiller(par, null, "Codec");
-			AddPar(par, false, "Order");
+			AddPar(par, false, "Order", typeof(decimal));
 
 			AddControl(lbSupported);
 			AddControl(labelSupported);

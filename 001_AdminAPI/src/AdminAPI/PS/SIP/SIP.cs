@@ -443,10 +443,10 @@ namespace AdminAPI.PS.SIP
 			: base(view)
 		{
 			// AddPar returns the index that button_Click later passes to GetPar.
-			m_ParUa = AddPar(parUa);
-			m_ParAliases = AddPar(parAliases);
-			m_ParGw = AddPar(parGw);
-			m_ParRtp = AddPar(parRtp);
+			m_ParUa = AddPar(parUa, true);
+			m_ParAliases = AddPar(parAliases, true);
+			m_ParGw = AddPar(parGw, true);
+			m_ParRtp = AddPar(parRtp, true);
 			AddControl(button);
 
 			button.Click += button_Click;

@@ -81,7 +81,7 @@ namespace AdminAPI.PS.SIP
                 if (e == null)
                     return;
                 // Other event types leave the alias alone.
-                if (e.m_Type == SetDataEventType.DataChanged || e.m_Type == SetDataEventType.Inserted)
+                if (e.m_Type == SetDataEventType.Changed || e.m_Type == SetDataEventType.Inserted)
                 {
                     // A registering port drops its default alias, while any other port gets one
                     // pointing at PeerGw. The casts expect non-null column values.

@@ -18,13 +18,13 @@ namespace AdminAPI.PS.SMTP
         #region Overrided methods
         public override void Init()
         {
-            int iPar1 = AddNeededPar("SMTP_ACCOUNTS", "Par(PortId)");
+            int iPar1 = AddNeededPar("SMTP_ACCOUNTS", "Par(PortId)", null);
             // VOIP interfaces are left out of the interface choices.
-            int iPar2 = AddNeededPar("NET_INTERFACES", "", "VirtAddr,Role", "Role<>'VOIP'");
+            int iPar2 = AddNeededPar("NET_INTERFACES", "", "VirtAddr,Role", "Role<>'VOIP'", null);
             Wrapper.DbAssignComboBox assignNetItf = new Wrapper.DbAssignComboBox(this,comboBoxNetItf,labelNetItf,iPar1,"ItfAddr");
             // uint.MaxValue is the "none" entry stored in ItfAddr when no interface is picked. It
             // is cast because the filler takes a decimal.
-            assignNetItf.AddConstFiller((decimal)uint.MaxValue,"COMMON_NONE");
+            assignNetItf.AddConstFiller((decimal)uint.MaxValue,"COMMON_NONE", true);
             assignNetItf.AddParFiller(iPar2,"VirtAddr","Role");
 
             AddAssign(assignNetItf);
@@ -35,8 +35,8 @@ namespace AdminAPI.PS.SMTP
             Wrapper.DbAssignComboBox assignAuth = new Wrapper.DbAssignComboBox(this,comboBoxAuth,labelAuth,iPar1,"AuthMethod");
             assignAuth.ValueChanged += new Wrapper.WrapperObjectDel(AuthChange);
             Wrapper.DbAssignEnumFillerEnum enumFiller = assignAuth.AddEnumFiller(null,null);
-            enumFiller.DefineItemText("NONE","SMTPC_AUTH_NONE");
-            enumFiller.DefineItemText("AUTO","SMTPC_AUTH_AUTO");
+            enumFiller.DefineItemText("NONE","SMTPC_AUTH_NONE", true);
+            enumFiller.DefineItemText("AUTO","SMTPC_AUTH_AUTO", true);
             enumFiller.DefineItemText("PLAIN","Plain",false);
             enumFiller.DefineItemText("LOGIN","Login",false);
             enumFiller.DefineItemText("DIGEST_MD5","Digest MD5",false);
