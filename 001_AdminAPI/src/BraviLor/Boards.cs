@@ -102,22 +102,8 @@ namespace BraviLor
 			InitializeComponent();
 
 			//Init creation data
-			m_MainCase = new Board[CaseDef.Main.Length];
-			for( int j = 0; j < CaseDef.Main.Length; j++ )
-			{
-				if( CaseDef.Main[j] != null )
-				{
-					m_MainCase[j] = new Board( CaseDef.Main[j] );
-				}
-			}
-			m_ExtCase = new Board[CaseDef.Ext.Length];
-			for( int i = 0; i < CaseDef.Ext.Length; i++ )
-			{
-				if( CaseDef.Ext[i] != null )
-				{
-					m_ExtCase[i] = new Board( CaseDef.Ext[i] );
-				}
-			}
+			m_MainCase = CaseDef.GetMainCase();
+			m_ExtCase = CaseDef.GetExtCase();
 			m_ActCase = m_MainCase;
 			
 			//Init system data
@@ -249,6 +235,17 @@ namespace BraviLor
 			{
 				return;
 			}
+			PaintBoards( e.Graphics, c_CfgPosX, m_ActCase, m_SelectedBoard, m_SelectedUnit, m_Anim, true, false );
+		}
+
+		/// <summary>
+		/// Draws a case with its boards from c_CfgPosX on: the selection (board, unit; -1 for none),
+		/// the port states, with states the marks of boards that differ from the detected ones
+		/// (blinking with anim), for printing from the top of g.
+		/// </summary>
+		public void PaintBoards( Graphics g, int c_CfgPosX, Board[] m_ActCase, int m_SelectedBoard, int m_SelectedUnit, bool m_Anim, bool states, bool print )
+		{
+			int c_CfgPosY = print ? 0 : this.c_CfgPosY;
 			//Init variables
 			Board board;
 
@@ -258,7 +255,6 @@ namespace BraviLor
 			Pen grayPen = new Pen( Color.Black, 1f );
 			Rectangle selRect;
 			int width = 40;
-			Graphics g = e.Graphics; 
 			Image boardImage = null;
 			// width is summed here but is not used by the drawing below.
 			for( int j = 0; j < m_ActCase.Length; j++ )
@@ -402,12 +398,56 @@ namespace BraviLor
 			g.DrawRectangle( grayPen, xpos, c_CfgPosY, c_BorderWidth, c_CaseHeight );
 			xpos += c_BorderWidth;
 
-			UpdateBoardsState( g );
+			if( states )
+			{
+				UpdateBoardsState( g );
+			}
 		}
 		
 		public void SetData()
 		{
+			GetBoards( m_ActCase, m_BoardCfgView, m_PortsCfgView, m_PortsCCView, m_StationsView, m_PortsInfoView, m_BoardDetView );
+			
+			//zjisteni pripadneho jump row
+			
+			if( m_JumpParameter != null && m_JumpParameter is DataRow )
+			{
+				DataRow jumpRow = (DataRow)m_JumpParameter;
+	
+				m_SelectedBoard = Convert.ToInt32(jumpRow["Board"]);
+				m_SelectedUnit = Convert.ToInt32(jumpRow["Unit"]);
 
+                if( m_ActCase[m_SelectedBoard] != null )
+				{
+					UpdateProvided();					
+					Invalidate();
+					// The double click is passed null arguments on purpose. The handler reads only
+					// the provided PortId, so it must run after UpdateProvided has stored it.
+					// Board 0 never opens the port tab.
+					if( m_SelectedBoard > 0 )
+					{
+						//dekod port - nedekovat desky
+						Boards_MouseDoubleClick(null, null);
+					}
+	
+					m_JumpParameter = null;
+					return;
+				}
+			}
+			else
+			{
+				UpdateProvided();
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// Fills the boards of a case from its board rows, the units of the boards from the port
+		/// rows, the port states from the ports, stations and port infos (null offline), and marks
+		/// the boards that differ from the detected ones.
+		/// </summary>
+		public void GetBoards( Board[] m_ActCase, DataView m_BoardCfgView, DataView m_PortsCfgView, DataView m_PortsCCView, DataView m_StationsView, DataView m_PortsInfoView, DataView m_BoardDetView )
+		{
 			//Create base structure
 			int boardNum;
 			int unitNum;
@@ -593,38 +633,6 @@ namespace BraviLor
 				{
 					boardPos.m_State = BoardState.NotMatch;
 				}
-			}
-			
-			//zjisteni pripadneho jump row
-			
-			if( m_JumpParameter != null && m_JumpParameter is DataRow )
-			{
-				DataRow jumpRow = (DataRow)m_JumpParameter;
-	
-				m_SelectedBoard = Convert.ToInt32(jumpRow["Board"]);
-				m_SelectedUnit = Convert.ToInt32(jumpRow["Unit"]);
-
-                if( m_ActCase[m_SelectedBoard] != null )
-				{
-					UpdateProvided();					
-					Invalidate();
-					// The double click is passed null arguments on purpose. The handler reads only
-					// the provided PortId, so it must run after UpdateProvided has stored it.
-					// Board 0 never opens the port tab.
-					if( m_SelectedBoard > 0 )
-					{
-						//dekod port - nedekovat desky
-						Boards_MouseDoubleClick(null, null);
-					}
-	
-					m_JumpParameter = null;
-					return;
-				}
-			}
-			else
-			{
-				UpdateProvided();
-				this.Invalidate();
 			}
 		}
 

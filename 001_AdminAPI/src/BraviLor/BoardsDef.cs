@@ -51,5 +51,21 @@ namespace BraviLor
             for (int i = 1; i <= 11; i ++)
                 Ext[i] = new BoardPosDef(62, BoardPosType.PortExt);
         }
+
+        public static Boards.Board[] GetMainCase() { return GetCase(Main); }
+
+        public static Boards.Board[] GetExtCase() { return GetCase(Ext); }
+
+        /// <summary>
+        /// The boards of a case, one per position; a position left empty stays null.
+        /// </summary>
+        private static Boards.Board[] GetCase(BoardPosDef[] defs)
+        {
+            Boards.Board[] boards = new Boards.Board[defs.Length];
+            for (int i = 0; i < defs.Length; i++)
+                if (defs[i] != null)
+                    boards[i] = new Boards.Board(defs[i]);
+            return boards;
+        }
     }
 }

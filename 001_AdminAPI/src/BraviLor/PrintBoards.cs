@@ -238,7 +238,7 @@ namespace BraviLor
 
 		String PrintActDeviceInfo()
 		{
-            return String.Format("{1} : {0}", WrapperMain.m_ActDevice.m_Name, National.GetText("NS_HW_BOARD_PRINT_ACT_PBX"));
+            return String.Format("{1} : {0}", WrapperMain.GetActPbx().m_Name, National.GetText("NS_HW_BOARD_PRINT_ACT_PBX"));
 		}
 
 		/// <summary>
@@ -386,7 +386,7 @@ namespace BraviLor
 						{
                             label.Text = String.Format("{0}. {1}", boardNumber, National.GetText("NS_HW_BOARD_" + b.m_BoardCfg.Type.ToString().ToUpper()));
 
-							if(b.m_BoardCfg.Type == BoardType.BoardCpu) // Cpu board
+							if(b.m_BoardCfg.Type == BoardType.Cpu) // Cpu board
 							{
                                 Decimal virtAddr = -1;
                                 // The first port's id is used as the virtual address when looking
@@ -448,12 +448,9 @@ namespace BraviLor
 								b.m_BoardCfg.Type == BoardType.Mc55Gsm2Data ||
 								b.m_BoardCfg.Type == BoardType.Mc55Gsm4 ||
 								b.m_BoardCfg.Type == BoardType.Mc55Gsm4Data ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Gsm1 ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Gsm2 ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Gsm4 ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Umts1 ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Umts2 ||
-                                b.m_BoardCfg.Type == BoardType.Telitx910Umts4)
+                                b.m_BoardCfg.Type == BoardType.SierraUmts1 ||
+                                b.m_BoardCfg.Type == BoardType.SierraUmts2 ||
+                                b.m_BoardCfg.Type == BoardType.SierraUmts4)
 							{
 								// Each port gets one row holding its index and, when the SIM
 								// tables allow it, the phone number of the SIM assigned to that
@@ -495,16 +492,9 @@ namespace BraviLor
 									b.m_BoardCfg.Type != BoardType.Rele4Aux4 &&
 									b.m_BoardCfg.Type != BoardType.Rele8Aux4 &&
 									b.m_BoardCfg.Type != BoardType.Rele8Aux8 &&
-									b.m_BoardCfg.Type != BoardType.BoardCpu &&
+									b.m_BoardCfg.Type != BoardType.Cpu &&
 									b.m_BoardCfg.Type != BoardType.CpuExt &&
-									b.m_BoardCfg.Type != BoardType.Switch0xE10xDl &&
-									b.m_BoardCfg.Type != BoardType.Switch0xE172xDl &&
-									b.m_BoardCfg.Type != BoardType.Switch1xE172xDl &&
-									b.m_BoardCfg.Type != BoardType.Switch2xE172xDl &&
-									b.m_BoardCfg.Type != BoardType.Switch2xE172xDlRelay &&
-									b.m_BoardCfg.Type != BoardType.Switch4xE172xDl &&
-									b.m_BoardCfg.Type != BoardType.Switch4xE172xDlRelay &&
-                                    b.m_BoardCfg.Type != BoardType.SwitchExtenders
+									b.m_BoardCfg.Type != BoardType.Switch
 									)
 								{
 									DataTable stationInfoTable = new DataTable("info");
