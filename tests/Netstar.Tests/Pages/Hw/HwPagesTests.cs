@@ -21,7 +21,6 @@ namespace Netstar.Tests.Pages.Hw
 
 		public HwPagesTests()
 		{
-			File.AppendAllText("/tmp/hwprog.txt", "ctor\n");
 			m_Dir = Path.Combine(Path.GetTempPath(), "nshw" + Guid.NewGuid().ToString("N"));
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
@@ -35,12 +34,12 @@ namespace Netstar.Tests.Pages.Hw
 				global::CommonUtils.National.SwitchLanguage("En");
 			}
 			WrapperMain.MainForm = new Form();
+			// as the main window does at start: the views keep their settings (the ports tree its selection)
+			DbBasicView.SetViewConfigs(new System.Collections.Generic.List<DbSerializableConfig>());
 			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Hw", m_Storage = Path.Combine(m_Dir, "db") });
 			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
 			SetWrapperMain("m_ActOnline", false);
-			File.AppendAllText("/tmp/hwprog.txt", "start\n");
 			DbMain.Start();
-			File.AppendAllText("/tmp/hwprog.txt", "started\n");
 		}
 
 		public void Dispose()
@@ -80,6 +79,7 @@ namespace Netstar.Tests.Pages.Hw
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
+		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
 		[Fact]
 		public void AllPagesOpen()
 		{
@@ -90,7 +90,6 @@ namespace Netstar.Tests.Pages.Hw
 				new object[] { typeof(PortsMain), null }, new object[] { typeof(PortsMain), "DSS1" }, new object[] { typeof(PortsMain), "SIP" },
 				new object[] { typeof(AdminAPI.PS.SIM.SimMngMain), null } })
 			{
-				File.AppendAllText("/tmp/hwprog.txt", p[0] + " " + p[1] + "\n");
 				try { Open((Type)p[0], p[1]); }
 				catch (Exception e) { errs += p[0] + ": " + e + "\n"; }
 			}
