@@ -28,6 +28,7 @@ namespace Netstar.Tests.Pages.Hw
 			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
 				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			WrapperExternal.Init();
 			if (global::CommonUtils.National.m_Langs.Count == 0)
 			{
 				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
@@ -45,6 +46,7 @@ namespace Netstar.Tests.Pages.Hw
 		public void Dispose()
 		{
 			if (m_Form != null) m_Form.Dispose();
+			DbBasicView.SetViewConfigs(null);
 			DbMain.Stop();
 			Directory.Delete(m_Dir, true);
 		}

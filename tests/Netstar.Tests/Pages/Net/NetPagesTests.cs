@@ -28,6 +28,7 @@ namespace Netstar.Tests.Pages.Net
 			foreach (string f in new[] { "core.txt", "net.txt" })
 				File.Copy(Path.Combine(root, "stubs/scheme", f), Path.Combine(m_Dir, "scheme", f));
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			WrapperExternal.Init();
 			if (global::CommonUtils.National.m_Langs.Count == 0)
 			{
 				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
