@@ -69,6 +69,31 @@ namespace AdminAPI.CC.Delete
             }
         }
 
+        /// <summary>
+        /// Deletes a destination object (e.g. an ACD group) after CCDeleteDests has checked what
+        /// still routes to it, together with its records (rec_table rows whose parent_col is its Id).
+        /// </summary>
+        public static void DeleteDestObjectWithRecords(DbAccessor accessor, DataRow row,
+            string dest_type, string rec_table, string parent_col, CCDeleteDests.DeleteDestDone done)
+        {
+            decimal id = (decimal)row["Id"];
+            new CCDeleteDests(accessor).DeleteDest(dest_type, id, delegate(bool deleted, CCGetDests.DestObject[] objs)
+            {
+                if (deleted)
+                {
+                    accessor.Begin(null);
+                    DbDataTable recs = accessor.GetTable(rec_table);
+                    if (recs != null)
+                        foreach (DataRow rec in recs.Select(parent_col + "=" + id))
+                            accessor.Delete(rec);
+                    accessor.Delete(row);
+                    accessor.End();
+                }
+                if (done != null)
+                    done(deleted, objs);
+            });
+        }
+
         public void DeleteStation(decimal station_id, DbXmlTaskDone done)
         {
             DbXmlExecutor.Execute(
