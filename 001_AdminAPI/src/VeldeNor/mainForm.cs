@@ -133,15 +133,15 @@ namespace VeldeNor {
 		new AdminAPI.AdminTreeDef(1, "TREE_AC_ROUTERS", typeof(AdminAPI.CC.ACRouters.ACRoutersMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_USERS"),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_USER_GROUP", typeof(AdminAPI.CC.Summary.SummaryMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_RIGHTS", typeof(AdminAPI.Misc.Security.UserRightsMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_USER_GROUP", typeof(AdminAPI.CC.Summary.SummaryMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_RIGHTS", typeof(AdminAPI.Misc.Security.UserRightsMain)),
 
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_STATION_TYPES", typeof(AdminAPI.CC.StationTypes.StationTypesMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_STATION_TYPES", typeof(AdminAPI.CC.StationTypes.StationTypesMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_STATIONS"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_NORMAL", typeof(AdminAPI.CC.Stations.StationsMain), "NORMAL"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_SIP", typeof(AdminAPI.CC.Stations.StationsMain), "SIP"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EXTERNAL", typeof(AdminAPI.CC.Stations.StationsMain), "EXTERNAL"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EMAIL", typeof(AdminAPI.CC.Stations.StationsMain), "EMAIL"),
+		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_NORMAL", typeof(AdminAPI.CC.Stations.StationsMain), "NORMAL"),
+		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_SIP", typeof(AdminAPI.CC.Stations.StationsMain), "SIP"),
+		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EXTERNAL", typeof(AdminAPI.CC.Stations.StationsMain), "EXTERNAL"),
+		new AdminAPI.AdminTreeDef(2, "TREE_STATIONS_EMAIL", typeof(AdminAPI.CC.Stations.StationsMain), "EMAIL"),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_PHONE_BOOK"),
 		new AdminAPI.AdminTreeDef(2, "TREE_PB_USERS", typeof(AdminAPI.PB.PbMain), "0"),
