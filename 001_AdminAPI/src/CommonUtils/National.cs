@@ -259,7 +259,9 @@ namespace CommonUtils {
 				return;
 			if (control is ToolStrip)
 				SetTexts(((ToolStrip)control).Items);
-			else if (control is ListView) {
+			else if (control.ContextMenuStrip != null)
+				SetTexts(control.ContextMenuStrip.Items);
+			if (control is ListView) {
 				foreach (ColumnHeader col in ((ListView)control).Columns)
 					if (col.Tag is string && ((string)col.Tag).Length > 0)
 						col.Text = GetText((string)col.Tag);
