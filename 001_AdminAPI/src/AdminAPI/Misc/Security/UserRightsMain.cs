@@ -97,19 +97,20 @@ namespace AdminAPI.Misc.Security
 	}
 
 	/// <summary>
-	/// The login type of the login chosen in the list and the read/write assistant rights
-	/// (SEC_RIGHTS, object type ASSWINGRP) of every user with a login in the chosen group.
+	/// The read/write assistant rights (SEC_RIGHTS, object type ASSWINGRP) of every user with a
+	/// login in the group chosen in the list; the login of the chosen grid row (LoginIdLogin) goes
+	/// on to the login type view.
 	/// </summary>
 	public class UserRightsProp : DbBasicView
 	{
 		private System.ComponentModel.IContainer components = null;
-		private Label lblTypeCaption;
-		private Label lblType;
+		private UserLoginTypeProp loginType1;
 		private DoubleHeaderDataGridView gridRights;
 
 		public UserRightsProp()
 		{
 			InitializeComponent();
+			AddChildView(loginType1);
 		}
 
 		public override void Init()
@@ -119,8 +120,6 @@ namespace AdminAPI.Misc.Security
 				"AccessMask_Allowed,AccessMask_Denied");
 			int users = AddNeededPar("CCT_USERS", "", "Name,GroupId", null, "Name");
 			int logins = AddNeededPar("SEC_LOGINS", "", "UserName_Login,PasswId,ParentSid_Type,ParentSid_Id,Flags,Role");
-			int passwords = AddNeededPar("SEC_PASSWORDS", "", "");
-			AddAssign(new AssignLoginType(this, lblType, lblTypeCaption, logins, passwords));
 			AddAssign(new AssignAssistRights(this, rights, users, logins, gridRights));
 			base.Init();
 		}
@@ -134,10 +133,39 @@ namespace AdminAPI.Misc.Security
 
 		private void InitializeComponent()
 		{
-			lblTypeCaption = new Label();
-			lblType = new Label();
+			loginType1 = new UserLoginTypeProp();
 			gridRights = new DoubleHeaderDataGridView();
 			SuspendLayout();
+			loginType1.Location = new Point(0, 0);
+			loginType1.Name = "loginType1";
+			loginType1.Size = new Size(396, 28);
+			loginType1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			gridRights.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			gridRights.Location = new Point(3, 32);
+			gridRights.Name = "gridRights";
+			gridRights.Size = new Size(390, 436);
+			AutoScaleDimensions = new SizeF(6F, 13F);
+			Controls.Add(gridRights);
+			Controls.Add(loginType1);
+			Name = "UserRightsProp";
+			Size = new Size(396, 471);
+			ResumeLayout(false);
+			PerformLayout();
+		}
+	}
+
+	/// <summary>
+	/// The login type (role) of the login chosen in the rights grid (Par(LoginIdLogin)).
+	/// </summary>
+	public class UserLoginTypeProp : DbBasicView
+	{
+		private Label lblTypeCaption;
+		private Label lblType;
+
+		public UserLoginTypeProp()
+		{
+			lblTypeCaption = new Label();
+			lblType = new Label();
 			lblTypeCaption.AutoSize = true;
 			lblTypeCaption.Location = new Point(6, 9);
 			lblTypeCaption.Name = "lblTypeCaption";
@@ -146,18 +174,16 @@ namespace AdminAPI.Misc.Security
 			lblType.AutoSize = true;
 			lblType.Location = new Point(120, 9);
 			lblType.Name = "lblType";
-			gridRights.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			gridRights.Location = new Point(3, 32);
-			gridRights.Name = "gridRights";
-			gridRights.Size = new Size(390, 436);
-			AutoScaleDimensions = new SizeF(6F, 13F);
-			Controls.Add(gridRights);
 			Controls.Add(lblType);
 			Controls.Add(lblTypeCaption);
-			Name = "UserRightsProp";
-			Size = new Size(396, 471);
-			ResumeLayout(false);
-			PerformLayout();
+			Name = "UserLoginTypeProp";
+		}
+
+		public override void Init()
+		{
+			int logins = AddNeededPar("SEC_LOGINS", "", "Role", "Id=Par(LoginIdLogin)", null);
+			int passwords = AddNeededPar("SEC_PASSWORDS", "", "");
+			AddAssign(new AssignLoginType(this, lblType, lblTypeCaption, logins, passwords));
 		}
 	}
 }
