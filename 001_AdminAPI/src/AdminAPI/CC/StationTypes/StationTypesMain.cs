@@ -48,7 +48,7 @@ namespace AdminAPI.CC.StationTypes
 
 		private void addToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			m_ListBox.Insert("Name", "", "STATION_TYPES_NAME");
+			m_ListBox.Insert("Name", "", "STATION_TYPE");
 		}
 
 		private void removeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace AdminAPI.CC.StationTypes
 
 		private void renameToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			m_ListBox.Rename("Name", "STATION_TYPES_NAME");
+			m_ListBox.Rename("Name", "STATION_TYPE");
 		}
 
 		protected override void Dispose(bool disposing)
