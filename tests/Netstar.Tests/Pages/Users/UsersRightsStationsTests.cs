@@ -5,7 +5,7 @@ using AdminAPI.CC.Add;
 
 namespace Netstar.Tests.Pages.Users
 {
-	// Rights and station kinds: wait for AssignAssistRights and StationAddProp (see the test csproj).
+	// Rights bits of the assistant and the station kinds a stations page offers.
 	public class UsersRightsStationsTests
 	{
 		static DataTable Rights()
@@ -13,7 +13,7 @@ namespace Netstar.Tests.Pages.Users
 			DataTable t = new DataTable("SEC_RIGHTS");
 			t.Columns.Add("AccessMask_Allowed", typeof(decimal));
 			t.Columns.Add("AccessMask_Denied", typeof(decimal));
-			t.Rows.Add(0x03m, 0xFFFFFFFCm);
+			t.Rows.Add(3m, 4294967292m);
 			return t;
 		}
 
@@ -22,11 +22,11 @@ namespace Netstar.Tests.Pages.Users
 		{
 			DataRow row = Rights().Rows[0];
 			AssignAssistRights.SetValue(row, true, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_HIST);
-			Assert.Equal(0x07m, row["AccessMask_Allowed"]);
-			Assert.Equal(0xFFFFFFF8m, row["AccessMask_Denied"]);
+			Assert.Equal(7m, row["AccessMask_Allowed"]);
+			Assert.Equal(4294967288m, row["AccessMask_Denied"]);
 			AssignAssistRights.SetValue(row, false, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_USERS);
-			Assert.Equal(0x06m, row["AccessMask_Allowed"]);
-			Assert.Equal(0xFFFFFFF9m, row["AccessMask_Denied"]);
+			Assert.Equal(6m, row["AccessMask_Allowed"]);
+			Assert.Equal(4294967289m, row["AccessMask_Denied"]);
 		}
 
 		[Fact]
@@ -34,8 +34,8 @@ namespace Netstar.Tests.Pages.Users
 		{
 			decimal allowed = 0, denied = 0xFFFFFFFF;
 			AssignAssistRights.SetValue(ref allowed, ref denied, true, AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_PB);
-			Assert.Equal(0x02m, allowed);
-			Assert.Equal(0xFFFFFFFDm, denied);
+			Assert.Equal(2m, allowed);
+			Assert.Equal(4294967293m, denied);
 		}
 
 		[Theory]
