@@ -117,8 +117,8 @@ namespace VeldeNor {
 		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_ASIST_REL", typeof(AdminAPI.Assist.Sessions.SessionsMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_ROUTING"),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_ROUTERS", typeof(AdminAPI.CC.Routers.RoutersMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_COMPLEX_ROUTERS", typeof(AdminAPI.CC.ComplexRouters.ComplexRoutersMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_ROUTERS", typeof(AdminAPI.CC.Routers.RoutersMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_COMPLEX_ROUTERS", typeof(AdminAPI.CC.ComplexRouters.ComplexRoutersMain)),
 		new AdminAPI.AdminTreeDef(1, "TREE_ROUTING_OBJECTS"),
 		new AdminAPI.AdminTreeDef(2, "TREE_BUNDLES", typeof(AdminAPI.CC.Bundles.BundlesMain)),
 		new AdminAPI.AdminTreeDef(2, "TREE_DISA", typeof(AdminAPI.SS.Disa.DisaMain)),
