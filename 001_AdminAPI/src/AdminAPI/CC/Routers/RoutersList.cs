@@ -476,6 +476,9 @@ namespace AdminAPI.CC.Routers
         {
             DataRow row;
 
+            // the executor hands null when the script failed or is missing
+            if (Task == null)
+                return;
             DbXmlDataRow par = (DbXmlDataRow)Task.GetVar("rout", false);
             if (par != null)
             {
