@@ -25,9 +25,12 @@ namespace Netstar.Tests.Pages.Net
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
 			Directory.CreateDirectory(Path.Combine(m_Dir, "db"));
-			foreach (string f in new[] { "core.txt", "net.txt" })
-				File.Copy(Path.Combine(root, "stubs/scheme", f), Path.Combine(m_Dir, "scheme", f));
+			// the scheme loads whole: the files name each other's tables
+			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
+				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			// the client library takes its exchange folder when the wrapper starts
+			WrapperExternal.Init();
 			if (global::CommonUtils.National.m_Langs.Count == 0)
 			{
 				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));

@@ -1,0 +1,216 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AdminAPI.CC.ComplexRouters;
+using AdminAPI.CC.Routers;
+using AdminAPI.CC.Routers.RouterSettings;
+using Netstar.Tests.Db;
+using Netstar.Tests.Shell;
+using Wrapper;
+using Xunit;
+
+namespace Netstar.Tests.Pages.Routing
+{
+	/// <summary>
+	/// The routers pages on an offline database that DbMain creates from the stand-in's whole
+	/// scheme (stubs/scheme), saved to DB.XML and loaded again as after a restart. The stand-in
+	/// is pointed at that scheme while a test runs and back at the database tests' one after.
+	/// </summary>
+	[Collection("Db")]
+	public class RoutingPagesTests : IDisposable
+	{
+		readonly OfflineDbFixture m_Fx;
+		readonly string m_Dir;
+		Form m_Form;
+
+		public RoutingPagesTests(OfflineDbFixture fx)
+		{
+			m_Fx = fx;
+			ShellSetup.Init();
+			// the wrapper that Main starts answers its start at its first ticks (login mode: the
+			// database stops); that is over before the test's database starts
+			for (int i = 0; i < 20; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			m_Dir = Path.Combine(Path.GetTempPath(), "nsrouting" + Guid.NewGuid().ToString("N"));
+			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
+			Directory.CreateDirectory(Path.Combine(m_Dir, "db"));
+			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
+				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
+			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			WrapperExternal.Init();
+			global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
+			global::CommonUtils.National.SwitchLanguage("En");
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Routing", m_Storage = Path.Combine(m_Dir, "db") });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
+			SetWrapperMain("m_ActOnline", false);
+			DbMain.Start();
+		}
+
+		public void Dispose()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			DbMain.Stop();
+			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", Path.Combine(m_Fx.m_Dir, "exchange"));
+			WrapperExternal.Init();
+			Directory.Delete(m_Dir, true);
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		static void Restart()
+		{
+			DbMain.m_SaveEnabled = true;
+			Assert.True(DbMain.Save());
+			DbMain.Start();
+		}
+
+		T Open<T>(object par) where T : DbBasicView, new()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			T page = new T();
+			page.Dock = DockStyle.Fill;
+			m_Form = new Form { Width = 1000, Height = 700 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, par);
+			Application.DoEvents();
+			return page;
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+					return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static void Call(object o, Type t, string method)
+		{
+			t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		/// <summary>A router as the add script leaves it: named, of its type, at the root.</summary>
+		static decimal AddRouter(DbBasicView view, string name, string type)
+		{
+			view.m_Accessor.Begin(null);
+			view.m_Accessor.Insert("CCT_ROUTERS", "", new DbColFill("Name", name), new DbColFill("RouterType", type));
+			view.m_Accessor.End();
+			Assert.Null(view.m_Accessor.m_LastError);
+			return (decimal)view.m_Accessor.m_LastInserted["Id"];
+		}
+
+		/// <summary>Selects the router in the page's tree; its records view comes up on the right.</summary>
+		static NumberRouter SelectRouter(RoutersMain page, decimal id)
+		{
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(id, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+			NumberRouter recs = ShellSetup.Find<NumberRouter>(page, v => true);
+			Assert.NotNull(recs);
+			return recs;
+		}
+
+		/// <summary>Answers the message box the page shows and gives its text.</summary>
+		static string AnswerMessage(Action action)
+		{
+			string shown = null;
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is DbMessageBox)
+					{
+						t.Stop();
+						shown = ShellSetup.Find<Label>(f, l => l.Text != "").Text;
+						f.DialogResult = DialogResult.OK;
+						return;
+					}
+			};
+			t.Start();
+			action();
+			t.Dispose();
+			return shown;
+		}
+
+		[Fact]
+		public void RouterRecordWithPrefixAndDestinationIsSavedAndShownAfterRestart()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal target = AddRouter(page, "Target", "TEXT");
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			Application.DoEvents();
+
+			NumberRouter recs = SelectRouter(page, main);
+			Call(recs, typeof(RouterRecsView), "addToolStripMenuItem_Click");
+			DataRow rec = recs.m_Grid.m_Grid.GetRow(0);
+			rec["Prefix"] = "420";
+			rec["Dest_Type"] = "ROUTER";
+			rec["Dest_Id"] = target;
+			rec.EndEdit();
+			Restart();
+
+			page = Open<RoutersMain>(null);
+			rec = SelectRouter(page, main).m_Grid.m_Grid.GetRow(0);
+			Assert.Equal(new object[] { main, "420", "ROUTER", target },
+				new[] { rec["Routers_ParentTabId"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
+
+			// the jump panel of the target lists the router that routes to it
+			RoutersJump jump = Open<RoutersJump>(new RoutersJumpParameter(false, target));
+			TreeView tree = Field<TreeView>(jump, "treeView1");
+			TreeNode routers = tree.Nodes[6];
+			Assert.Equal("Main", routers.Nodes[0].Text);
+			Assert.Equal("Target", Field<Label>(jump, "label1").Text);
+		}
+
+		[Fact]
+		public void CollidingPrefixIsRefusedWithItsMessage()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			Application.DoEvents();
+			NumberRouter recs = SelectRouter(page, main);
+			Call(recs, typeof(RouterRecsView), "addToolStripMenuItem_Click");
+			recs.m_Grid.m_Grid.GetRow(0)["Prefix"] = "12";
+			Call(recs, typeof(RouterRecsView), "addToolStripMenuItem_Click");
+			DataRow second = recs.m_Grid.m_Grid.GetRow(1);
+
+			RouterPrefixItem item = null;
+			foreach (object i in recs.m_Grid.m_Grid.Items)
+				if (i is RouterPrefixItem)
+					item = (RouterPrefixItem)i;
+			recs.m_Grid.m_Grid.GetTextBox().Text = "12";
+			string shown = AnswerMessage(() => item.EndEdit(second));
+
+			Assert.Equal("This prefix exists already.", shown);
+			Assert.NotEqual("12", second["Prefix"]);
+		}
+
+		[Fact]
+		public void ComplexRoutersPageListsItsRoutersAfterRestart()
+		{
+			ComplexRoutersMain page = Open<ComplexRoutersMain>(null);
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_COMPLEX_ROUTERS", "", new DbColFill("Name", "Night"));
+			page.m_Accessor.End();
+			Restart();
+
+			page = Open<ComplexRoutersMain>(null);
+			TreeView tree = Field<TreeView>(Field<RoutersList>(page, "m_List"), "treeView1");
+			Assert.Equal("Night", tree.Nodes[0].Text);
+		}
+	}
+}
