@@ -191,7 +191,7 @@ namespace Wrapper
 				m_PreferencesType == null )
 				return;
 
-			string fileName	= WrapperMain.m_StorageDir + "\\" + name + ".xml";
+			string fileName	= System.IO.Path.Combine(WrapperMain.m_StorageDir, name + ".xml");
 
 			Serializer.Serialize	(m_PreferencesType, fileName, pref)	;
 

@@ -62,7 +62,7 @@ namespace Wrapper
             m_Type = Type;
             m_Text = Text;
             // The node shows the type followed by the text.
-            Text = Type + Text;
+            this.Text = Type + Text;
             m_ForeBrush = Brushes.Black;
             // A value of -1 means there is no CR for this node.
             m_Cr = -1;

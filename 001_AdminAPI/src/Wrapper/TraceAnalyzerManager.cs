@@ -217,7 +217,18 @@ namespace Wrapper
 						Pref = Activator.CreateInstance(A.PreferencesType);
 				}
 				A.LoadSettings(Pref);
-				if (A.m_DisplayType != null && A.DisplayControl == null)
+				// The names of ports, users, routers, ... come from the database tables the
+				// analyzer asked for, when the preferences say so.
+				if (m_Preferences.m_UseDb && A.m_DbTables != null)
+				{
+					A.m_Accessor = new DbAccessor();
+					A.m_Accessor.Begin();
+					foreach (TraceAnalyzer.DbTableDef T in A.m_DbTables)
+						A.m_Accessor.ReadColumns(T.m_Table, T.m_Columns);
+					A.m_Accessor.End();
+				}
+				// A new display each start: the analyzer fills it from empty addresses.
+				if (A.m_DisplayType != null)
 				{
 					A.DisplayControl = (TraceAnalyzerControl)Activator.CreateInstance(A.m_DisplayType);
 					A.DisplayControl.TraceAnalyzer = A;

@@ -18,6 +18,7 @@ namespace Wrapper
 		private RadioButton m_FromFile;
 		private Button m_Files;
 		private Button m_StartStop;
+		private CheckBox m_UseDb;
 		private TabControl m_Pages;
 		private ListBox m_Addresses;
 		private bool m_Loading;
@@ -35,6 +36,8 @@ namespace Wrapper
 			m_FromFile = new RadioButton { Text = "From files", AutoSize = true };
 			m_Files = new Button { Text = "Files...", AutoSize = true };
 			m_StartStop = new Button { Text = "Start", AutoSize = true, Name = "StartStop" };
+			m_UseDb = new CheckBox { Text = "Names from database", AutoSize = true };
+			m_UseDb.CheckedChanged += UseDb_CheckedChanged;
 			m_OnTheFly.CheckedChanged += Mode_CheckedChanged;
 			m_Once.CheckedChanged += Mode_CheckedChanged;
 			m_FromFile.CheckedChanged += Mode_CheckedChanged;
@@ -46,7 +49,7 @@ namespace Wrapper
 				Active.CheckedChanged += Active_CheckedChanged;
 				m_Top.Controls.Add(Active);
 			}
-			m_Top.Controls.AddRange(new Control[] { m_OnTheFly, m_Once, m_FromFile, m_Files, m_StartStop });
+			m_Top.Controls.AddRange(new Control[] { m_OnTheFly, m_Once, m_FromFile, m_Files, m_UseDb, m_StartStop });
 
 			m_Pages = new TabControl();
 			m_Pages.Dock = DockStyle.Fill;
@@ -80,6 +83,7 @@ namespace Wrapper
 			m_Once.Checked = m_Manager.m_Preferences.m_Mode == TraceAnalyzerMode.Once;
 			m_FromFile.Checked = m_Manager.m_Preferences.m_Mode == TraceAnalyzerMode.FromFile;
 			m_Files.Enabled = m_FromFile.Checked;
+			m_UseDb.Checked = m_Manager.m_Preferences.m_UseDb;
 			m_Loading = false;
 		}
 
@@ -99,6 +103,14 @@ namespace Wrapper
 			m_Manager.m_Preferences.m_Mode = m_OnTheFly.Checked ? TraceAnalyzerMode.OnTheFly :
 				m_Once.Checked ? TraceAnalyzerMode.Once : TraceAnalyzerMode.FromFile;
 			m_Files.Enabled = m_FromFile.Checked;
+			m_Manager.SaveSettings();
+		}
+
+		private void UseDb_CheckedChanged(object sender, EventArgs e)
+		{
+			if (m_Loading)
+				return;
+			m_Manager.m_Preferences.m_UseDb = m_UseDb.Checked;
 			m_Manager.SaveSettings();
 		}
 

@@ -146,6 +146,17 @@ namespace TracePrintGenerated
                     Set(Kinds, T, TypeContents.Struct);
             }
 
+            // Enums that formatters name only by id (FormatEnum) are enums too, where a generated
+            // enum of that name exists.
+            foreach (KerDefinesGeneratedTypes T in Enum.GetValues(typeof(KerDefinesGeneratedTypes)))
+            {
+                if (Kinds.ContainsKey(T))
+                    continue;
+                Type E = typeof(KerDefinesGeneratedTypes).Assembly.GetType("TracePrintGenerated." + T.ToString());
+                if (E != null && E.IsEnum)
+                    Set(Kinds, T, E.IsDefined(typeof(FlagsAttribute), false) ? TypeContents.Bitfield : TypeContents.Enum);
+            }
+
             Dictionary<KerDefinesGeneratedTypes, BaseTypeGeneratedDescriptor> ById = new Dictionary<KerDefinesGeneratedTypes, BaseTypeGeneratedDescriptor>();
             foreach (BaseTypeGeneratedDescriptor D in L)
                 ById[D.Id] = D;

@@ -30,6 +30,17 @@ namespace TracePrintGenerated
             new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.KER_HEAP_TOP_CONTENTS, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
             new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.KER_HEAP_STAMP_CONTENTS, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
             new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.KER_HEAP_STAMP_LIMIT_CONTENTS, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CP_CR, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CP_TID, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.PS_T_VIRT_ADDR, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CC_S_DEST, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CCR_S_ADR, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CC_S_ADR, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.IE_S_DEST_INFO, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.IE_S_DEST_ID_EX, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.IE_S_DEST_TIMER, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CP_CALL_ADDRESS_ATTR, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
+            new StructureGeneratedDescriptor(KerDefinesGeneratedTypes.CP_S_CALL_ADDRESS, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine),
         };
     }
 }

@@ -82,11 +82,11 @@ namespace Netstar.Tests.Trace
 		public void StructureWithEnumsAndUnionPrintsMemberNames()
 		{
 			string Text = Print(Load(), TracePrintGenerated.KerDefinesTraceIds.HANDLE_MNG);
-			Assert.Contains("Handle=5", Text);
-			Assert.Contains("Type=THREAD", Text);
-			Assert.Contains("Event=CREATE", Text);
+			Assert.Contains("Handle:5", Text);
+			Assert.Contains("Type:THREAD", Text);
+			Assert.Contains("Event:CREATE", Text);
 			// the union member is chosen by Event
-			Assert.Contains("Name=MainThread", Text);
+			Assert.Contains("Name:MainThread", Text);
 		}
 
 		[Fact]

@@ -33,7 +33,7 @@ namespace Netstar.Tests.Trace
 			Assert.Equal("KER_HEAP_TOP", TraceViewer.IdName(V.GetVisibleRecord(5).Id));
 			V.SelectVisible(3);
 			Assert.StartsWith("1.200  HANDLE_MNG  core 0", V.DecodedText);
-			Assert.Contains("Name=MainThread", V.DecodedText);
+			Assert.Contains("Name:MainThread", V.DecodedText);
 		}
 
 		[Fact]

@@ -6,7 +6,9 @@ namespace Wrapper.TracePrint
 {
 	/// <summary>
 	/// One line of a printed record and the lines below it. The line reads Head, then Contents,
-	/// then the attributes in angle brackets; child lines are indented one step per level.
+	/// then the attributes in angle brackets; child lines are indented one step per level. Members
+	/// print as "Name:value" and bracketed contents follow their head at once, as the trace
+	/// analyzers read them ("CP_IE_CR(CR:1a)", "CCR_IE_ADR(Tid:5, Handle:3, Dest:PORT[2])").
 	/// </summary>
 	public class TraceRecordPrintNode
 	{
@@ -87,16 +89,16 @@ namespace Wrapper.TracePrint
 
 		public void AppendContentsOpenBracket()
 		{
-			Contents.Append(" {");
+			Contents.Append("(");
 		}
 
 		public void AppendContentsCloseBracket()
 		{
-			Contents.Append(" }");
+			Contents.Append(")");
 		}
 
 		/// <summary>
-		/// Starts a member with its name ("Name=" or "Name[2]="); a null member or one without a
+		/// Starts a member with its name ("Name:" or "Name[2]:"); a null member or one without a
 		/// name starts with nothing.
 		/// </summary>
 		public void OpenMember(TraceRecordPrinter Printer, TraceRecordElementBaseType Member)
@@ -106,7 +108,7 @@ namespace Wrapper.TracePrint
 			Contents.Append(Member.Name);
 			if (Member.ArrayIndex >= 0)
 				Contents.AppendFormat("[{0}]", Member.ArrayIndex);
-			Contents.Append('=');
+			Contents.Append(':');
 		}
 
 		public void CloseMember()
@@ -134,7 +136,7 @@ namespace Wrapper.TracePrint
 			{
 				StringBuilder S = new StringBuilder();
 				S.Append(Head.ToString());
-				if (S.Length > 0 && Contents.Length > 0 && S[S.Length - 1] != ' ')
+				if (S.Length > 0 && Contents.Length > 0 && S[S.Length - 1] != ' ' && Contents[0] != '(')
 					S.Append(' ');
 				S.Append(Contents.ToString());
 				if (Attributes != null && Attributes.Count > 0)
