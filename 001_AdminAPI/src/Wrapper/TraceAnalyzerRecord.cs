@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using Wrapper.Trace;
 using Wrapper.TracePrint;
 
 namespace Wrapper
@@ -25,7 +24,6 @@ namespace Wrapper
 		private static readonly Regex m_Head = new Regex(@"^Msg \( (.*?) -> (.*?) \) : (\S+)");
 
 		private TraceRecord m_Rec;
-		private TraceNumFormat m_NumFormat;
 		private string m_Text = "";
 		private string m_HeadLine = "";
 		private List<IE> m_Ies = new List<IE>();
@@ -37,7 +35,6 @@ namespace Wrapper
 			m_Ies.Clear();
 			m_Element = null;
 			TraceRecordPrinter Printer = Rec.Reader.Main.Printer;
-			m_NumFormat = Printer.NumFormat;
 			Rec.LockParser();
 			try
 			{
@@ -110,11 +107,27 @@ namespace Wrapper
 		}
 
 		/// <summary>
-		/// The number printed right after Pattern anywhere in the record.
+		/// The number printed right after Pattern anywhere in the record. A pattern "IE(Member:"
+		/// also finds the IE when it holds a plain value, printed without member names
+		/// ("CP_IE_CR(26)"): the value is that member.
 		/// </summary>
 		public int? GetNumOf(string Pattern, bool Hex)
 		{
-			return GetNum(m_Text, Pattern, Hex);
+			int? Num = GetNum(m_Text, Pattern, Hex);
+			int Open = Pattern.IndexOf('(');
+			if (Num != null || Open <= 0)
+				return Num;
+			foreach (IE I in m_Ies)
+				if (I.m_Name == Pattern.Substring(0, Open))
+					return PlainValue(I, Pattern.Substring(Open + 1), Hex);
+			return null;
+		}
+
+		private int? PlainValue(IE I, string Member, bool Hex)
+		{
+			if (I.m_Values.Count == 0 || I.m_Values[0].Contains(":"))
+				return null;
+			return Member.Length == 0 || Member.EndsWith(":") ? GetNum(I.m_Values[0], "", Hex) : null;
 		}
 
 		/// <summary>
@@ -137,7 +150,10 @@ namespace Wrapper
 
 		public int? GetNumOfElement(string Pattern, bool Hex)
 		{
-			return m_Element == null ? null : GetNum(m_Element.m_Text, Pattern, Hex);
+			if (m_Element == null)
+				return null;
+			int? Num = GetNum(m_Element.m_Text, Pattern, Hex);
+			return Num != null ? Num : PlainValue(m_Element, Pattern, Hex);
 		}
 
 		/// <summary>
@@ -245,7 +261,7 @@ namespace Wrapper
 
 		/// <summary>
 		/// A destination with its parameter, "Dest:BUNDLE[2], Par:1": the type, the id text and
-		/// the number after ParPattern (printed in hex).
+		/// the number after ParPattern.
 		/// </summary>
 		public string ParseDestEx(string Str, string ParPattern, out string Name, out int? Par)
 		{
@@ -255,9 +271,10 @@ namespace Wrapper
 		}
 
 		/// <summary>
-		/// Reads the number after Pattern (spaces skipped). Hex numbers are printed with or without
-		/// "0x" (decimal when the printer forces decimal); other numbers are decimal, or hex when
-		/// printed with "0x". Null when Pattern or the number is missing.
+		/// Reads the number after Pattern (spaces skipped): decimal, or hex when printed with
+		/// "0x" (as the printer writes numbers in hex mode). Hex tells that the value is a kernel
+		/// value (CR, TID, handle) that may print either way. Null when Pattern or the number is
+		/// missing.
 		/// </summary>
 		private int? GetNum(string Text, string Pattern, bool Hex)
 		{
@@ -268,7 +285,7 @@ namespace Wrapper
 			while (Pos < Text.Length && Text[Pos] == ' ')
 				Pos++;
 			bool Prefix = string.CompareOrdinal(Text, Pos, "0x", 0, 2) == 0;
-			bool ReadHex = Prefix || (Hex && m_NumFormat != TraceNumFormat.ForceDecimal);
+			bool ReadHex = Prefix;
 			if (Prefix)
 				Pos += 2;
 			int End = Pos;

@@ -43,11 +43,6 @@ namespace TracePrintGenerated
             return new StructureMemberGeneratedDescriptor(S, Name, T, 0, ArraySize, null, null, -1, null, null, Addr, false);
         }
 
-        static StructureMemberGeneratedDescriptor M(KerDefinesGeneratedTypes S, string Name, KerDefinesGeneratedTypes T, string Format)
-        {
-            return new StructureMemberGeneratedDescriptor(S, Name, T, 0, -1, Format, null, -1, null, null, KerDefinesTraceAddresses.MAX, false);
-        }
-
         /// <summary>
         /// The IE header is identifier then length, and the message head is group, message id,
         /// length, source and destination: both are read back by position. The handle record is
@@ -85,25 +80,20 @@ namespace TracePrintGenerated
             M(KerDefinesGeneratedTypes.KER_HEAP_STAMP_LIMIT_CONTENTS, "StampId", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.KER_HEAP_STAMP_LIMIT_CONTENTS, "StampSize", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
 
-            // The call-processing IEs that the routing analyzer reads back from the printed record:
-            // kernel values (CR, TID, handle, virtual address, parameter) print in hex, database
-            // ids (port, station, user, destination) in decimal.
-            M(KerDefinesGeneratedTypes.CP_CR, "CR", KerDefinesGeneratedTypes.KER_T_U32, "CR:{0:x}"),
-            M(KerDefinesGeneratedTypes.CP_TID, "TID", KerDefinesGeneratedTypes.KER_T_U32, "TID:{0:x}"),
-            M(KerDefinesGeneratedTypes.PS_T_VIRT_ADDR, "Addr", KerDefinesGeneratedTypes.KER_T_U32, "{0:x}"),
+            // The call-processing IEs that the routing analyzer reads back from the printed record.
             M(KerDefinesGeneratedTypes.CC_S_DEST, "Type", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.CC_S_DEST, "Id", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
-            M(KerDefinesGeneratedTypes.CCR_S_ADR, "Tid", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
-            M(KerDefinesGeneratedTypes.CCR_S_ADR, "Handle", KerDefinesGeneratedTypes.KER_T_U32, "Handle:{0:x}"),
+            M(KerDefinesGeneratedTypes.CCR_S_ADR, "Tid", KerDefinesGeneratedTypes.CP_TID, -1, KerDefinesTraceAddresses.MAX),
+            M(KerDefinesGeneratedTypes.CCR_S_ADR, "Handle", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.CCR_S_ADR, "Dest", KerDefinesGeneratedTypes.CC_S_DEST, -1, KerDefinesTraceAddresses.MAX),
-            M(KerDefinesGeneratedTypes.CC_S_ADR, "TID", KerDefinesGeneratedTypes.KER_T_U32, "TID:{0:x}"),
+            M(KerDefinesGeneratedTypes.CC_S_ADR, "TID", KerDefinesGeneratedTypes.CP_TID, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_INFO, "Port", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_INFO, "PortType", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_INFO, "St", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_INFO, "StType", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_INFO, "Usr", KerDefinesGeneratedTypes.KER_T_S32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_ID_EX, "Dest", KerDefinesGeneratedTypes.CC_S_DEST, -1, KerDefinesTraceAddresses.MAX),
-            M(KerDefinesGeneratedTypes.IE_S_DEST_ID_EX, "Par", KerDefinesGeneratedTypes.KER_T_U32, "Par:{0:x}"),
+            M(KerDefinesGeneratedTypes.IE_S_DEST_ID_EX, "Par", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_TIMER, "Dest", KerDefinesGeneratedTypes.CC_S_DEST, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.IE_S_DEST_TIMER, "Timeout", KerDefinesGeneratedTypes.KER_T_U32, -1, KerDefinesTraceAddresses.MAX),
             M(KerDefinesGeneratedTypes.CP_CALL_ADDRESS_ATTR, "Scheme", KerDefinesGeneratedTypes.KER_T_U8, -1, KerDefinesTraceAddresses.MAX),
