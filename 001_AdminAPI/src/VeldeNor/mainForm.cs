@@ -93,7 +93,7 @@ namespace VeldeNor {
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
 		new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
 		new AdminAPI.AdminTreeDef(1, "TREE_LANG_PACKAGES", typeof(AdminAPI.Global.LangPackages.LangPackages), 5),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfMain), 2),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfOnline), 5),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_TONE_PROGRES", typeof(AdminAPI.Sw.SwProgressMain)),

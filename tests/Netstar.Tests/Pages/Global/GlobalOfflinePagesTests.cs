@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AdminAPI.SS;
+using AdminAPI.SS.ServSettings;
+using Wrapper;
+using Xunit;
+
+namespace Netstar.Tests.Pages.Global
+{
+	/// <summary>
+	/// Global data pages on an offline database that DbMain creates from the whole shipped scheme,
+	/// saved to DB.XML and loaded again as after a restart.
+	/// </summary>
+	[Collection("OfflineDb")]
+	public class GlobalOfflinePagesTests : IDisposable
+	{
+		readonly string m_Dir;
+		Form m_Form;
+
+		public GlobalOfflinePagesTests()
+		{
+			m_Dir = Path.Combine(Path.GetTempPath(), "nsglobal" + Guid.NewGuid().ToString("N"));
+			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
+			Directory.CreateDirectory(Path.Combine(m_Dir, "db"));
+			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
+				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
+			Xml.ShippedSchemeFixture.NameExchange(m_Dir);
+			global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
+			global::CommonUtils.National.SwitchLanguage("En");
+			WrapperMain.MainForm = new Form();
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Global", m_Storage = Path.Combine(m_Dir, "db") });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
+			SetWrapperMain("m_ActOnline", false);
+			DbMain.Start();
+		}
+
+		public void Dispose()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			DbMain.Stop();
+			Directory.Delete(m_Dir, true);
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		static void Restart()
+		{
+			DbMain.m_SaveEnabled = true;
+			Assert.True(DbMain.Save());
+			DbMain.Start();
+		}
+
+		T Open<T>() where T : DbBasicView, new()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			T page = new T();
+			page.Dock = DockStyle.Fill;
+			m_Form = new Form { Width = 900, Height = 650 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, null);
+			Application.DoEvents();
+			return page;
+		}
+
+		static T Find<T>(Control c) where T : Control
+		{
+			if (c is T)
+				return (T)c;
+			foreach (Control x in c.Controls)
+			{
+				T t = Find<T>(x);
+				if (t != null)
+					return t;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void ServiceAddedAndDisabledShowsAgainAfterRestart()
+		{
+			ServicesMain page = Open<ServicesMain>();
+			Assert.True(Find<ServicesTree>(page).SelectService("PARK"));
+			Application.DoEvents();
+			Find<ServiceNone>(page).AddService();
+			Application.DoEvents();
+			CheckBox enabled = Find<CheckBox>(Find<ServSettingsPark>(page));
+			Assert.True(enabled.Checked);
+			enabled.Checked = false;
+			Application.DoEvents();
+			Restart();
+
+			page = Open<ServicesMain>();
+			Find<ServicesTree>(page).SelectService("PARK");
+			Application.DoEvents();
+			Assert.False(Find<CheckBox>(Find<ServSettingsPark>(page)).Checked);
+		}
+	}
+}
