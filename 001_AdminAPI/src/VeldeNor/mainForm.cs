@@ -90,7 +90,7 @@ namespace VeldeNor {
 		new AdminAPI.AdminTreeDef(0, "TREE_GLOBAL_DATA"),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_GLOBAL_PARAMS", typeof(AdminAPI.Global.GlobalParameters.GlobalParameters)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_EM_CALLS", typeof(AdminAPI.Global.GlobalParameters.Emergency)),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
+		new AdminAPI.AdminTreeDef(1, "TREE_LOCALIZATION", typeof(AdminAPI.Global.Localisation.Localisation)),
 		new AdminAPI.AdminTreeDef(1, "TREE_LICENCE", typeof(AdminAPI.Misc.Licenses.LicMain), 5),
 		new AdminAPI.AdminTreeDef(1, "TREE_LANG_PACKAGES", typeof(AdminAPI.Global.LangPackages.LangPackages), 5),
 		new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),

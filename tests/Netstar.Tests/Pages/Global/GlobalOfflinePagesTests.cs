@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using AdminAPI.Global.Localisation;
 using AdminAPI.SS;
 using AdminAPI.SS.ServSettings;
 using Wrapper;
@@ -69,6 +70,11 @@ namespace Netstar.Tests.Pages.Global
 			return page;
 		}
 
+		static T Field<T>(object page, string name)
+		{
+			return (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+		}
+
 		static T Find<T>(Control c) where T : Control
 		{
 			if (c is T)
@@ -100,6 +106,33 @@ namespace Netstar.Tests.Pages.Global
 			Find<ServicesTree>(page).SelectService("PARK");
 			Application.DoEvents();
 			Assert.False(Find<CheckBox>(Find<ServSettingsPark>(page)).Checked);
+		}
+
+		[Fact]
+		public void LocationChosenFillsItsNumbersAndShowsAgainAfterRestart()
+		{
+			// the locations as Main registers them, from AdminAPI's CcLocations resource
+			if (DbXmlExecutor.GetTable("LOCATIONS") == null)
+				Assert.NotEqual(-1, DbXmlExecutor.AddResource("CcLocations", new System.Resources.ResourceManager("AdminAPI.Properties.Resources",
+					typeof(AdminAPI.Main).Assembly).GetString("CcLocations")));
+			// the global record the setup wizard makes
+			DbAccessor accessor = new DbAccessor();
+			accessor.Begin();
+			accessor.Insert("CCT_GLOBAL", "");
+			accessor.End();
+
+			Localisation page = Open<Localisation>();
+			ComboBox dest = Find<ComboBox>(page);
+			Assert.Equal(6, dest.Items.Count);
+			dest.SelectedIndex = 0;
+			dest.SelectedIndex = dest.FindStringExact("Germany");
+			Application.DoEvents();
+			Assert.Equal("49", Field<TextBox>(page, "tbxNumberInt").Text);
+			Restart();
+
+			page = Open<Localisation>();
+			Assert.Equal("Germany", Find<ComboBox>(page).Text);
+			Assert.Equal("49", Field<TextBox>(page, "tbxNumberInt").Text);
 		}
 	}
 }
