@@ -23,7 +23,7 @@ namespace Wrapper
 			m_List.HideSelection = false;
 			m_List.MultiSelect = false;
 			foreach (string Text in new string[] { "Time", "CR", "Virt. address", "Port", "Port type", "User", "Station", "Calling", "Called" })
-				m_List.Columns.Add(Text, Text == "Time" ? 150 : 90);
+				m_List.Columns.Add(Text, Text == "Time" ? 200 : 90);
 			m_List.SelectedIndexChanged += new EventHandler(List_SelectedIndexChanged);
 
 			m_Tree = new TreeView();
