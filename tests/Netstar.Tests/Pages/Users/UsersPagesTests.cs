@@ -18,34 +18,41 @@ namespace Netstar.Tests.Pages.Users
 	[Collection("OfflineDb")]
 	public class UsersPagesTests : IDisposable
 	{
+		static readonly string s_Exchange;
 		readonly string m_Dir;
 		Form m_Form;
 
-		public UsersPagesTests()
+		/// <summary>
+		/// The stand-in's folder with the whole scheme, named once: Main starts the wrapper, the
+		/// stand-in then names this folder, and its ready event (ending in the login mode) passes
+		/// before any database starts.
+		/// </summary>
+		static UsersPagesTests()
 		{
-			m_Dir = Path.Combine(Path.GetTempPath(), "nsusers" + Guid.NewGuid().ToString("N"));
+			s_Exchange = Path.Combine(Path.GetTempPath(), "nsusersx" + Guid.NewGuid().ToString("N"));
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-			Directory.CreateDirectory(Path.Combine(m_Dir, "scheme"));
-			Directory.CreateDirectory(Path.Combine(m_Dir, "db"));
+			Directory.CreateDirectory(Path.Combine(s_Exchange, "scheme"));
 			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
-				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
-			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
-			// Main starts the wrapper once per process; the stand-in then names this folder, and
-			// its ready event (which ends in the login mode) passes before the database starts.
+				File.Copy(f, Path.Combine(s_Exchange, "scheme", Path.GetFileName(f)));
+			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", s_Exchange);
 			Netstar.Tests.Shell.ShellSetup.Init();
 			WrapperExternal.Init();
-			for (int i = 0; i < 50; i++)
+			for (int i = 0; i < 400 && WrapperMain.Mode != DbMode.Login; i++)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(5);
 			}
-			if (global::CommonUtils.National.m_Langs.Count == 0)
-			{
-				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
-				global::CommonUtils.National.SwitchLanguage("En");
-			}
+			global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
+			global::CommonUtils.National.SwitchLanguage("En");
+		}
+
+		public UsersPagesTests()
+		{
+			m_Dir = Path.Combine(Path.GetTempPath(), "nsusers" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(m_Dir);
+			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", s_Exchange);
 			WrapperMain.MainForm = new Form();
-			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Users", m_Storage = Path.Combine(m_Dir, "db") });
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Users", m_Storage = m_Dir });
 			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
 			SetWrapperMain("m_ActOnline", false);
 			DbMain.Start();
