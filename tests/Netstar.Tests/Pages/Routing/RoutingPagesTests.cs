@@ -3,7 +3,9 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using AdminAPI.CC;
 using AdminAPI.CC.ComplexRouters;
+using AdminAPI.CC.IdentifyTabs;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
 using Netstar.Tests.Db;
@@ -211,6 +213,37 @@ namespace Netstar.Tests.Pages.Routing
 			page = Open<ComplexRoutersMain>(null);
 			TreeView tree = Field<TreeView>(Field<RoutersList>(page, "m_List"), "treeView1");
 			Assert.Equal("Night", tree.Nodes[0].Text);
+		}
+
+		[Fact]
+		public void IdentificationTableEntryIsSavedAndShownAfterRestart()
+		{
+			IdentifyTabsMain page = Open<IdentifyTabsMain>(null);
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_IDENTIFY_TABS", "", new DbColFill("Name", "Callers"));
+			page.m_Accessor.End();
+			Application.DoEvents();
+			// selecting the table hands its Id to the entries view
+			Field<ListBox>(Field<RoutingObjectsList>(page, "m_List"), "listBox1").SelectedIndex = 0;
+			Application.DoEvents();
+			IdentifyTabsProp prop = Field<IdentifyTabsProp>(page, "m_Prop");
+			Call(prop, typeof(IdentifyTabsProp), "addToolStripMenuItem_Click");
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(0);
+			rec["Address_pInfo"] = "5550100";
+			rec.EndEdit();
+			Restart();
+
+			page = Open<IdentifyTabsMain>(null);
+			Field<ListBox>(Field<RoutingObjectsList>(page, "m_List"), "listBox1").SelectedIndex = 0;
+			Application.DoEvents();
+			prop = Field<IdentifyTabsProp>(page, "m_Prop");
+			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal("5550100", prop.m_Grid.m_Grid.GetRow(0)["Address_pInfo"]);
+			Assert.True(Field<NumericUpDown>(prop, "numericUpDown1").Enabled);
+			// the selected entry's calling line settings can be switched on
+			prop.m_Grid.m_Grid.SetSelectedRow(0);
+			Application.DoEvents();
+			Assert.True(Field<IdentifyTabsRecProp>(prop, "identifyTabsRecProp1").checkBox1.Enabled);
 		}
 	}
 }

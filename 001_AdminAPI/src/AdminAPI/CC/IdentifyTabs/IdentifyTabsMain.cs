@@ -50,8 +50,8 @@ namespace AdminAPI.CC.IdentifyTabs
 
         public override void Init()
         {
-            m_Tabs = AddNeededPar("CCT_IDENTIFY_TABS", "", "Name,ReplaceLast,DefaultAddr_Attr_Scheme");
-            m_Recs = AddNeededPar("CCT_IDENTIFY_TABS_RECORDS", "Par(IdentifyTabs_ParentTabId)", "", null, "Priority");
+            m_Tabs = AddNeededPar("CCT_IDENTIFY_TABS", "Par(IdentifyTabs_ParentTabId)", "Name,ReplaceLast,DefaultAddr_Attr_Scheme", "Id=Par(IdentifyTabs_ParentTabId)", null);
+            m_Recs = AddNeededPar("CCT_IDENTIFY_TABS_RECORDS", "Par(IdentifyTabs_ParentTabId)", "", "IdentifyTabs_ParentTabId=Par(IdentifyTabs_ParentTabId)", "Priority");
             m_DestPar = CCDest.AddParams(this);
             AddProvidedParFromParent("IdentifyTabs_ParentTabId");
             SetVisiblePar("IdentifyTabs_ParentTabId");
@@ -184,7 +184,8 @@ namespace AdminAPI.CC.IdentifyTabs
 
         public override void Init()
         {
-            m_Recs = AddNeededPar("CCT_IDENTIFY_TABS_RECORDS", "Par(IdentifyTabs_ParentTabId)", "");
+            m_Recs = AddNeededPar("CCT_IDENTIFY_TABS_RECORDS", "Par(IdentifyTabs_ParentTabId),Par(IdentifyTabs_KeyId)", "",
+                "IdentifyTabs_ParentTabId=Par(IdentifyTabs_ParentTabId) AND IdentifyTabs_KeyId=Par(IdentifyTabs_KeyId)", null);
             AddProvidedParFromParent("IdentifyTabs_ParentTabId", "IdentifyTabs_KeyId");
             new CCAssigAddressClirIdentify(this, m_Recs);
         }
