@@ -31,6 +31,12 @@ namespace Netstar.Tests.Xml
 			foreach (string f in Directory.GetFiles(Path.Combine(m_Root, "stubs/scheme"), "*.txt"))
 				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
 			NameExchange(m_Dir);
+			// the stand-in's ready event (ending in the login mode) passes before a database starts
+			for (int i = 0; i < 50; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(5);
+			}
 		}
 
 		public static void NameExchange(string dir)
@@ -94,6 +100,84 @@ namespace Netstar.Tests.Xml
 		DataTable Table(string name)
 		{
 			return m_View.m_Accessor.GetTable(name);
+		}
+
+		DataRow Insert(string table, string keys, params DbColFill[] fill)
+		{
+			m_View.m_Accessor.Begin();
+			m_View.m_Accessor.Insert(table, keys, fill);
+			m_View.m_Accessor.End();
+			Assert.Null(m_View.m_Accessor.m_LastError);
+			return m_View.m_Accessor.m_LastInserted;
+		}
+
+		/// <summary>
+		/// Runs a registered script function to its end; null when it ended with an error.
+		/// </summary>
+		internal static DbXmlTask Run(string func, params object[] pars)
+		{
+			DbXmlTask done = null;
+			DbXmlExecutor.Execute(func, delegate(DbXmlTask t) { done = t; }, pars);
+			return done;
+		}
+
+		[Fact]
+		public void CreditsAreCreatedForEachCreditNameOfTheTariff()
+		{
+			StartOffline();
+			DataRow tarif = Insert("AOCT_TARIF_NAMES", "", new DbColFill("Name", "Day"));
+			foreach (decimal credit in new[] { 1m, 2m })
+				Insert("AOCT_CREDIT_NAMES", tarif["Id"] + ";" + credit, new DbColFill("CreditName", "C" + credit));
+			Assert.NotNull(Run("CreateCredits", "USER", 7m, (decimal)tarif["Id"]));
+			Assert.Equal((decimal)tarif["Id"], Table("AOCT_CREDIT_OBJS").Select("ObjId=7")[0]["TarifNameId"]);
+			Assert.Equal(2, Table("AOCT_CREDITS").Select("ObjId=7 AND TarifNameId=" + tarif["Id"]).Length);
+		}
+
+		[Fact]
+		public void LoginIsInsertedWithItsPasswordSecuredAndDeletedWithIt()
+		{
+			StartOffline();
+			Assert.NotNull(Run("InsertLoginAndPasswd", "anna", "MANAGER", 3m, "secret1"));
+			DataRow login = Table("SEC_LOGINS").Select("UserName_Login='anna'")[0];
+			DataRow passw = Table("SEC_PASSWORDS").Select("Id=" + login["PasswId"])[0];
+			Assert.True((DbSecuredColumn)passw["Text"] == "secret1");
+			Assert.Equal(3m, login["ParentSid_Id"]);
+
+			Assert.NotNull(Run("DeleteLogin", (decimal)login["Id"]));
+			Assert.Empty(Table("SEC_LOGINS").Select());
+			Assert.Empty(Table("SEC_PASSWORDS").Select());
+		}
+
+		[Fact]
+		public void MissingLoginIsMadeFromTheUsersName()
+		{
+			StartOffline();
+			DataRow user = Insert("CCT_USERS", "", new DbColFill("Name", "Anna Bell"), new DbColFill("GroupId", -1m));
+			Assert.NotNull(Run("GetMissingLogins", new AdminAPI.Misc.Security.UserRightsList.UserLogin()));
+			DataRow login = Table("SEC_LOGINS").Select("ParentSid_Id=" + user["Id"])[0];
+			Assert.False(string.IsNullOrEmpty((string)login["UserName_Login"]));
+		}
+
+		[Fact]
+		public void RoutingObjectIsDeletedOnceTheUserAgrees()
+		{
+			StartOffline();
+			DataRow bundle = Insert("CCT_BUNDLES", "", new DbColFill("Name", "Trunks"));
+			Timer answer = new Timer();
+			answer.Interval = 50;
+			answer.Tick += delegate {
+				foreach (Form f in Application.OpenForms)
+					if (f is DbYesNoForm)
+					{
+						answer.Stop();
+						f.DialogResult = DialogResult.Yes;
+						return;
+					}
+			};
+			answer.Start();
+			Assert.NotNull(Run("CCDeleteRoutingObject", "CCT_BUNDLES", "BUNDLE", (decimal)bundle["Id"]));
+			answer.Dispose();
+			Assert.Empty(Table("CCT_BUNDLES").Select());
 		}
 
 		[Fact]
