@@ -303,7 +303,7 @@ namespace Wrapper
             {
                 DbXmlExc.Throw(m_Task, "Table '{0}' not found", table_name);
             }
-            where = m_Task.GetAttr(m_Node, "Where", false);
+            where = ReadyMade(m_Task.GetAttr(m_Node, "Where", false));
             if (where != null)
             {
                 // Expressions inside Where are substituted once here; the resulting text is used
@@ -316,7 +316,7 @@ namespace Wrapper
 
 
             pk = m_Task.GetAttr(m_Node, "Pk", false);
-            columns = m_Task.GetAttr(m_Node, "Columns", false);
+            columns = ReadyMade(m_Task.GetAttr(m_Node, "Columns", false));
 
             if (pk != null && columns != null)
             {
@@ -412,6 +412,17 @@ namespace Wrapper
                 }
                 m_Task.OutputText(WrapperOutputType.Debug, sb.ToString());
             }
+        }
+
+        /// <summary>
+        /// A filter or column list handed ready-made in a string variable (as CCDeleteDests passes
+        /// them) is used as its text; any other attribute text stays as written.
+        /// </summary>
+        private string ReadyMade(string attr)
+        {
+            if (attr != null && m_Task.CheckSingleVar(attr) && m_Task.GetVar(attr) is string)
+                return (string)m_Task.GetVar(attr);
+            return attr;
         }
 
         /// <summary>

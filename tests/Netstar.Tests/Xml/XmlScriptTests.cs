@@ -180,6 +180,81 @@ namespace Netstar.Tests.Xml
 			Assert.Empty(Table("CCT_BUNDLES").Select());
 		}
 
+		static DataRow Result(DbXmlTask t, string var)
+		{
+			Assert.NotNull(t);
+			return ((DbXmlDataRow)t.GetVar(var)).GetRow(0);
+		}
+
+		[Fact]
+		public void RouterIsAddedAndDeletedWithItsRecordsAndItsTimeConditionUse()
+		{
+			StartOffline();
+			DataRow rout = Result(Run("InsertCCRouter", "Out", "CALLED_NUMBER", -1m), "rout");
+			Assert.Equal("CALLED_NUMBER", rout["RouterType"]);
+			DataRow tc = Insert("DB_TIME_CONDITIONS", "", new DbColFill("Name", "Night"));
+			Insert("CCT_ROUTERS_NUMBER", rout["Id"] + ";" + tc["Id"], new DbColFill("Prefix", "0"));
+			DbXmlTask used = Run("CCIsTimeConditionUsed", (decimal)tc["Id"]);
+			Assert.True((bool)used.GetVar("used"));
+
+			Assert.NotNull(Run("DeleteCCRouter", (decimal)rout["Id"]));
+			Assert.Empty(Table("CCT_ROUTERS").Select());
+			Assert.Empty(Table("CCT_ROUTERS_NUMBER").Select());
+			Assert.False((bool)Run("CCIsTimeConditionUsed", (decimal)tc["Id"]).GetVar("used"));
+		}
+
+		[Fact]
+		public void ComplexRouterAndGroupAreAddedUnderTheirParents()
+		{
+			StartOffline();
+			Assert.Equal(4m, Result(Run("InsertCCComplexRouter", "Day", 4m), "rout")["RouterGroupId"]);
+			DataRow group = Result(Run("InsertCCGroup", "Sales", -1m), "group");
+			Assert.Equal("Sales", group["Name"]);
+			Assert.Equal(-1m, group["GroupId"]);
+		}
+
+		[Fact]
+		public void UserIsAddedWithTheStationsNamed()
+		{
+			StartOffline();
+			AdminAPI.CC.Add.CCStation sip = new AdminAPI.CC.Add.CCStation("anna-sip");
+			sip.StationClass = "SIP";
+			sip.Contact = "anna@pbx";
+			sip.Prefix = -1m;
+			DbXmlTask t = Run("InsertCCUser", "Anna", 2m, "", "", null, "", sip,
+				new AdminAPI.CC.Add.CCStation(""), new AdminAPI.CC.Add.CCStation(""), new AdminAPI.CC.Add.CCStation(""), new AdminAPI.CC.Add.CCStation(""));
+			DataRow user = Result(t, "user");
+			Assert.Equal(2m, user["GroupId"]);
+			DataRow station = Assert.Single(Table("CCT_STATIONS").Select());
+			Assert.Equal(user["Id"], station["UserId"]);
+			Assert.Equal("SIP", station["StationClass"]);
+			Assert.Equal("anna@pbx", station["Contact_pInfo"]);
+			Assert.Equal(station["Id"], sip.Id);
+		}
+
+		[Fact]
+		public void AssignedDestIsFoundByTheFilterTheCallerMade()
+		{
+			StartOffline();
+			Insert("CCT_ROUTERS", "", new DbColFill("Name", "A"), new DbColFill("DefaultDest_Type", "USER"), new DbColFill("DefaultDest_Id", 5m));
+			Insert("CCT_ROUTERS", "", new DbColFill("Name", "B"), new DbColFill("DefaultDest_Type", "PORT"), new DbColFill("DefaultDest_Id", 5m));
+			DbXmlTask t = Run("CCGetAssignedDest", "CCT_ROUTERS", "DefaultDest_Id,DefaultDest_Type,Name",
+				"((DefaultDest_Type='USER' OR DefaultDest_Type='STATION') AND DefaultDest_Id=5)");
+			Assert.Equal("A", Result(t, "rows")["Name"]);
+			Assert.Equal(1m, ((DbXmlDataRow)t.GetVar("rows")).Length);
+		}
+
+		[Fact]
+		public void HolidaysAreRemovedAndAdded()
+		{
+			StartOffline();
+			Insert("DB_HOLIDAYS", "", new DbColFill("Name", "Old"));
+			Assert.NotNull(Run("RemoveHolidays"));
+			DataRow day = Result(Run("AddHoliday", "New Year", 0m, 1m, 1m), "holiday");
+			Assert.Equal("New Year", Assert.Single(Table("DB_HOLIDAYS").Select())["Name"]);
+			Assert.Equal(1m, Convert.ToDecimal(day["Time_Month"]));
+		}
+
 		[Fact]
 		public void WholeShippedSchemeMakesTheOfflineDatabase()
 		{
