@@ -256,6 +256,24 @@ namespace Netstar.Tests.Xml
 		}
 
 		[Fact]
+		public void DefaultTimeConditionsReplaceOrCompleteTheList()
+		{
+			StartOffline();
+			Insert("DB_TIME_CONDITIONS", "", new DbColFill("Name", "Night"));
+			Assert.NotNull(Run("TCInsertDefault", false));
+			Assert.NotNull(Run("TCInsertDefault", false));
+			Assert.Equal(3, Table("DB_TIME_CONDITIONS").Select().Length);
+			DataRow work = Table("DB_TIME_CONDITIONS").Select("Name='Working hours'")[0];
+			DataRow interval = Table("DB_TIME_INTERVALS").Select("CondId=" + work["Id"])[0];
+			Assert.True((bool)interval["Time_Validity_ON_FRIDAY"]);
+			Assert.False((bool)interval["Time_Validity_ON_SUNDAY"]);
+
+			Assert.NotNull(Run("TCInsertDefault", true));
+			Assert.Empty(Table("DB_TIME_CONDITIONS").Select("Name='Night'"));
+			Assert.Equal(2, Table("DB_TIME_INTERVALS").Select().Length);
+		}
+
+		[Fact]
 		public void WholeShippedSchemeMakesTheOfflineDatabase()
 		{
 			DbExternal.ReadLocalScheme();
