@@ -187,6 +187,8 @@ namespace Wrapper
                     m_PeerVersion = Marshal.PtrToStringAnsi(res.pPeerVersion);
             }
             int components = WrapperMain.m_Components;
+            // a database result without bytes must not leave the last one's records in m_Bytes
+            if ((components & (int)EComponent.Db) != 0 && (ev & (int)EExternalEvent.DbEvent) != 0) DbExternal.Reset();
             if ((components & (int)EComponent.Db) != 0) DbExternal.GetResult(ev);
             if ((components & (int)EComponent.Trace) != 0) TraceExternal.GetResult(ev);
             else TraceExternal.m_HasTrace = false;

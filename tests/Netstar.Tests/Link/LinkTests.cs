@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
+using AdminAPI.CC.Routers;
+using Netstar.Tests.Shell;
 using Wrapper;
 using Xunit;
 
@@ -206,6 +209,47 @@ namespace Netstar.Tests.Link
 			Assert.Equal(new[] { ZenlavikStorageOperation.GetInfo, ZenlavikStorageOperation.CreateDir, ZenlavikStorageOperation.CreateDir },
 				results.ConvertAll(r => r.Operation).ToArray());
 			Assert.Equal(new[] { false, true, false }, results.ConvertAll(r => r.IsOpSuccesful()).ToArray());
+		}
+
+		/// <summary>
+		/// The program logs in with the stored account (its own link and database path) and opens
+		/// the routers page online: the empty exchange answers the page's selects with no records,
+		/// which must not bring back the records of an earlier answer.
+		/// </summary>
+		[Fact]
+		public void OnlinePageOfAnEmptyExchangeShowsNoRecords()
+		{
+			ShellSetup.Init();
+			// the wrapper that Main starts answers its start at its first ticks (login mode)
+			for (int i = 0; i < 20; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			PbxConnection con = new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") };
+			typeof(WrapperMain).GetField("m_ActPbx", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Pbx { m_Name = "Online", m_Storage = m_Dir });
+			typeof(WrapperMain).GetField("m_ActCon", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, con);
+			typeof(WrapperMain).GetField("m_ActOnline", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			Assert.Equal(DbMode.Online, WrapperMain.Mode);
+
+			RoutersMain page = new RoutersMain { Dock = DockStyle.Fill };
+			using (Form form = new Form())
+			{
+				form.Controls.Add(page);
+				form.Show();
+				DbBasicView.InitView(page, null);
+				for (int i = 0; i < 50; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+				// the router tree, on the left
+				Assert.Empty(ShellSetup.Find<TreeView>(page, t => true).Nodes);
+			}
+			typeof(WrapperMain).GetField("m_ActOnline", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+			DbMain.Stop();
 		}
 
 		[Fact]
