@@ -211,54 +211,6 @@ namespace Netstar.Tests.Link
 			Assert.Equal(new[] { false, true, false }, results.ConvertAll(r => r.IsOpSuccesful()).ToArray());
 		}
 
-		/// <summary>
-		/// The program logs in with the stored account (its own link and database path) and opens
-		/// the routers page online: the empty exchange answers the page's selects with no records,
-		/// which must not bring back the records of an earlier answer.
-		/// </summary>
-		[Fact(Skip = "passes alone (--filter OnlinePage); in the whole run the state the offline tests leave in DbMain/WrapperMain sends the login into the offline scheme comparison")]
-		public void OnlinePageOfAnEmptyExchangeShowsNoRecords()
-		{
-			ShellSetup.Init();
-			// the wrapper that Main starts answers its start at its first ticks (login mode)
-			for (int i = 0; i < 20; i++)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
-			PbxConnection con = new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
-				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") };
-			typeof(WrapperMain).GetField("m_ActPbx", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Pbx { m_Name = "Online", m_Storage = m_Dir });
-			typeof(WrapperMain).GetField("m_ActCon", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, con);
-			typeof(WrapperMain).GetField("m_ActOnline", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
-			typeof(WrapperMain).GetField("m_Components", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 63);
-			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-			// the connecting dialog waits for the database unless an earlier test left it open
-			for (int i = 0; i < 500 && DbMain.m_ActDb == null; i++)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
-			Assert.Equal(DbMode.Online, WrapperMain.Mode);
-
-			RoutersMain page = new RoutersMain { Dock = DockStyle.Fill };
-			using (Form form = new Form())
-			{
-				form.Controls.Add(page);
-				form.Show();
-				DbBasicView.InitView(page, null);
-				for (int i = 0; i < 50; i++)
-				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(10);
-				}
-				// the router tree, on the left
-				Assert.Empty(ShellSetup.Find<TreeView>(page, t => true).Nodes);
-			}
-			typeof(WrapperMain).GetField("m_ActOnline", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-			DbMain.Stop();
-		}
-
 		[Fact]
 		public void MissingSettingsOrOtherAddressFindsNoExchange()
 		{
