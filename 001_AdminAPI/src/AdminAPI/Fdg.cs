@@ -5,7 +5,7 @@ namespace AdminAPI
   using System.Windows.Forms;
   using System.ComponentModel;
   using CommonUtils;
-  using AdminAPI.Wrapper;
+  using Wrapper;
 
   public class SidTypeFastDataGridItem : DbFastDataGridComboBox
   {

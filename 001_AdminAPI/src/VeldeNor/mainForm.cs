@@ -96,16 +96,16 @@ namespace VeldeNor {
 		new AdminAPI.AdminTreeDef(1, "TREE_SERVICES", typeof(AdminAPI.SS.ServicesMain)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfMain), 2),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_CF_ROOMS", typeof(AdminAPI.SS.Conference.SsCfOnline), 5),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_TONE_PROGRES", typeof(AdminAPI.Sw.SwProgressMain)),
+		new AdminAPI.AdminTreeDef(1, "TREE_TONE_PROGRES", typeof(AdminAPI.Sw.SwProgressMain)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_TONE_RING", typeof(AdminAPI.CC.RingTones.RingToneMain)),
 		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_AC_PARAMS", typeof(AdminAPI.Global.ACParameters.ACParametersMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(1, "TREE_STORAGES", typeof(BraviLor.NsFsStorage)),
+		new AdminAPI.AdminTreeDef(1, "TREE_STORAGES", typeof(BraviLor.NsFsStorage)),
 		new AdminAPI.AdminTreeDef(1, "TREE_DB_BACKUP", typeof(AdminAPI.Misc.DbBackup.DbBackup)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_CAUSES"),
 		new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_OBJECTS", typeof(AdminAPI.CC.Causes.CausesObjectMain)),
 		new AdminAPI.AdminTreeDef(2, "TREE_USER_CAUSES", typeof(AdminAPI.CC.Causes.UserCauses)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_MAPS", typeof(AdminAPI.CC.Causes.CausesMapMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_CAUSES_MAPS", typeof(AdminAPI.CC.Causes.CausesMapMain)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_TIME_PARAMS"),
 		new AdminAPI.AdminTreeDef(2, "TREE_DATETIME", typeof(AdminAPI.Misc.PbxDateTime.GetDateTime), 5),
@@ -113,8 +113,8 @@ namespace VeldeNor {
 		new AdminAPI.AdminTreeDef(2, "TREE_HOLIDAYS", typeof(AdminAPI.Misc.TimeConditions.HolidayMain)),
 
 		new AdminAPI.AdminTreeDef(1, "TREE_ASSISTANT"),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_ASIST_GLOBAL", typeof(AdminAPI.Assist.Global.GlobalMain)),
-		// not yet built: new AdminAPI.AdminTreeDef(2, "TREE_ASIST_REL", typeof(AdminAPI.Assist.Sessions.SessionsMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_ASIST_GLOBAL", typeof(AdminAPI.Assist.Global.GlobalMain)),
+		new AdminAPI.AdminTreeDef(2, "TREE_ASIST_REL", typeof(AdminAPI.Assist.Sessions.SessionsMain)),
 
 		new AdminAPI.AdminTreeDef(0, "TREE_ROUTING"),
 		new AdminAPI.AdminTreeDef(1, "TREE_ROUTERS", typeof(AdminAPI.CC.Routers.RoutersMain)),
