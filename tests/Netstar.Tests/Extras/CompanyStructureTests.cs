@@ -123,5 +123,80 @@ namespace Netstar.Tests.Extras
 			Assert.Equal("300", sip["Contact_pInfo"]);
 			Assert.Single(Table("CCT_STATIONS").Select("UserId=" + users[0]["Id"] + " AND StationClass='NORMAL'"));
 		}
+
+		const string Header = "Name,Login,Rights,MailAddress,Language,Permisions,LineI,LineII,SIP,GSM,EmailI,EmailII,Privat,Bundle,BundleNumber";
+
+		string Csv(string name, params string[] lines)
+		{
+			string file = Path.Combine(m_Dir, name);
+			File.WriteAllLines(file, lines);
+			return file;
+		}
+
+		string Import(bool addNewOnly, string file)
+		{
+			TextBox result = new TextBox();
+			new CompanyProfileImport(null, result).Import(addNewOnly, false, file);
+			return result.Text;
+		}
+
+		[Fact]
+		public void HandMadeCsvIsImportedAndTheSameDataExported()
+		{
+			string file = Csv("staff.csv", "Company,Group,GroupNumber," + Header,
+				"Acme,Sales,,Anna,anna,MANAGER,,,,101,,201,,,,,,",
+				",Sales,,Bob,,,,,,102,103,,,,,,,");
+			Assert.Equal("Import done: 2 records.", Import(true, file));
+			Assert.False(File.Exists(Path.ChangeExtension(file, ".xml")));
+			Restart();
+
+			DataRow sales = Table("CCT_GROUPS").Select("Name='Sales'")[0];
+			Assert.Equal("Acme", Table("CCT_GROUPS").Select("Id=" + sales["GroupId"])[0]["Name"]);
+			DataRow anna = Table("CCT_USERS").Select("Name='Anna'")[0];
+			Assert.Equal(sales["Id"], anna["GroupId"]);
+			Assert.Equal("MANAGER", Table("SEC_LOGINS").Select("ParentSid_Id=" + anna["Id"])[0]["Role"]);
+
+			TextBox result = new TextBox();
+			string export = Path.Combine(m_Dir, "export.csv");
+			new CompanyProfileImport(null, result).Export(export, CompanyProfileImport.Format.CSV);
+			Assert.Equal("The export is done.2 records exported.", result.Text);
+			Assert.Equal(new[] { "Company,Group1,GroupNumber2," + Header,
+				"Acme,Sales,,Anna,anna,MANAGER,,,,101,,201,,,,,,",
+				"Acme,Sales,,Bob,,,,,,102,103,,,,,,," }, File.ReadAllLines(export));
+		}
+
+		[Fact]
+		public void SecondImportReportsExistingRowsAndRemovesWhatTheFileLacks()
+		{
+			Import(true, Csv("a.csv", "Company,Group,GroupNumber," + Header,
+				"Acme,Sales,,Anna,anna,,,,,101,,,,,,,,", "Acme,Sales,,Bob,bob,,,,,102,,,,,,,,"));
+			string text = Import(false, Csv("b.csv", "Company,Group,GroupNumber," + Header,
+				"Acme,Support,,Anna,anna,,,,,111,,,,,,,,", "Acme,Support,,Carl,bob,,,,,103,,,,,,,,"));
+			Assert.Equal("Import done: 2 records.Existing users: 1 1Existing groups: 1 1Conflicting logins: 1 3Deleted: 1 groups, 0 users.", text);
+			Assert.Empty(Table("CCT_USERS").Select("Name='Bob'"));
+			Assert.Empty(Table("CCT_GROUPS").Select("Name='Sales'"));
+			DataRow anna = Table("CCT_USERS").Select("Name='Anna'")[0];
+			Assert.Equal("Support", Table("CCT_GROUPS").Select("Id=" + anna["GroupId"])[0]["Name"]);
+			Assert.Equal("111", Table("CCT_STATIONS").Select("UserId=" + anna["Id"])[0]["Contact_pInfo"]);
+		}
+
+		[Fact]
+		public void CsvWithoutAColumnIsRefusedWithItsMessage()
+		{
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = m_Dir;
+			try
+			{
+				string text = Import(true, Csv("nogsm.csv", "Company,Group,GroupNumber,Name,LineI,LineII,SIP,Privat,Bundle,BundleNumber,MailAddress",
+					"Acme,Sales,,Anna,101,,,,,,"));
+				Assert.Equal("The file lacks the column GSM. A sample file with all the columns: " + Path.Combine(m_Dir, "sample.csv"), text);
+				Assert.StartsWith("Company,Group,GroupNumber,Name,Login", File.ReadAllText(Path.Combine(m_Dir, "sample.csv")));
+				Assert.Empty(Table("CCT_USERS").Select());
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+			}
+		}
 	}
 }
