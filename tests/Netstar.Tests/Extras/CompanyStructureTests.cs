@@ -181,6 +181,35 @@ namespace Netstar.Tests.Extras
 		}
 
 		[Fact]
+		public void PhoneBookCsvIsImportedAndExportedAgain()
+		{
+			m_View.m_Accessor.Begin();
+			m_View.m_Accessor.Insert("DATA_TELS", "", new DbColFill("Name", "Staff"));
+			m_View.m_Accessor.End();
+			decimal telId = (decimal)m_View.m_Accessor.m_LastInserted["Id"];
+			ColumnMappingCollection telnums = PreparedColumnMappingCollections.GetColumnMappingCollection(PreparedColumnMappingCollections.PreparedCollections.TELNUMS);
+
+			CSVXMLImport import = new CSVXMLImport("ImportTelNums", telnums,
+				Csv("pb.csv", "Prezdivka,Jmeno,Schema,PrefixID,CisloURL", "jan,'Jan Novak',TEL,2,123456", "eva,Eva,TEL,2,123457"), "TELNUMS");
+			import.AddControlParam("TelId", telId);
+			Assert.True(import.Execute());
+			Restart();
+			DataRow[] nums = Table("DATA_TELNUMS").Select("TelId=" + telId, "Num");
+			Assert.Equal(new[] { "Jan Novak", "Eva" }, Array.ConvertAll(nums, r => (string)r["Name"]));
+			Assert.Equal("123456", nums[0]["Num"]);
+
+			string file = Path.Combine(m_Dir, "pb_out.csv");
+			CSVXMLExport export = new CSVXMLExport("ExportTelNums", telnums, CSVXMLExport.Format.CSV, file);
+			export.AddControlParam("TelId", telId);
+			Assert.True(export.Execute());
+			string[] lines = File.ReadAllLines(file);
+			Assert.Equal("Prezdivka,Jmeno,Schema,PrefixID,CisloURL,RingTon,CFNAId,CFNAType,CFUId,CFUType,CFECId,CFECType", lines[0]);
+			// the defaults -1 are no decimals: the export writes none of them
+			Assert.Equal("'Jan Novak','123456','DEFAULT','DEFAULT','DEFAULT'", lines[1]);
+			Assert.Equal(3, lines.Length);
+		}
+
+		[Fact]
 		public void CsvWithoutAColumnIsRefusedWithItsMessage()
 		{
 			string cwd = Environment.CurrentDirectory;
