@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AdminAPI.CC.Add;
 using AdminAPI.CC.Summary;
 using AdminAPI.CC.Wizards;
+using AdminAPI.Misc.DbBackup;
 using Netstar.Tests.Xml;
 using Wrapper;
 using Xunit;
@@ -15,17 +16,17 @@ using Xunit;
 namespace Netstar.Tests.Extras
 {
 	/// <summary>
-	/// The company structure on an offline database of the whole shipped scheme: the set-up wizard
-	/// of the user groups page, and the company profile import and export.
+	/// An offline database of the whole shipped scheme: the set-up wizard of the user groups page,
+	/// the company profile and phone book import and export, the backup schedule.
 	/// </summary>
 	[Collection("Xml")]
-	public class CompanyStructureTests : IDisposable
+	public class OfflineExtrasTests : IDisposable
 	{
 		readonly ShippedSchemeFixture m_Fx;
 		readonly string m_Dir;
 		readonly DbBasicView m_View = new DbBasicView();
 
-		public CompanyStructureTests(ShippedSchemeFixture fx)
+		public OfflineExtrasTests(ShippedSchemeFixture fx)
 		{
 			m_Fx = fx;
 			m_Dir = Path.Combine(fx.m_Dir, "cs_" + Guid.NewGuid().ToString("N"));
@@ -225,6 +226,50 @@ namespace Netstar.Tests.Extras
 			finally
 			{
 				Environment.CurrentDirectory = cwd;
+			}
+		}
+	
+		DbBackup OpenBackup(Form form)
+		{
+			form.Controls.Clear();
+			DbBackup page = new DbBackup { Dock = DockStyle.Fill };
+			form.Controls.Add(page);
+			form.Show();
+			DbBasicView.InitView(page, null);
+			Application.DoEvents();
+			return page;
+		}
+
+		static DbBackupSchedWeekly Weekly(DbBackup page)
+		{
+			return Netstar.Tests.Shell.ShellSetup.Find<DbBackupSchedWeekly>(page, delegate(DbBackupSchedWeekly w) { return w.Visible; });
+		}
+
+		[Fact]
+		public void WeeklyBackupScheduleIsKeptAfterARestart()
+		{
+			using (Form form = new Form { Width = 700, Height = 600 })
+			{
+				DbBackup page = OpenBackup(form);
+				// a new database has no backup record: the page's repair button adds it
+				Field<Button>(page, "btCorrectErr").PerformClick();
+				Application.DoEvents();
+				ComboBox sched = Field<ComboBox>(page, "comboSched");
+				sched.SelectedIndex = sched.FindStringExact("Weekly");
+				Application.DoEvents();
+				Field<NumericUpDown>(Weekly(page), "numWeeks").Value = 2;
+				Field<CheckBox>(Weekly(page), "cbDay3").Checked = true;
+				Application.DoEvents();
+
+				Restart();
+				DataRow backup = Table("DB_BACKUPS").Rows[0];
+				Assert.Equal("WEEKLY", backup["Sched"]);
+				Assert.Equal(2m, backup["Weeks"]);
+				page = OpenBackup(form);
+				Assert.Equal("Weekly", Field<ComboBox>(page, "comboSched").Text);
+				Assert.Equal(2m, Field<NumericUpDown>(Weekly(page), "numWeeks").Value);
+				Assert.True(Field<CheckBox>(Weekly(page), "cbDay3").Checked);
+				Assert.False(Field<CheckBox>(Weekly(page), "cbDay2").Checked);
 			}
 		}
 	}
