@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Threading;
@@ -60,6 +61,36 @@ namespace Netstar.Tests.Extras
 		{
 			ImportException e = Assert.Throws<ImportException>(() => Read("Prezdivka,Jmeno\njan,Jan,extra\n"));
 			Assert.Equal(ImportException.ErrorCode.BADFILEFORMAT, e.m_ErrorCode);
+		}
+	
+		/// <summary>
+		/// The XML form the export writes (one table, its Fields, Default typed from the first row,
+		/// one Rec per row) is read back by the import under the table's name, with its types.
+		/// </summary>
+		[Fact]
+		public void XmlExportIsReadBackWithItsColumnsAndTypes()
+		{
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			DataTable table = new DataTable("TELNUMS");
+			foreach (string col in new[] { "Prezdivka", "Jmeno", "Schema", "PrefixID", "CisloURL", "RingTon" })
+				table.Columns.Add(col, typeof(object));
+			table.Rows.Add("jan", "Jan Novak", "TEL", 2m, "123456", true);
+			string file = Path.Combine(Path.GetTempPath(), "netstar_import_" + Path.GetRandomFileName() + ".xml");
+			Assert.True(CSVXMLExport.WriteDataTableToXMLFile(table, file));
+			Assert.Contains("Default=\"'','','',0,'',false\"", File.ReadAllText(file));
+
+			ColumnMappingCollection cmc = PreparedColumnMappingCollections.GetColumnMappingCollection(PreparedColumnMappingCollections.PreparedCollections.TELNUMS);
+			DataTransferParam row = (DataTransferParam)new Probe(cmc, file).Rows()[0];
+			Assert.Equal("Jan Novak", row.Get("Name"));
+			Assert.Equal(2m, row.Get("Contact_Prefix"));
+			Assert.Equal("123456", row.Get("Contact_pInfo"));
+			// a ring tone that is no number takes its default
+			Assert.Equal(-1, row.Get("RingPatternId"));
+
+			table.TableName = "OTHER";
+			Assert.True(CSVXMLExport.WriteDataTableToXMLFile(table, file));
+			ImportException e = Assert.Throws<ImportException>(() => new Probe(cmc, file));
+			Assert.Equal(ImportException.ErrorCode.TABLENOTFOUND, e.m_ErrorCode);
 		}
 	}
 }

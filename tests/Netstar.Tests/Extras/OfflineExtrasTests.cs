@@ -181,6 +181,25 @@ namespace Netstar.Tests.Extras
 			Assert.Equal("111", Table("CCT_STATIONS").Select("UserId=" + anna["Id"])[0]["Contact_pInfo"]);
 		}
 
+		/// <summary>
+		/// A row longer than the header is a wrong file; the XML form the export writes is read
+		/// back as a profile (a file starting with &lt;root&gt; counts as XML whatever its name).
+		/// </summary>
+		[Fact]
+		public void ProfileRowLongerThanItsHeaderIsRefusedAndExportedXmlIsReadBack()
+		{
+			Assert.Equal("The file has a wrong format.", Import(true, Csv("long.csv", "Company,Group,GroupNumber," + Header,
+				"Acme,Sales,,Anna,anna,,,,,101,,,,,,,,,extra")));
+			Assert.Empty(Table("CCT_USERS").Select());
+
+			Import(true, Csv("a.csv", "Company,Group,GroupNumber," + Header, "// staff", "Acme,Sales,,Anna,anna,,,,,101,,,,,,,,"));
+			string xml = Path.Combine(m_Dir, "export.profile");
+			new CompanyProfileImport(null, new TextBox()).Export(xml, CompanyProfileImport.Format.XML);
+			Assert.Equal("Import done: 1 records.Existing users: 1 1Existing groups: 1 1Deleted: 0 groups, 0 users.", Import(false, xml));
+			Assert.Single(Table("CCT_USERS").Select());
+			Assert.Single(Table("CCT_STATIONS").Select());
+		}
+
 		[Fact]
 		public void PhoneBookCsvIsImportedAndExportedAgain()
 		{

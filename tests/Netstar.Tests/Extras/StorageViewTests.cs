@@ -112,5 +112,23 @@ namespace Netstar.Tests.Extras
 			Assert.DoesNotContain(view.listView.Items.Cast<ListViewItem>(), i => i.Text == "boot.cfg");
 			Assert.False(File.Exists(Path.Combine(m_Exchange, "storage", "Tftp", "boot.cfg")));
 		}
+	
+		/// <summary>
+		/// The storage paths the file view keeps per storage: a root or remembered folder ends in
+		/// one '/', the way up drops the last folder (a trailing '/' included).
+		/// </summary>
+		[Fact]
+		public void StoragePathsEndInOneSeparatorAndGoUpOneFolder()
+		{
+			Assert.Equal("Tftp/boot/", ZenlavikStoragePath.NormalizeEndedSeparator("Tftp\\boot"));
+			Assert.Equal("Tftp/", ZenlavikStoragePath.NormalizeEndedSeparator("Tftp/"));
+			Assert.Equal(string.Empty, ZenlavikStoragePath.NormalizeEndedSeparator(null));
+			Assert.Equal("Tftp", ZenlavikStoragePath.GetUpperDir("Tftp/boot/"));
+			Assert.Equal("Tftp", ZenlavikStoragePath.GetUpperDir("Tftp/boot"));
+			Assert.Equal(string.Empty, ZenlavikStoragePath.GetUpperDir("/boot"));
+			Assert.Null(ZenlavikStoragePath.GetUpperDir("boot"));
+			Assert.Equal("boot", ZenlavikStoragePath.GetLastDir("Tftp/boot"));
+			Assert.Null(ZenlavikStoragePath.GetLastDir("Tftp/boot/"));
+		}
 	}
 }
