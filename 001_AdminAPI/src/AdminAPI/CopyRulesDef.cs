@@ -1,7 +1,7 @@
 using CommonUtils;
 
 using Wrapper;
-using Wrapper.DbCopy;
+using static Wrapper.DbCopy;
 
 namespace AdminAPI
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 using Wrapper;
-using AltedexGrid;
+
 using CommonUtils;
 using AdminAPI.CC.Common;
 using AdminAPI.CC.Causes;
