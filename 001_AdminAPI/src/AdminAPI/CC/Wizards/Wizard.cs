@@ -38,23 +38,30 @@ namespace AdminAPI.CC.Wizards
 			label1 = new Label();
 			pictureBox1 = new PictureBox();
 			SuspendLayout();
+			// laid out for the size the wizards give themselves (479 x 368); anchored, so that
+			// another size keeps the buttons in view
 			pictureBox1.Location = new Point(0, 0);
-			pictureBox1.Size = new Size(98, 359);
+			pictureBox1.Size = new Size(98, 326);
 			pictureBox1.BackColor = SystemColors.ControlDark;
+			pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 			label1.Location = new Point(104, 4);
-			label1.Size = new Size(446, 39);
+			label1.Size = new Size(370, 30);
 			label1.Font = new Font(Font, FontStyle.Bold);
-			tabControl1.Location = new Point(104, 42);
-			tabControl1.Size = new Size(446, 317);
+			label1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			tabControl1.Location = new Point(104, 34);
+			tabControl1.Size = new Size(372, 292);
 			tabControl1.Appearance = TabAppearance.FlatButtons;
 			tabControl1.ItemSize = new Size(0, 1);
 			tabControl1.SizeMode = TabSizeMode.Fixed;
-			groupBox1.Location = new Point(8, 365);
-			groupBox1.Size = new Size(551, 7);
-			button1.Location = new Point(294, 380);
-			button2.Location = new Point(375, 380);
-			button3.Location = new Point(468, 380);
+			tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			groupBox1.Location = new Point(8, 328);
+			groupBox1.Size = new Size(466, 4);
+			groupBox1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			button1.Location = new Point(234, 338);
+			button2.Location = new Point(315, 338);
+			button3.Location = new Point(398, 338);
 			button1.Size = button2.Size = button3.Size = new Size(75, 23);
+			button1.Anchor = button2.Anchor = button3.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			button1.Tag = "COMMON_BACK";
 			button2.Tag = "COMMON_NEXT";
 			button3.Tag = "COMMON_CANCEL";
@@ -67,7 +74,7 @@ namespace AdminAPI.CC.Wizards
 				panels[i].Dock = DockStyle.Fill;
 			}
 			Controls.AddRange(new Control[] { pictureBox1, label1, tabControl1, groupBox1, button1, button2, button3 });
-			ClientSize = new Size(564, 412);
+			ClientSize = new Size(479, 368);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
