@@ -88,6 +88,8 @@ namespace AdminAPI.SS.Conference
 			AddColumn(new FastDataGridCheck(), "Flags_UNKNOWN_DIAL_OTHERS", "CF_ROOM_UNKNOWN_DIAL_OTHERS", 120);
 			AddColumn(new FastDataGridCheck(), "Flags_ASSIST_VISIBLE", "CF_ROOM_ASSIST_VISIBLE", 120);
 			CCDest.AddToFastDataGrid(m_Grid, m_Grid.m_Grid.Items.Count, CCDest.TD_Conference, m_DestPar, "COMMON_DEST_TYPE", "COMMON_DEST_ID", "Dest");
+			// the members (and the running conference) below
+			base.Init();
 		}
 
 		void AddColumn(FastDataGridItem item, string column, string header, int width)
