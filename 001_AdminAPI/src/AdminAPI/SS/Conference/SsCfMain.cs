@@ -51,8 +51,10 @@ namespace AdminAPI.SS.Conference
 		{
 			SplitContainer split = new SplitContainer();
 			split.Dock = DockStyle.Fill;
+			split.FixedPanel = FixedPanel.Panel1;
 			split.Orientation = Orientation.Horizontal;
-			split.SplitterDistance = 80;
+			split.Size = new Size(400, 474);
+			split.SplitterDistance = 60;
 			this.fastDataGrid1 = new FastDataGrid();
 			this.fastDataGrid1.Dock = DockStyle.Fill;
 			this.fastDataGrid1.Name = "fastDataGrid1";
