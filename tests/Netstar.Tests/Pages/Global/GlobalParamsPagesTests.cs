@@ -242,5 +242,24 @@ namespace Netstar.Tests.Pages.Global
 			Assert.False(Field<CheckBox>(page, "cbxRestart").Checked);
 			Assert.Equal("Answered and unanswered", Field<ComboBox>(page, "cbxStoreType").Text);
 		}
+
+		[Fact]
+		public void AutoclipParametersHeldTwiceAreReportedAndRepairedToOne()
+		{
+			ACParametersMain page = Open<ACParametersMain>();
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_AC_PARAMS", "0");
+			page.m_Accessor.Insert("CCT_AC_PARAMS", "1");
+			page.m_Accessor.End();
+			Application.DoEvents();
+			Assert.Equal("There is more than one autoclip parameters record.", Field<Label>(page, "label1").Text);
+			Assert.True(Field<Button>(page, "button1").Visible);
+
+			Field<Button>(page, "button1").PerformClick();
+			Application.DoEvents();
+			Assert.False(Field<Label>(page, "label1").Visible);
+			DataTable table = page.m_Accessor.GetTable("CCT_AC_PARAMS");
+			Assert.Equal(0m, Assert.Single(table.Select()).ItemArray[0]);
+		}
 	}
 }
