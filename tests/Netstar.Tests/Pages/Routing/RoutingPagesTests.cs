@@ -4,8 +4,11 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC;
+using AdminAPI.CC.Bundles;
 using AdminAPI.CC.ComplexRouters;
 using AdminAPI.CC.IdentifyTabs;
+using AdminAPI.CC.RingGroups;
+using AdminAPI.SS.Disa;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
 using Netstar.Tests.Db;
@@ -146,6 +149,104 @@ namespace Netstar.Tests.Pages.Routing
 			action();
 			t.Dispose();
 			return shown;
+		}
+
+		static decimal AddObject(DbBasicView view, string table, string key, string name)
+		{
+			view.m_Accessor.Begin(null);
+			view.m_Accessor.Insert(table, key, new DbColFill("Name", name));
+			view.m_Accessor.End();
+			Application.DoEvents();
+			return (decimal)view.m_Accessor.m_LastInserted["Id"];
+		}
+
+		/// <summary>Selects an object of the page's list; its records view follows.</summary>
+		static void SelectObject(DbBasicView page, int index)
+		{
+			Field<ListBox>(Field<DbBasicView>(page, "m_List"), "listBox1").SelectedIndex = index;
+			Application.DoEvents();
+		}
+
+		/// <summary>Adds a record to the selected object through the records view's menu.</summary>
+		static void AddRecord(RoutingRecordsProp prop, string dest_type, decimal dest_id)
+		{
+			Call(prop, typeof(RoutingRecordsProp), "addToolStripMenuItem_Click");
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(prop.m_Grid.m_Grid.GetRowsCount() - 1);
+			rec["Dest_Type"] = dest_type;
+			rec["Dest_Id"] = dest_id;
+			rec.EndEdit();
+		}
+
+		[Fact]
+		public void RingGroupMembersAreKeptPerGroupAndShownAfterRestart()
+		{
+			RingGroupsMain page = Open<RingGroupsMain>(null);
+			decimal sales = AddObject(page, "CCT_USERS", "", "Sales");
+			decimal desk = AddObject(page, "CCT_USERS", "", "Desk");
+			AddObject(page, "CCT_RING_GROUPS", "", "A");
+			AddObject(page, "CCT_RING_GROUPS", "", "B");
+			RoutingRecordsProp prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			SelectObject(page, 0);
+			AddRecord(prop, "USER", sales);
+			SelectObject(page, 1);
+			AddRecord(prop, "USER", desk);
+			Restart();
+
+			// each group lists only its own member
+			page = Open<RingGroupsMain>(null);
+			prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			foreach (decimal user in new[] { sales, desk })
+			{
+				SelectObject(page, user == sales ? 0 : 1);
+				Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+				Assert.Equal(user, prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"]);
+			}
+		}
+
+		[Fact]
+		public void BundleOfPortsKeepsItsHuntOrderAfterRestart()
+		{
+			BundlesMain page = Open<BundlesMain>(null);
+			AddObject(page, "CCT_PORTS", "1", "Line 1");
+			AddObject(page, "CCT_PORTS", "2", "Line 2");
+			AddObject(page, "CCT_BUNDLES", "", "Trunk");
+			SelectObject(page, 0);
+			RoutingRecordsProp prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			AddRecord(prop, "PORT", 1);
+			AddRecord(prop, "PORT", 2);
+			// the second port is hunted first
+			prop.m_Grid.m_Grid.SetSelectedRow(1);
+			Call(prop, typeof(RoutingRecordsProp), "upToolStripMenuItem_Click");
+			Restart();
+
+			page = Open<BundlesMain>(null);
+			SelectObject(page, 0);
+			prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			Assert.Equal(2, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(new object[] { "PORT", 2m, "PORT", 1m }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"],
+				prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Id"] });
+		}
+
+		[Fact]
+		public void DisaDestinationIsShownForTheSelectedDisaAfterRestart()
+		{
+			DisaMain page = Open<DisaMain>(null);
+			decimal user = AddObject(page, "CCT_USERS", "", "Night");
+			AddObject(page, "SST_DISAS", "", "Day");
+			AddObject(page, "SST_DISAS", "", "Late");
+			SelectObject(page, 1);
+			DataRow disa = Field<RoutingObjectProp>(page, "m_Prop").m_Grid.m_Grid.GetRow(0);
+			disa["Dest_Type"] = "USER";
+			disa["Dest_Id"] = user;
+			disa.EndEdit();
+			Restart();
+
+			page = Open<DisaMain>(null);
+			SelectObject(page, 1);
+			RoutingObjectProp prop = Field<RoutingObjectProp>(page, "m_Prop");
+			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(new object[] { "Late", "USER", user }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Name"],
+				prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"] });
 		}
 
 		[Fact]
