@@ -1,10 +1,13 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC;
+using AdminAPI;
 using AdminAPI.CC.Bundles;
+using AdminAPI.CC.Groups;
 using AdminAPI.CC.ComplexRouters;
 using AdminAPI.CC.IdentifyTabs;
 using AdminAPI.CC.RingGroups;
@@ -247,6 +250,84 @@ namespace Netstar.Tests.Pages.Routing
 			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
 			Assert.Equal(new object[] { "Late", "USER", user }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Name"],
 				prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"] });
+		}
+
+		/// <summary>Runs the action until done says so, closing the dialog of type T it shows with
+		/// the given answer; gives that dialog (null if none came up).</summary>
+		static T Answer<T>(Action action, Func<bool> done, DialogResult answer) where T : Form
+		{
+			T shown = null;
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f is T)
+					{
+						shown = (T)f;
+						f.DialogResult = answer;
+					}
+			};
+			t.Start();
+			action();
+			for (int i = 0; i < 300 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			t.Dispose();
+			Assert.True(done());
+			return shown;
+		}
+
+		[Fact]
+		public void DeletingARoutedToUserAsksAndNamesTheObjectsRoutingToIt()
+		{
+			RingGroupsMain page = Open<RingGroupsMain>(null);
+			decimal user = AddObject(page, "CCT_USERS", "", "Sales");
+			AddObject(page, "CCT_RING_GROUPS", "", "Hunt");
+			SelectObject(page, 0);
+			AddRecord(Field<RoutingRecordsProp>(page, "m_Prop"), "USER", user);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Dest_Type", "USER"), new DbColFill("Dest_Id", user));
+			page.m_Accessor.End();
+			DataRow row = page.m_Accessor.GetTable("CCT_USERS").Select("Id=" + user)[0];
+
+			bool? deleted = null;
+			CCGetDests.DestObject[] objs = null;
+			Main.m_UserPref.m_GetDestBeforeDelete = true;	// the program's default
+			Assert.NotNull(Answer<CCGetDestsResult>(() => new CCDeleteDests(page.m_Accessor).DeleteDest(row, "USER", user,
+				(d, o) => { deleted = d; objs = o; }), () => deleted != null, DialogResult.Cancel));
+
+			// refused: the user stays; the records are named after their ring group and router
+			Assert.False(deleted.Value);
+			Assert.Single(page.m_Accessor.GetTable("CCT_USERS").Select("Id=" + user));
+			Assert.Equal(new[] { "Hunt", "Main" }, objs.Select(o => o.m_Name).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void RemovingAComplexRouterGroupRemovesItsRoutersAndRecords()
+		{
+			ComplexRoutersMain page = Open<ComplexRoutersMain>(null);
+			decimal group = AddObject(page, "CCT_COMPLEX_ROUTERS_GROUPS", "", "Night");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_COMPLEX_ROUTERS", "", new DbColFill("Name", "Late"), new DbColFill("RouterGroupId", group));
+			page.m_Accessor.End();
+			decimal rout = (decimal)page.m_Accessor.m_LastInserted["Id"];
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_COMPLEX_ROUTERS_RECORDS", rout + ",0");
+			page.m_Accessor.End();
+			Application.DoEvents();
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			TreeView tree = Field<TreeView>(list, "treeView1");
+			tree.SelectedNode = tree.Nodes[0];
+			Application.DoEvents();
+
+			// the group is not empty: the dialog asks, deleting its members is the default
+			Assert.NotNull(Answer<GroupDeleteDialog>(() => Call(list, typeof(RoutersList), "removeToolStripMenuItem_Click"),
+				() => page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_GROUPS").Select().Length == 0, DialogResult.OK));
+			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS").Select());
+			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_RECORDS").Select());
 		}
 
 		[Fact]
