@@ -14,6 +14,7 @@ using AdminAPI.CC.RingGroups;
 using AdminAPI.SS.Disa;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
+using CommonUtils;
 using Netstar.Tests.Db;
 using Netstar.Tests.Shell;
 using Wrapper;
@@ -328,6 +329,35 @@ namespace Netstar.Tests.Pages.Routing
 				() => page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_GROUPS").Select().Length == 0, DialogResult.OK));
 			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS").Select());
 			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_RECORDS").Select());
+		}
+
+		[Fact]
+		public void ComplexRouterSectionWithItsRecordIsShownAfterRestart()
+		{
+			ComplexRoutersMain page = Open<ComplexRoutersMain>(null);
+			AddObject(page, "CCT_PORTS", "3", "Line 3");
+			decimal rout = AddObject(page, "CCT_COMPLEX_ROUTERS", "", "Night");
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(rout, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+			ComplexRouterProp prop = Field<ComplexRouterProp>(page, "m_Prop");
+			// the compare section shows the port; a record compares it
+			Field<ComplexRouterAssignChecked>(prop, "m_Cmp").SetColumnState("PORT", CheckState.Checked);
+			Call(prop, typeof(ComplexRouterProp), "addToolStripMenuItem_Click");
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(0);
+			rec["CmpPort"] = 3m;
+			rec.EndEdit();
+			Restart();
+
+			page = Open<ComplexRoutersMain>(null);
+			list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(rout, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+			prop = Field<ComplexRouterProp>(page, "m_Prop");
+			Assert.Equal(CheckState.Checked, Field<ComplexRouterAssignChecked>(prop, "m_Cmp").GetColumnState("PORT"));
+			Assert.Contains(prop.m_Grid.m_Grid.Items.Cast<FastDataGridItem>(), i => i.ColumnName == "CmpPort");
+			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
 		}
 
 		[Fact]

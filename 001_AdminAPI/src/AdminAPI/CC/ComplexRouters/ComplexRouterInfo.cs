@@ -307,7 +307,7 @@ namespace AdminAPI.CC.ComplexRouters
 						if (m_CmpPort)
 							AppendInt(build, "COMPLEX_ROUTERS_CMP_PORT", (decimal)row["CmpPort"], m_Main.m_Ports);
 						if (m_CmpGroup)
-							AppendInt(build, "COMPLEX_ROUTERS_CMP_GROUP", (decimal)row["Cmp-Group"], m_Main.m_Groups);
+							AppendInt(build, "COMPLEX_ROUTERS_CMP_GROUP", (decimal)row["CmpGroup"], m_Main.m_Groups);
 						if (m_CmpUser)
 							AppendInt(build, "COMPLEX_ROUTERS_CMP_USER", (decimal)row["CmpUser"], m_Main.m_Users);
 						if (m_CmpStationType)
