@@ -366,7 +366,9 @@ namespace Netstar.Tests.Pages.Routing
 			RoutersMain page = Open<RoutersMain>(null);
 			decimal target = AddRouter(page, "Target", "TEXT");
 			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			decimal other = AddRouter(page, "Other", "CALLED_NUMBER");
 			Application.DoEvents();
+			Call(SelectRouter(page, other), typeof(RouterRecsView), "addToolStripMenuItem_Click");
 
 			NumberRouter recs = SelectRouter(page, main);
 			Call(recs, typeof(RouterRecsView), "addToolStripMenuItem_Click");
@@ -378,7 +380,9 @@ namespace Netstar.Tests.Pages.Routing
 			Restart();
 
 			page = Open<RoutersMain>(null);
-			rec = SelectRouter(page, main).m_Grid.m_Grid.GetRow(0);
+			recs = SelectRouter(page, main);
+			Assert.Equal(1, recs.m_Grid.m_Grid.GetRowsCount());	// not the other router's record
+			rec = recs.m_Grid.m_Grid.GetRow(0);
 			Assert.Equal(new object[] { main, "420", "ROUTER", target },
 				new[] { rec["Routers_ParentTabId"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
 
