@@ -255,7 +255,7 @@ namespace Netstar.Tests.Pages.Routing
 
 		/// <summary>Runs the action until done says so, closing the dialog of type T it shows with
 		/// the given answer; gives that dialog (null if none came up).</summary>
-		static T Answer<T>(Action action, Func<bool> done, DialogResult answer) where T : Form
+		static T Answer<T>(Action action, Func<bool> done, DialogResult answer, Action<T> fill = null) where T : Form
 		{
 			T shown = null;
 			Timer t = new Timer { Interval = 50 };
@@ -265,6 +265,8 @@ namespace Netstar.Tests.Pages.Routing
 					if (f is T)
 					{
 						shown = (T)f;
+						if (fill != null)
+							fill(shown);
 						f.DialogResult = answer;
 					}
 			};
@@ -358,6 +360,49 @@ namespace Netstar.Tests.Pages.Routing
 			Assert.Contains(prop.m_Grid.m_Grid.Items.Cast<FastDataGridItem>(), i => i.ColumnName == "CmpPort");
 			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
 			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
+		}
+
+		[Fact]
+		public void CopiedRouterHasTheRecordsOfItsSource()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Prefix", "420"), new DbColFill("Dest_Type", "DISABLED"));
+			page.m_Accessor.End();
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(main, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+
+			DbDataTable routers = page.m_Accessor.GetTable("CCT_ROUTERS");
+			Assert.NotNull(Answer<DbStdName>(() => Call(list, typeof(RoutersList), "exportovatRouterDoSouboruToolStripMenuItem_Click"),
+				() => routers.Select("Name='Copy'").Length == 1, DialogResult.OK, d => d.textBox1.Text = "Copy"));
+			DataRow copy = routers.Select("Name='Copy'")[0];
+			Assert.Equal("CALLED_NUMBER", copy["RouterType"]);
+			DataRow[] recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + copy["Id"]);
+			Assert.Equal(new object[] { "420", "DISABLED" }, new[] { recs.Single()["Prefix"], recs.Single()["Dest_Type"] });
+		}
+
+		[Fact]
+		public void RouterUpdateAddsEachUsersNumberOnce()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_USERS", "", new DbColFill("Name", "Sales"), new DbColFill("InternalNumber", "201"));
+			page.m_Accessor.Insert("CCT_USERS", "", new DbColFill("Name", "Desk"), new DbColFill("InternalNumber", "202"));
+			page.m_Accessor.End();
+			DbDataTable recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER");
+			// the second run finds the numbers there already
+			for (int run = 0; run < 2; run++)
+			{
+				bool done = false;
+				DbXmlExecutor.Execute("CCAddDefaultUserToNumberRouter", t => done = true, main);
+				for (int i = 0; i < 300 && !done; i++)
+					Application.DoEvents();
+			}
+			Assert.Equal(new[] { "201", "202" }, recs.Select("Routers_ParentTabId=" + main).Select(r => (string)r["Prefix"]).OrderBy(p => p));
+			Assert.All(recs.Select("Routers_ParentTabId=" + main), r => Assert.Equal("USER", r["Dest_Type"]));
 		}
 
 		[Fact]
