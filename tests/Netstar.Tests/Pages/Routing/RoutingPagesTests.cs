@@ -394,15 +394,49 @@ namespace Netstar.Tests.Pages.Routing
 			page.m_Accessor.End();
 			DbDataTable recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER");
 			// the second run finds the numbers there already
-			for (int run = 0; run < 2; run++)
-			{
-				bool done = false;
-				DbXmlExecutor.Execute("CCAddDefaultUserToNumberRouter", t => done = true, main);
-				for (int i = 0; i < 300 && !done; i++)
-					Application.DoEvents();
-			}
+			Run("CCAddDefaultUserToNumberRouter", main);
+			Run("CCAddDefaultUserToNumberRouter", main);
 			Assert.Equal(new[] { "201", "202" }, recs.Select("Routers_ParentTabId=" + main).Select(r => (string)r["Prefix"]).OrderBy(p => p));
 			Assert.All(recs.Select("Routers_ParentTabId=" + main), r => Assert.Equal("USER", r["Dest_Type"]));
+		}
+
+		static void Run(string func, params object[] pars)
+		{
+			bool done = false;
+			DbXmlExecutor.Execute(func, t => done = t != null, pars);
+			for (int i = 0; i < 300 && !done; i++)
+				Application.DoEvents();
+			Assert.True(done);
+		}
+
+		[Fact]
+		public void RoutersExportedToAFileComeBackWithTheirDestinationsByName()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal disa = AddObject(page, "SST_DISAS", "", "Night");
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Prefix", "420"),
+				new DbColFill("Dest_Type", "DISA"), new DbColFill("Dest_Id", disa));
+			page.m_Accessor.End();
+			string file = Path.Combine(m_Dir, "routers.xml");
+			Run("CCExportRouters", file, "routers.xml", -1m);
+			// here the DISA has another Id than in the file
+			Run("CCRemoveAllRouters");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Delete(page.m_Accessor.GetTable("SST_DISAS").Select()[0]);
+			page.m_Accessor.End();
+			AddObject(page, "SST_DISAS", "", "Day");
+			decimal disa2 = AddObject(page, "SST_DISAS", "", "Night");
+			Assert.NotEqual(disa, disa2);
+
+			int handle = DbXmlExecutor.AddFile(m_Dir, "routers.xml");
+			Run("CCInitRouters", "routers.xml_CCT_ROUTERS", "", "routers.xml_CCT_ROUTERS_NUMBER", "", "routers.xml_SST_DISAS",
+				"", "", "", "", "", "", "");
+			DbXmlExecutor.DeleteItems(handle);
+			DataRow rout = page.m_Accessor.GetTable("CCT_ROUTERS").Select("Name='Main'").Single();
+			DataRow rec = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + rout["Id"]).Single();
+			Assert.Equal(new object[] { "CALLED_NUMBER", "420", "DISA", disa2 }, new[] { rout["RouterType"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
 		}
 
 		[Fact]
