@@ -381,6 +381,11 @@ namespace Netstar.Tests.Pages.Routing
 			Assert.Equal("CALLED_NUMBER", copy["RouterType"]);
 			DataRow[] recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + copy["Id"]);
 			Assert.Equal(new object[] { "420", "DISABLED" }, new[] { recs.Single()["Prefix"], recs.Single()["Dest_Type"] });
+
+			// a record copied to another router (CopyRouterRecs) goes last in its order
+			Run("CCInsertRouterRec", "CCT_ROUTERS_NUMBER", copy["Id"], 0m, true);
+			recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + copy["Id"], "Priority");
+			Assert.Equal((decimal)recs[0]["Priority"] + 1, recs[1]["Priority"]);
 		}
 
 		[Fact]
