@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC;
 using AdminAPI;
+using AdminAPI.CC.ACRouters;
 using AdminAPI.CC.Bundles;
 using AdminAPI.CC.Groups;
 using AdminAPI.CC.ComplexRouters;
@@ -442,6 +443,23 @@ namespace Netstar.Tests.Pages.Routing
 			DataRow rout = page.m_Accessor.GetTable("CCT_ROUTERS").Select("Name='Main'").Single();
 			DataRow rec = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + rout["Id"]).Single();
 			Assert.Equal(new object[] { "CALLED_NUMBER", "420", "DISA", disa2 }, new[] { rout["RouterType"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
+		}
+
+		[Fact]
+		public void RemovedAutoclipRouterStaysRemovedAfterRestart()
+		{
+			ACRoutersMain page = Open<ACRoutersMain>(null);
+			// the exchange remembers the calls; the page lists them by name
+			AddObject(page, "CCT_AC_ROUTERS", "", "Late call");
+			AddObject(page, "CCT_AC_ROUTERS", "", "Early call");
+			Assert.Equal(new object[] { "Early call", "Late call" }, new[] { page.m_Grid.m_Grid.GetRow(0)["Name"], page.m_Grid.m_Grid.GetRow(1)["Name"] });
+			page.m_Grid.m_Grid.SetSelectedRow(0);
+			Call(page, typeof(ACRoutersMain), "removeToolStripMenuItem_Click");
+			Restart();
+
+			page = Open<ACRoutersMain>(null);
+			Assert.Equal(1, page.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal("Late call", page.m_Grid.m_Grid.GetRow(0)["Name"]);
 		}
 
 		[Fact]
