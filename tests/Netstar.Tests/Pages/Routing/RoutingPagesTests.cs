@@ -361,6 +361,20 @@ namespace Netstar.Tests.Pages.Routing
 			Assert.Contains(prop.m_Grid.m_Grid.Items.Cast<FastDataGridItem>(), i => i.ColumnName == "CmpPort");
 			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
 			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
+
+			// the compare section dialog refuses a port that is no number, with its message
+			prop.m_Grid.m_Grid.SetSelectedRow(0);
+			using (ComplexRoutersCmp dlg = new ComplexRoutersCmp())
+			{
+				dlg.SetParameter(prop);
+				dlg.Show();
+				Application.DoEvents();
+				DataGridView lines = Field<DataGridView>(dlg, "dataGridView1");
+				lines.Rows.Cast<DataGridViewRow>().Single(l => (string)l.Cells[0].Value == "CmpPort").Cells[1].Value = "abc";
+				Assert.Equal(global::CommonUtils.National.GetText("COMMON_BAD_VALUE"),
+					AnswerMessage(() => Call(dlg, typeof(ComplexRoutersSection), "buttonOk_Click")));
+			}
+			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
 		}
 
 		[Fact]
