@@ -230,6 +230,12 @@ namespace Netstar.Tests.Pages.Routing
 			Assert.Equal(2, prop.m_Grid.m_Grid.GetRowsCount());
 			Assert.Equal(new object[] { "PORT", 2m, "PORT", 1m }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"],
 				prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Id"] });
+
+			// removing the bundle asks first; agreed, it goes with its records
+			DbDataTable bundles = page.m_Accessor.GetTable("CCT_BUNDLES");
+			Assert.NotNull(Answer<DbYesNoForm>(() => Call(Field<BundlesList>(page, "m_List"), typeof(BundlesList), "removeToolStripMenuItem_Click"),
+				() => bundles.Select().Length == 0, DialogResult.Yes));
+			Assert.Empty(page.m_Accessor.GetTable("CCT_BUNDLES_RECORDS").Select());
 		}
 
 		[Fact]
