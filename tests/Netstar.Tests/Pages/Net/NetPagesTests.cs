@@ -1,9 +1,12 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using AdminAPI.Coll;
 using AdminAPI.Net;
+using AdminAPI.Net.Snmp;
 using Wrapper;
 using Xunit;
 
@@ -77,6 +80,60 @@ namespace Netstar.Tests.Pages.Net
 			return (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 		}
 
+		/// <summary>Calls a menu or button handler of a view as its click does.</summary>
+		static void Click(object view, string handler)
+		{
+			view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		/// <summary>Runs action; the modal form of the type named that it opens is handed to answer.</summary>
+		static void Answer(string formType, Action<Form> answer, Action action)
+		{
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == formType)
+					{
+						t.Stop();
+						answer(f);
+						return;
+					}
+			};
+			t.Start();
+			action();
+			t.Dispose();
+		}
+
+		/// <summary>Runs action, answers the message box it shows and gives its text.</summary>
+		static string MessageOf(Action action)
+		{
+			string shown = null;
+			Answer("MessageBoxForm", f =>
+			{
+				shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+				f.DialogResult = DialogResult.OK;
+			}, action);
+			return shown;
+		}
+
+		/// <summary>Runs action and answers the name dialog it opens with name.</summary>
+		static void EnterName(string name, Action action)
+		{
+			Answer("DbStdName", f => { ((DbStdName)f).textBox1.Text = name; f.DialogResult = DialogResult.OK; }, action);
+		}
+
+		/// <summary>Types the address into the four fields of an address box.</summary>
+		static void Type(global::CommonUtils.IpAddress box, string addr)
+		{
+			string[] parts = addr.Split('.');
+			TextBox[] fields = box.Controls.OfType<TextBox>().ToArray();
+			for (int i = 0; i < 4; i++)
+				fields[i].Text = parts[i];
+			Application.DoEvents();
+		}
+
 		[Fact]
 		public void NtpServerIsSavedAndShownAfterRestart()
 		{
@@ -126,6 +183,82 @@ namespace Netstar.Tests.Pages.Net
 			Assert.False(Field<Button>(page, "button1").Visible);
 			Assert.Equal("User", Field<ComboBox>(page, "cbPbSrcType").Text);
 			Assert.True(Field<ComboBox>(page, "cbPbSrcId").Enabled);
+		}
+
+		[Fact]
+		public void InterfaceAddressIsSavedAndShownAfterRestart()
+		{
+			BraviLor.NsMain.Init();
+			NetItfMain page = Open<NetItfMain>();
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("NET_INTERFACES", "1", new DbColFill("Role", "LAN"));
+			page.m_Accessor.End();
+			Field<ListBox>(Field<NetItfList>(page, "netItfList"), "listBox").SelectedIndex = 0;
+			Application.DoEvents();
+			NetItfParamsFull prop = Field<NetItfParamsFull>(page, "netItfParamsFull");
+			Field<RadioButton>(prop, "radioButtonStatic").Checked = true;
+			Type(Field<global::CommonUtils.IpAddress>(prop, "ipAddressItf"), "10.0.0.5");
+			Restart();
+
+			page = Open<NetItfMain>();
+			ListBox list = Field<ListBox>(Field<NetItfList>(page, "netItfList"), "listBox");
+			Assert.Equal("LAN", list.Items[0].ToString());
+			list.SelectedIndex = 0;
+			Application.DoEvents();
+			prop = Field<NetItfParamsFull>(page, "netItfParamsFull");
+			Assert.Equal("10.0.0.5", Field<global::CommonUtils.IpAddress>(prop, "ipAddressItf").Text);
+			Assert.True(Field<RadioButton>(prop, "radioButtonStatic").Checked);
+		}
+
+		[Fact]
+		public void SnmpUserIsAddedAndListedAfterRestart()
+		{
+			NetSnmpTab page = Open<NetSnmpTab>();
+			EnterName("monitor", () => Click(Field<NetSnmpUserList>(page, "netSnmpUserList"), "addToolStripMenuItem_Click"));
+			Restart();
+
+			page = Open<NetSnmpTab>();
+			ListBox list = Field<ListBox>(Field<NetSnmpUserList>(page, "netSnmpUserList"), "listBox1");
+			Assert.Equal(new[] { "monitor" }, list.Items.Cast<object>().Select(i => i.ToString()).ToArray());
+		}
+
+		[Fact]
+		public void EventReporterRuleIsSavedAndShownAfterRestart()
+		{
+			CollNmEventMain page = Open<CollNmEventMain>();
+			EnterName("Port down", () => Click(Field<CollNmEventList>(page, "collNmEventList1"), "addToolStripMenuItem_Click"));
+			CollNmEventProp prop = Field<CollNmEventProp>(page, "collNmEventProp1");
+			ComboBox notify = Field<ComboBox>(prop, "comboNotify");
+			notify.SelectedIndex = notify.FindStringExact(global::CommonUtils.National.GetText("COLL_NM_EVENT_ENUM_PS_PORT_ERROR"));
+			ComboBox email = Field<ComboBox>(prop, "comboEmail");
+			email.SelectedIndex = email.FindStringExact(global::CommonUtils.National.GetText("COLL_NM_MESSAGE_YES"));
+			Application.DoEvents();
+			Restart();
+
+			page = Open<CollNmEventMain>();
+			ListBox list = Field<ListBox>(Field<CollNmEventList>(page, "collNmEventList1"), "listBox1");
+			Assert.Equal("Port down", list.Items[0].ToString());
+			list.SelectedIndex = 0;
+			Application.DoEvents();
+			prop = Field<CollNmEventProp>(page, "collNmEventProp1");
+			Assert.Equal(global::CommonUtils.National.GetText("COLL_NM_EVENT_ENUM_PS_PORT_ERROR"), Field<ComboBox>(prop, "comboNotify").Text);
+			Assert.Equal(global::CommonUtils.National.GetText("COLL_NM_MESSAGE_YES"), Field<ComboBox>(prop, "comboEmail").Text);
+		}
+
+		[Fact]
+		public void DhcpRangeWithoutAnAddressOrEndingBeforeItsStartIsRefused()
+		{
+			using (NetDhcpRange dlg = new NetDhcpRange())
+			{
+				dlg.Max = 0x0A000014;
+				Assert.Equal(global::CommonUtils.National.GetText("DHCP_NO_IP_ADDR"), MessageOf(() => Click(dlg, "btOK_Click")));
+				dlg.Min = 0x0A000015;
+				Assert.Equal(global::CommonUtils.National.GetText("DHCP_INVALID_RANGE"), MessageOf(() => Click(dlg, "btOK_Click")));
+				Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+				dlg.Min = 0x0A00000A;
+				Click(dlg, "btOK_Click");
+				Assert.Equal(DialogResult.OK, dlg.DialogResult);
+			}
 		}
 	}
 }
