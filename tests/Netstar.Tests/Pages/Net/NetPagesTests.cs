@@ -246,6 +246,21 @@ namespace Netstar.Tests.Pages.Net
 		}
 
 		[Fact]
+		public void TftpPageOpensTheStorageOfServiceTftp()
+		{
+			NetTftpMain page = Open<NetTftpMain>();
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("FS_LOGICAL_STORAGE", "", new DbColFill("Service", "VOICEMAIL"));
+			page.m_Accessor.Insert("FS_LOGICAL_STORAGE", "", new DbColFill("Service", "TFTP"));
+			page.m_Accessor.End();
+			Restart();
+
+			page = Open<NetTftpMain>();
+			ZenlavikAddr addr = Field<ZenlavikAddr>(Field<ZenlavikFileView>(page, "zenlavikFileView1"), "StorageAddr");
+			Assert.Equal("TFTP", addr.Name);
+		}
+
+		[Fact]
 		public void DhcpRangeWithoutAnAddressOrEndingBeforeItsStartIsRefused()
 		{
 			using (NetDhcpRange dlg = new NetDhcpRange())
