@@ -223,6 +223,28 @@ namespace Netstar.Tests.Pages.Net
 		}
 
 		[Fact]
+		public void SnmpDefaultsAddUsersWithTheirAccessAndFiltersOnlyOnce()
+		{
+			// the script resource the program registers at its start (AdminAPI.Main); once is enough
+			DbXmlExecutor.AddResource("NetSnmpDefaults", (string)typeof(AdminAPI.Main).Assembly.GetType("AdminAPI.Properties.Resources")
+				.GetProperty("NetSnmpDefaults", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+			NetSnmpUserList list = Field<NetSnmpUserList>(Open<NetSnmpTab>(), "netSnmpUserList");
+			Click(list, "defaultsToolStripMenuItem_Click");
+			Click(list, "defaultsToolStripMenuItem_Click");
+
+			DataSet db = DbMain.GetDataSet();
+			DataTable access = db.Tables["NET_SNMP_ACCESS"];
+			Assert.Equal(2, db.Tables["NET_SNMP_USER"].Rows.Count);
+			DataRow manager = db.Tables["NET_SNMP_USER"].Select("Name='manager'")[0];
+			DataRow readWrite = access.Select("Id=" + manager["AccessId"])[0];
+			Assert.Equal("read write", readWrite["Name"]);
+			DataRow all = db.Tables["NET_SNMP_FILTER"].Select("Name='all'")[0];
+			Assert.Equal(all["Id"], readWrite["WriteFilter"]);
+			Assert.Equal(-1m, access.Select("Name='read only'")[0]["WriteFilter"]);
+			Assert.Single(db.Tables["NET_SNMP_FILTER_RULE"].Select("FilterId=" + all["Id"]));
+		}
+
+		[Fact]
 		public void EventReporterRuleIsSavedAndShownAfterRestart()
 		{
 			CollNmEventMain page = Open<CollNmEventMain>();
