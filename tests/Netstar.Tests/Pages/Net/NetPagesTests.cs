@@ -297,5 +297,24 @@ namespace Netstar.Tests.Pages.Net
 				Assert.Equal(DialogResult.OK, dlg.DialogResult);
 			}
 		}
+
+		[Fact]
+		public void DhcpOptionRefusesAMaskWithAGapAndTheBroadcastAddress()
+		{
+			using (NetDhcpOptionDlgIpAddr dlg = new NetDhcpOptionDlgIpAddr { IsNetMask = true })
+			{
+				dlg.Value = 0xFF00FF00;
+				Assert.Equal(global::CommonUtils.National.GetText("DHCP_NO_NET_MASK"), MessageOf(() => Click(dlg, "btOK_Click")));
+				dlg.Value = 0xFFFFFF00;
+				Click(dlg, "btOK_Click");
+				Assert.Equal(DialogResult.OK, dlg.DialogResult);
+
+				dlg.DialogResult = DialogResult.None;
+				dlg.IsNetMask = false;
+				dlg.Value = 0xFFFFFFFF;
+				Assert.Equal(global::CommonUtils.National.GetText("DHCP_NO_IP_ADDR"), MessageOf(() => Click(dlg, "btOK_Click")));
+				Assert.Equal(DialogResult.None, dlg.DialogResult);
+			}
+		}
 	}
 }
