@@ -146,6 +146,8 @@ namespace AdminAPI.Net
       // The edit row is exposed through DefaultView, so the same view object and handler serve
       // every call.
       m_DataView = m_Table.DefaultView;
+      // The same view serves every call: the handler is attached once, so one edit is copied once.
+      m_DataView.ListChanged -= this.DataViewListChanged;
       m_DataView.ListChanged += this.DataViewListChanged;
       }
     else
