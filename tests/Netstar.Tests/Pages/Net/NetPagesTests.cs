@@ -228,9 +228,14 @@ namespace Netstar.Tests.Pages.Net
 			// the script resource the program registers at its start (AdminAPI.Main); once is enough
 			DbXmlExecutor.AddResource("NetSnmpDefaults", (string)typeof(AdminAPI.Main).Assembly.GetType("AdminAPI.Properties.Resources")
 				.GetProperty("NetSnmpDefaults", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
-			NetSnmpUserList list = Field<NetSnmpUserList>(Open<NetSnmpTab>(), "netSnmpUserList");
+			NetSnmpTab page = Open<NetSnmpTab>();
+			NetSnmpUserList list = Field<NetSnmpUserList>(page, "netSnmpUserList");
 			Click(list, "defaultsToolStripMenuItem_Click");
 			Click(list, "defaultsToolStripMenuItem_Click");
+			ListBox users = Field<ListBox>(list, "listBox1");
+			users.SelectedIndex = users.FindStringExact("manager");
+			Application.DoEvents();
+			Assert.Equal("read write", Field<ComboBox>(Field<NetSnmpUserProp>(page, "netSnmpUserProp"), "comboAccess").Text);
 
 			DataSet db = DbMain.GetDataSet();
 			DataTable access = db.Tables["NET_SNMP_ACCESS"];
@@ -248,6 +253,7 @@ namespace Netstar.Tests.Pages.Net
 		public void EventReporterRuleIsSavedAndShownAfterRestart()
 		{
 			CollNmEventMain page = Open<CollNmEventMain>();
+			EnterName("Other", () => Click(Field<CollNmEventList>(page, "collNmEventList1"), "addToolStripMenuItem_Click"));
 			EnterName("Port down", () => Click(Field<CollNmEventList>(page, "collNmEventList1"), "addToolStripMenuItem_Click"));
 			CollNmEventProp prop = Field<CollNmEventProp>(page, "collNmEventProp1");
 			ComboBox notify = Field<ComboBox>(prop, "comboNotify");
@@ -259,8 +265,7 @@ namespace Netstar.Tests.Pages.Net
 
 			page = Open<CollNmEventMain>();
 			ListBox list = Field<ListBox>(Field<CollNmEventList>(page, "collNmEventList1"), "listBox1");
-			Assert.Equal("Port down", list.Items[0].ToString());
-			list.SelectedIndex = 0;
+			list.SelectedIndex = list.FindStringExact("Port down");
 			Application.DoEvents();
 			prop = Field<CollNmEventProp>(page, "collNmEventProp1");
 			Assert.Equal(global::CommonUtils.National.GetText("COLL_NM_EVENT_ENUM_PS_PORT_ERROR"), Field<ComboBox>(prop, "comboNotify").Text);
@@ -280,6 +285,28 @@ namespace Netstar.Tests.Pages.Net
 			page = Open<NetTftpMain>();
 			ZenlavikAddr addr = Field<ZenlavikAddr>(Field<ZenlavikFileView>(page, "zenlavikFileView1"), "StorageAddr");
 			Assert.Equal("TFTP", addr.Name);
+		}
+
+		[Fact]
+		public void EachSystemServiceShowsAndKeepsItsOwnState()
+		{
+			NetSvcSystem page = Open<NetSvcSystem>();
+			page.m_Accessor.Begin(null);
+			foreach (string service in new[] { "HTTP", "TELNET", "SSH" })
+				page.m_Accessor.Insert("SYS_SERVICES", service, new DbColFill("Enabled", service == "HTTP"));
+			page.m_Accessor.End();
+			Restart();
+
+			page = Open<NetSvcSystem>();
+			Assert.True(Field<RadioButton>(page, "rbHttpEnabled").Checked);
+			Assert.True(Field<RadioButton>(page, "rbTelnetDisabled").Checked);
+			Field<RadioButton>(page, "rbTelnetEnabled").Checked = true;
+			Application.DoEvents();
+			Restart();
+
+			page = Open<NetSvcSystem>();
+			Assert.True(Field<RadioButton>(page, "rbTelnetEnabled").Checked);
+			Assert.True(Field<RadioButton>(page, "rbSshDisabled").Checked);
 		}
 
 		[Fact]
