@@ -205,12 +205,22 @@ namespace CommonUtils {
 			int i = (int)tb.Tag;
 			if (e.KeyChar == '.') {
 				e.Handled = true;
-				if (i < 3 && tb.Text.Length > 0)
-					m_Fields[i + 1].Focus();
+				// a dot right after the move to this field (its text still wholly selected) is the
+				// one that ends the field before: it moves no further
+				if (i < 3 && tb.Text.Length > 0 && tb.SelectionLength < tb.Text.Length)
+					NextField(i);
 				return;
 			}
 			if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
 				e.Handled = true;
+		}
+
+		/// <summary>
+		/// Moves to the next field with its text selected, so that typing replaces it.
+		/// </summary>
+		void NextField(int i) {
+			m_Fields[i + 1].Focus();
+			m_Fields[i + 1].SelectAll();
 		}
 
 		void Field_TextChanged(object sender, EventArgs e) {
@@ -222,7 +232,7 @@ namespace CommonUtils {
 			if (m_Setting)
 				return;
 			if (tb.Text.Length == 3 && i < 3 && tb.Focused)
-				m_Fields[i + 1].Focus();
+				NextField(i);
 			if (FieldChanged != null)
 				FieldChanged(this, new FieldChangedEventArgs(i, tb.Text));
 		}

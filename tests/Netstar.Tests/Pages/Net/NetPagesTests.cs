@@ -310,6 +310,26 @@ namespace Netstar.Tests.Pages.Net
 		}
 
 		[Fact]
+		public void DhcpDnsOptionOfOneServerShowsThatServer()
+		{
+			NetDhcp page = Open<NetDhcp>();
+			NetDhcpSubnetList list = Field<NetDhcpSubnetList>(page, "subnetList");
+			list.m_Accessor.Begin(null);
+			list.m_Accessor.Insert("DHCP_SUBNETS", "",
+				new DbColFill("IpAddrMin", (decimal)0x0A00000A), new DbColFill("IpAddrMax", (decimal)0x0A000014));
+			list.m_Accessor.End();
+			string subnet = list.m_Accessor.m_LastInserted["Id"].ToString();
+			list.m_Accessor.Begin(null);
+			list.m_Accessor.Insert("DHCP_OPTIONS", subnet, new DbColFill("Tag", "DNS_SERVER"), new DbColFill("ValueInt", (decimal)0x0A000002));
+			list.m_Accessor.End();
+			Field<ListBox>(list, "list").SelectedIndex = 0;
+			Application.DoEvents();
+
+			ListView options = Field<ListView>(Field<NetDhcpOptions>(page, "options"), "options");
+			Assert.Equal("10.0.0.2", options.Items[0].SubItems[1].Text);
+		}
+
+		[Fact]
 		public void DhcpRangeWithoutAnAddressOrEndingBeforeItsStartIsRefused()
 		{
 			using (NetDhcpRange dlg = new NetDhcpRange())
