@@ -1,13 +1,21 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC;
+using AdminAPI;
+using AdminAPI.CC.ACRouters;
+using AdminAPI.CC.Bundles;
+using AdminAPI.CC.Groups;
 using AdminAPI.CC.ComplexRouters;
 using AdminAPI.CC.IdentifyTabs;
+using AdminAPI.CC.RingGroups;
+using AdminAPI.SS.Disa;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
+using CommonUtils;
 using Netstar.Tests.Db;
 using Netstar.Tests.Shell;
 using Wrapper;
@@ -148,13 +156,341 @@ namespace Netstar.Tests.Pages.Routing
 			return shown;
 		}
 
+		static decimal AddObject(DbBasicView view, string table, string key, string name)
+		{
+			view.m_Accessor.Begin(null);
+			view.m_Accessor.Insert(table, key, new DbColFill("Name", name));
+			view.m_Accessor.End();
+			Application.DoEvents();
+			return (decimal)view.m_Accessor.m_LastInserted["Id"];
+		}
+
+		/// <summary>Selects an object of the page's list; its records view follows.</summary>
+		static void SelectObject(DbBasicView page, int index)
+		{
+			Field<ListBox>(Field<DbBasicView>(page, "m_List"), "listBox1").SelectedIndex = index;
+			Application.DoEvents();
+		}
+
+		/// <summary>Adds a record to the selected object through the records view's menu.</summary>
+		static void AddRecord(RoutingRecordsProp prop, string dest_type, decimal dest_id)
+		{
+			Call(prop, typeof(RoutingRecordsProp), "addToolStripMenuItem_Click");
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(prop.m_Grid.m_Grid.GetRowsCount() - 1);
+			rec["Dest_Type"] = dest_type;
+			rec["Dest_Id"] = dest_id;
+			rec.EndEdit();
+		}
+
+		[Fact]
+		public void RingGroupMembersAreKeptPerGroupAndShownAfterRestart()
+		{
+			RingGroupsMain page = Open<RingGroupsMain>(null);
+			decimal sales = AddObject(page, "CCT_USERS", "", "Sales");
+			decimal desk = AddObject(page, "CCT_USERS", "", "Desk");
+			AddObject(page, "CCT_RING_GROUPS", "", "A");
+			AddObject(page, "CCT_RING_GROUPS", "", "B");
+			RoutingRecordsProp prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			SelectObject(page, 0);
+			AddRecord(prop, "USER", sales);
+			SelectObject(page, 1);
+			AddRecord(prop, "USER", desk);
+			Restart();
+
+			// each group lists only its own member
+			page = Open<RingGroupsMain>(null);
+			prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			foreach (decimal user in new[] { sales, desk })
+			{
+				SelectObject(page, user == sales ? 0 : 1);
+				Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+				Assert.Equal(user, prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"]);
+			}
+		}
+
+		[Fact]
+		public void BundleOfPortsKeepsItsHuntOrderAfterRestart()
+		{
+			BundlesMain page = Open<BundlesMain>(null);
+			AddObject(page, "CCT_PORTS", "1", "Line 1");
+			AddObject(page, "CCT_PORTS", "2", "Line 2");
+			AddObject(page, "CCT_BUNDLES", "", "Trunk");
+			SelectObject(page, 0);
+			RoutingRecordsProp prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			AddRecord(prop, "PORT", 1);
+			AddRecord(prop, "PORT", 2);
+			// the second port is hunted first
+			prop.m_Grid.m_Grid.SetSelectedRow(1);
+			Call(prop, typeof(RoutingRecordsProp), "upToolStripMenuItem_Click");
+			Restart();
+
+			page = Open<BundlesMain>(null);
+			SelectObject(page, 0);
+			prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			Assert.Equal(2, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(new object[] { "PORT", 2m, "PORT", 1m }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"],
+				prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(1)["Dest_Id"] });
+
+			// removing the bundle asks first; agreed, it goes with its records
+			DbDataTable bundles = page.m_Accessor.GetTable("CCT_BUNDLES");
+			Assert.NotNull(Answer<DbYesNoForm>(() => Call(Field<BundlesList>(page, "m_List"), typeof(BundlesList), "removeToolStripMenuItem_Click"),
+				() => bundles.Select().Length == 0, DialogResult.Yes));
+			Assert.Empty(page.m_Accessor.GetTable("CCT_BUNDLES_RECORDS").Select());
+		}
+
+		[Fact]
+		public void DisaDestinationIsShownForTheSelectedDisaAfterRestart()
+		{
+			DisaMain page = Open<DisaMain>(null);
+			decimal user = AddObject(page, "CCT_USERS", "", "Night");
+			AddObject(page, "SST_DISAS", "", "Day");
+			AddObject(page, "SST_DISAS", "", "Late");
+			SelectObject(page, 1);
+			DataRow disa = Field<RoutingObjectProp>(page, "m_Prop").m_Grid.m_Grid.GetRow(0);
+			disa["Dest_Type"] = "USER";
+			disa["Dest_Id"] = user;
+			disa.EndEdit();
+			Restart();
+
+			page = Open<DisaMain>(null);
+			SelectObject(page, 1);
+			RoutingObjectProp prop = Field<RoutingObjectProp>(page, "m_Prop");
+			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(new object[] { "Late", "USER", user }, new[] { prop.m_Grid.m_Grid.GetRow(0)["Name"],
+				prop.m_Grid.m_Grid.GetRow(0)["Dest_Type"], prop.m_Grid.m_Grid.GetRow(0)["Dest_Id"] });
+		}
+
+		/// <summary>Runs the action until done says so, closing the dialog of type T it shows with
+		/// the given answer; gives that dialog (null if none came up).</summary>
+		static T Answer<T>(Action action, Func<bool> done, DialogResult answer, Action<T> fill = null) where T : Form
+		{
+			T shown = null;
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f is T)
+					{
+						shown = (T)f;
+						if (fill != null)
+							fill(shown);
+						f.DialogResult = answer;
+					}
+			};
+			t.Start();
+			action();
+			for (int i = 0; i < 300 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			t.Dispose();
+			Assert.True(done());
+			return shown;
+		}
+
+		[Fact]
+		public void DeletingARoutedToUserAsksAndNamesTheObjectsRoutingToIt()
+		{
+			RingGroupsMain page = Open<RingGroupsMain>(null);
+			decimal user = AddObject(page, "CCT_USERS", "", "Sales");
+			AddObject(page, "CCT_RING_GROUPS", "", "Hunt");
+			SelectObject(page, 0);
+			AddRecord(Field<RoutingRecordsProp>(page, "m_Prop"), "USER", user);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Dest_Type", "USER"), new DbColFill("Dest_Id", user));
+			page.m_Accessor.End();
+			DataRow row = page.m_Accessor.GetTable("CCT_USERS").Select("Id=" + user)[0];
+
+			bool? deleted = null;
+			CCGetDests.DestObject[] objs = null;
+			Main.m_UserPref.m_GetDestBeforeDelete = true;	// the program's default
+			Assert.NotNull(Answer<CCGetDestsResult>(() => new CCDeleteDests(page.m_Accessor).DeleteDest(row, "USER", user,
+				(d, o) => { deleted = d; objs = o; }), () => deleted != null, DialogResult.Cancel));
+
+			// refused: the user stays; the records are named after their ring group and router
+			Assert.False(deleted.Value);
+			Assert.Single(page.m_Accessor.GetTable("CCT_USERS").Select("Id=" + user));
+			Assert.Equal(new[] { "Hunt", "Main" }, objs.Select(o => o.m_Name).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void RemovingAComplexRouterGroupRemovesItsRoutersAndRecords()
+		{
+			ComplexRoutersMain page = Open<ComplexRoutersMain>(null);
+			decimal group = AddObject(page, "CCT_COMPLEX_ROUTERS_GROUPS", "", "Night");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_COMPLEX_ROUTERS", "", new DbColFill("Name", "Late"), new DbColFill("RouterGroupId", group));
+			page.m_Accessor.End();
+			decimal rout = (decimal)page.m_Accessor.m_LastInserted["Id"];
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_COMPLEX_ROUTERS_RECORDS", rout + ",0");
+			page.m_Accessor.End();
+			Application.DoEvents();
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			TreeView tree = Field<TreeView>(list, "treeView1");
+			tree.SelectedNode = tree.Nodes[0];
+			Application.DoEvents();
+
+			// the group is not empty: the dialog asks, deleting its members is the default
+			Assert.NotNull(Answer<GroupDeleteDialog>(() => Call(list, typeof(RoutersList), "removeToolStripMenuItem_Click"),
+				() => page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_GROUPS").Select().Length == 0, DialogResult.OK));
+			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS").Select());
+			Assert.Empty(page.m_Accessor.GetTable("CCT_COMPLEX_ROUTERS_RECORDS").Select());
+		}
+
+		[Fact]
+		public void ComplexRouterSectionWithItsRecordIsShownAfterRestart()
+		{
+			ComplexRoutersMain page = Open<ComplexRoutersMain>(null);
+			AddObject(page, "CCT_PORTS", "3", "Line 3");
+			decimal rout = AddObject(page, "CCT_COMPLEX_ROUTERS", "", "Night");
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(rout, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+			ComplexRouterProp prop = Field<ComplexRouterProp>(page, "m_Prop");
+			// the compare section shows the port; a record compares it
+			Field<ComplexRouterAssignChecked>(prop, "m_Cmp").SetColumnState("PORT", CheckState.Checked);
+			Call(prop, typeof(ComplexRouterProp), "addToolStripMenuItem_Click");
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(0);
+			rec["CmpPort"] = 3m;
+			rec.EndEdit();
+			Restart();
+
+			page = Open<ComplexRoutersMain>(null);
+			list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(rout, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+			prop = Field<ComplexRouterProp>(page, "m_Prop");
+			Assert.Equal(CheckState.Checked, Field<ComplexRouterAssignChecked>(prop, "m_Cmp").GetColumnState("PORT"));
+			Assert.Contains(prop.m_Grid.m_Grid.Items.Cast<FastDataGridItem>(), i => i.ColumnName == "CmpPort");
+			Assert.Equal(1, prop.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
+
+			// the compare section dialog refuses a port that is no number, with its message
+			prop.m_Grid.m_Grid.SetSelectedRow(0);
+			using (ComplexRoutersCmp dlg = new ComplexRoutersCmp())
+			{
+				dlg.SetParameter(prop);
+				dlg.Show();
+				Application.DoEvents();
+				DataGridView lines = Field<DataGridView>(dlg, "dataGridView1");
+				lines.Rows.Cast<DataGridViewRow>().Single(l => (string)l.Cells[0].Value == "CmpPort").Cells[1].Value = "abc";
+				Assert.Equal(global::CommonUtils.National.GetText("COMMON_BAD_VALUE"),
+					AnswerMessage(() => Call(dlg, typeof(ComplexRoutersSection), "buttonOk_Click")));
+			}
+			Assert.Equal(3m, prop.m_Grid.m_Grid.GetRow(0)["CmpPort"]);
+		}
+
+		[Fact]
+		public void CopiedRouterHasTheRecordsOfItsSource()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Prefix", "420"), new DbColFill("Dest_Type", "DISABLED"));
+			page.m_Accessor.End();
+			RoutersList list = Field<RoutersList>(page, "m_List");
+			list.SelectRouter(main, Field<TreeView>(list, "treeView1").Nodes);
+			Application.DoEvents();
+
+			DbDataTable routers = page.m_Accessor.GetTable("CCT_ROUTERS");
+			Assert.NotNull(Answer<DbStdName>(() => Call(list, typeof(RoutersList), "exportovatRouterDoSouboruToolStripMenuItem_Click"),
+				() => routers.Select("Name='Copy'").Length == 1, DialogResult.OK, d => d.textBox1.Text = "Copy"));
+			DataRow copy = routers.Select("Name='Copy'")[0];
+			Assert.Equal("CALLED_NUMBER", copy["RouterType"]);
+			DataRow[] recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + copy["Id"]);
+			Assert.Equal(new object[] { "420", "DISABLED" }, new[] { recs.Single()["Prefix"], recs.Single()["Dest_Type"] });
+
+			// a record copied to another router (CopyRouterRecs) goes last in its order
+			Run("CCInsertRouterRec", "CCT_ROUTERS_NUMBER", copy["Id"], 0m, true);
+			recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + copy["Id"], "Priority");
+			Assert.Equal((decimal)recs[0]["Priority"] + 1, recs[1]["Priority"]);
+		}
+
+		[Fact]
+		public void RouterUpdateAddsEachUsersNumberOnce()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_USERS", "", new DbColFill("Name", "Sales"), new DbColFill("InternalNumber", "201"));
+			page.m_Accessor.Insert("CCT_USERS", "", new DbColFill("Name", "Desk"), new DbColFill("InternalNumber", "202"));
+			page.m_Accessor.End();
+			DbDataTable recs = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER");
+			// the second run finds the numbers there already
+			Run("CCAddDefaultUserToNumberRouter", main);
+			Run("CCAddDefaultUserToNumberRouter", main);
+			Assert.Equal(new[] { "201", "202" }, recs.Select("Routers_ParentTabId=" + main).Select(r => (string)r["Prefix"]).OrderBy(p => p));
+			Assert.All(recs.Select("Routers_ParentTabId=" + main), r => Assert.Equal("USER", r["Dest_Type"]));
+		}
+
+		static void Run(string func, params object[] pars)
+		{
+			bool done = false;
+			DbXmlExecutor.Execute(func, t => done = t != null, pars);
+			for (int i = 0; i < 300 && !done; i++)
+				Application.DoEvents();
+			Assert.True(done);
+		}
+
+		[Fact]
+		public void RoutersExportedToAFileComeBackWithTheirDestinationsByName()
+		{
+			RoutersMain page = Open<RoutersMain>(null);
+			decimal disa = AddObject(page, "SST_DISAS", "", "Night");
+			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_ROUTERS_NUMBER", main + ",0", new DbColFill("Prefix", "420"),
+				new DbColFill("Dest_Type", "DISA"), new DbColFill("Dest_Id", disa));
+			page.m_Accessor.End();
+			string file = Path.Combine(m_Dir, "routers.xml");
+			Run("CCExportRouters", file, "routers.xml", -1m);
+			// here the DISA has another Id than in the file
+			Run("CCRemoveAllRouters");
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Delete(page.m_Accessor.GetTable("SST_DISAS").Select()[0]);
+			page.m_Accessor.End();
+			AddObject(page, "SST_DISAS", "", "Day");
+			decimal disa2 = AddObject(page, "SST_DISAS", "", "Night");
+			Assert.NotEqual(disa, disa2);
+
+			int handle = DbXmlExecutor.AddFile(m_Dir, "routers.xml");
+			Run("CCInitRouters", "routers.xml_CCT_ROUTERS", "", "routers.xml_CCT_ROUTERS_NUMBER", "", "routers.xml_SST_DISAS",
+				"", "", "", "", "", "", "");
+			DbXmlExecutor.DeleteItems(handle);
+			DataRow rout = page.m_Accessor.GetTable("CCT_ROUTERS").Select("Name='Main'").Single();
+			DataRow rec = page.m_Accessor.GetTable("CCT_ROUTERS_NUMBER").Select("Routers_ParentTabId=" + rout["Id"]).Single();
+			Assert.Equal(new object[] { "CALLED_NUMBER", "420", "DISA", disa2 }, new[] { rout["RouterType"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
+		}
+
+		[Fact]
+		public void RemovedAutoclipRouterStaysRemovedAfterRestart()
+		{
+			ACRoutersMain page = Open<ACRoutersMain>(null);
+			// the exchange remembers the calls; the page lists them by name
+			AddObject(page, "CCT_AC_ROUTERS", "", "Late call");
+			AddObject(page, "CCT_AC_ROUTERS", "", "Early call");
+			Assert.Equal(new object[] { "Early call", "Late call" }, new[] { page.m_Grid.m_Grid.GetRow(0)["Name"], page.m_Grid.m_Grid.GetRow(1)["Name"] });
+			page.m_Grid.m_Grid.SetSelectedRow(0);
+			Call(page, typeof(ACRoutersMain), "removeToolStripMenuItem_Click");
+			Restart();
+
+			page = Open<ACRoutersMain>(null);
+			Assert.Equal(1, page.m_Grid.m_Grid.GetRowsCount());
+			Assert.Equal("Late call", page.m_Grid.m_Grid.GetRow(0)["Name"]);
+		}
+
 		[Fact]
 		public void RouterRecordWithPrefixAndDestinationIsSavedAndShownAfterRestart()
 		{
 			RoutersMain page = Open<RoutersMain>(null);
 			decimal target = AddRouter(page, "Target", "TEXT");
 			decimal main = AddRouter(page, "Main", "CALLED_NUMBER");
+			decimal other = AddRouter(page, "Other", "CALLED_NUMBER");
 			Application.DoEvents();
+			Call(SelectRouter(page, other), typeof(RouterRecsView), "addToolStripMenuItem_Click");
 
 			NumberRouter recs = SelectRouter(page, main);
 			Call(recs, typeof(RouterRecsView), "addToolStripMenuItem_Click");
@@ -166,7 +502,9 @@ namespace Netstar.Tests.Pages.Routing
 			Restart();
 
 			page = Open<RoutersMain>(null);
-			rec = SelectRouter(page, main).m_Grid.m_Grid.GetRow(0);
+			recs = SelectRouter(page, main);
+			Assert.Equal(1, recs.m_Grid.m_Grid.GetRowsCount());	// not the other router's record
+			rec = recs.m_Grid.m_Grid.GetRow(0);
 			Assert.Equal(new object[] { main, "420", "ROUTER", target },
 				new[] { rec["Routers_ParentTabId"], rec["Prefix"], rec["Dest_Type"], rec["Dest_Id"] });
 
