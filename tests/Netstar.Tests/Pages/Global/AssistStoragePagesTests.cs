@@ -227,5 +227,55 @@ namespace Netstar.Tests.Pages.Global
 			Assert.Equal("Voicemail", view.Nodes[0].Text);
 			Assert.Equal("Memory card", view.Nodes[0].Nodes[0].Text);
 		}
+
+		static string Shown(DbAssignFastDataGrid grid, string column, DataRow row)
+		{
+			foreach (FastDataGridItem item in grid.m_Grid.Items)
+				if (item.ColumnName == column && item.GetType().Name.StartsWith("SwProgressDataGridItemNumber"))
+					return item.Get(row, false);
+			return null;
+		}
+
+		[Fact]
+		public void CommandOffersRepeatAndDurationOnlyForActionsThatUseThem()
+		{
+			SwProgressMain page = Open<SwProgressMain>();
+			Insert(page, "SW_PROGRESS", new DbColFill("Name", "Busy"));
+			Select(Field<SwProgressSeqList>(page, "seqList"), "Busy");
+			SwProgressSeqProp prop = Field<SwProgressSeqProp>(page, "seqProp");
+			Call(prop, "addToolStripMenuItem1_Click");
+			DbAssignFastDataGrid grid = Field<DbAssignFastDataGrid>(prop, "m_DataGrid");
+			DataRow row = grid.m_Grid.GetRow(0);
+			Assert.Equal(new[] { "-1", "-1" }, new[] { Shown(grid, "Repeat", row), Shown(grid, "Duration", row) });
+			row["Action"] = "PAUSE";
+			Assert.Equal(new[] { "", "-1" }, new[] { Shown(grid, "Repeat", row), Shown(grid, "Duration", row) });
+			row["Action"] = "REPEAT";
+			Assert.Equal(new[] { "-1", "" }, new[] { Shown(grid, "Repeat", row), Shown(grid, "Duration", row) });
+		}
+
+		[Fact]
+		public void MapsUsingMoreThanTheStorageQuotaAreWarned()
+		{
+			BraviLor.NsFsStorage page = Open<BraviLor.NsFsStorage>();
+			Find<TabControl>(page).SelectedIndex = 1;
+			Application.DoEvents();
+			FsStoragePhysical physical = Find<FsStoragePhysical>(page);
+			Insert(physical, "FS_PHYSICAL_STORAGE", new DbColFill("Name", "Card"), new DbColFill("UseQuota", 90));
+			decimal card = (decimal)physical.m_Accessor.m_LastInserted["PhysicalKey_Id"];
+			Insert(physical, "FS_LOGICAL_STORAGE", new DbColFill("Service", "VOICEMAIL"));
+			string voicemail = physical.m_Accessor.m_LastInserted["Id"].ToString();
+			physical.m_Accessor.Begin(null);
+			physical.m_Accessor.Insert("FS_LOGICAL_STORAGE_MAP", voicemail, new DbColFill("PhysicalStorageId", card), new DbColFill("UseQuota", 40));
+			physical.m_Accessor.Insert("FS_LOGICAL_STORAGE_MAP", voicemail, new DbColFill("PhysicalStorageId", card), new DbColFill("UseQuota", 50));
+			physical.m_Accessor.End();
+			Application.DoEvents();
+
+			FsStoragePhysicalMapUsageGridItem usage = new FsStoragePhysicalMapUsageGridItem(Field<DbAssignFastDataGrid>(physical, "m_DataGrid"),
+				Field<int>(physical, "m_LogicalStorageMaps"));
+			DataRow row = Field<FastDataGrid>(physical, "fastDataGrid1").GetRows()[0];
+			Assert.Equal("90", usage.Get(row, false));
+			row["UseQuota"] = 80m;
+			Assert.Equal("90 " + National.GetText("FS_STORAGE_EXCESS_WARNING"), usage.Get(row, false));
+		}
 	}
 }
