@@ -108,6 +108,13 @@ namespace Netstar.Tests.Pages.Global
 			Application.DoEvents();
 		}
 
+		// a script resource of AdminAPI, as Main registers it
+		static void Register(string name)
+		{
+			Assert.NotEqual(-1, DbXmlExecutor.AddResource(name, new System.Resources.ResourceManager("AdminAPI.Properties.Resources",
+				typeof(AdminAPI.Main).Assembly).GetString(name)));
+		}
+
 		static void Select(Control list, string name)
 		{
 			ListBox box = Find<ListBox>(list);
@@ -145,6 +152,12 @@ namespace Netstar.Tests.Pages.Global
 			DataRow[] rows = Field<FastDataGrid>(Field<SwProgressSeqProp>(page, "seqProp"), "fastDataGrid1").GetRows();
 			Assert.Single(rows);
 			Assert.Equal("PLAY_SOUND", rows[0]["Action"]);
+
+			// "Remove all" of the list runs the SwProgress script
+			if (DbXmlExecutor.GetFunc("SwRemoveAllProgress") == null)
+				Register("SwProgress");
+			Call(Field<SwProgressSeqList>(page, "seqList"), "removeAllToolStripMenuItem_Click");
+			Assert.Equal(0, Find<ListBox>(Field<SwProgressSeqList>(page, "seqList")).Items.Count);
 		}
 
 		[Fact]
@@ -200,8 +213,7 @@ namespace Netstar.Tests.Pages.Global
 		public void DefaultStorageMappedToVoicemailShowsAgainAfterRestart()
 		{
 			if (DbXmlExecutor.GetTable("FS_PHYSICAL_STORAGE_DEFAULTS") == null)
-				Assert.NotEqual(-1, DbXmlExecutor.AddResource("FsStorageDefaults", new System.Resources.ResourceManager("AdminAPI.Properties.Resources",
-					typeof(AdminAPI.Main).Assembly).GetString("FsStorageDefaults")));
+				Register("FsStorageDefaults");
 			BraviLor.NsFsStorage page = Open<BraviLor.NsFsStorage>();
 			// the physical storages' tab
 			Find<TabControl>(page).SelectedIndex = 1;
