@@ -161,6 +161,28 @@ namespace Netstar.Tests.Pages.Global
 		}
 
 		[Fact]
+		public void FileOfAFileSourceShowsAgainAfterRestart()
+		{
+			SwProgressMain page = Open<SwProgressMain>();
+			Insert(page, "SW_PROGRESS_SOURCE", new DbColFill("Name", "Music"), new DbColFill("Source", "FILE"));
+			Insert(page, "FS_FILE", new DbColFill("Key_Service", "PROGRESS"), new DbColFill("Key_FullName", "moh.wav"));
+			Find<TabControl>(page).SelectedIndex = 2;
+			Application.DoEvents();
+			Select(Field<SwProgressFileList>(page, "fileList"), "Music");
+			// what "Add existing" does with the file chosen in the storage dialog
+			Field<SwProgressFileAssign>(Field<SwProgressFileProp>(page, "fileProp"), "m_FilePropAssign").AddProgressFile("PROGRESS", "moh.wav");
+			Restart();
+
+			page = Open<SwProgressMain>();
+			Find<TabControl>(page).SelectedIndex = 2;
+			Application.DoEvents();
+			Select(Field<SwProgressFileList>(page, "fileList"), "Music");
+			DataRow[] rows = Field<FastDataGrid>(Field<SwProgressFileProp>(page, "fileProp"), "fastDataGrid1").GetRows();
+			Assert.Single(rows);
+			Assert.Equal(true, page.m_Accessor.GetTable("FS_FILE").Select("Key_FullName='moh.wav'")[0]["Flags_ETERNAL"]);
+		}
+
+		[Fact]
 		public void CauseMapItemIsSavedAndAnOutOfRangeCauseRefused()
 		{
 			CausesMapMain page = Open<CausesMapMain>();
