@@ -18,6 +18,8 @@ namespace Wrapper {
 
         public override void Deserialize(BinaryReader reader, DataRow row, int offset, bool map) {
             if(!map) reader.BaseStream.Position = m_DbColumn.Offset + offset;
+            // the next mapped column starts after this one's Size bytes, not after the terminator
+            long end = reader.BaseStream.Position + m_DbColumn.Size;
 
             byte b;
             List<byte> l = new List<byte>();
@@ -27,12 +29,19 @@ namespace Wrapper {
                 l.Add(b);
             }
             row[m_StartIndex] = Encoding.UTF8.GetString(l.ToArray());
+            if(map) reader.BaseStream.Position = end;
         }
 
         public override void Serialize(BinaryWriter writer, DataRow row, int offset, bool map) {
             if(!map) writer.BaseStream.Position = m_DbColumn.Offset + offset;
+            long end = writer.BaseStream.Position + m_DbColumn.Size;
 
             SerializeString(writer, row[m_StartIndex], m_DbColumn.Size);
+            // mapped columns follow one another, each in its Size bytes (as Deserialize reads them)
+            if(map) {
+                if(writer.BaseStream.Length < end) writer.BaseStream.SetLength(end);
+                writer.BaseStream.Position = end;
+            }
         }
 
         public override bool Parse(DataRow row, string s) {

@@ -5,8 +5,12 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC.Add;
+using AdminAPI.CC.Ports;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
+using AdminAPI.CC.Summary;
+using AdminAPI.Misc.TimeConditions;
+using AdminAPI.Net;
 using Netstar.Tests.Shell;
 using Wrapper;
 using Xunit;
@@ -24,6 +28,8 @@ namespace Netstar.Tests.Online
 		public OnlineFixture()
 		{
 			ShellSetup.Init();
+			// the pages' own settings as the program keeps them (a test of another part clears them)
+			DbBasicView.SetViewConfigs(AdminAPI.Main.m_ViewsPref.m_Configs);
 			if (WrapperMain.MainForm == null)
 				WrapperMain.MainForm = new Form();
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
@@ -99,7 +105,7 @@ namespace Netstar.Tests.Online
 			t.Tick += delegate
 			{
 				if (DateTime.Now < end) return;
-				foreach (Form f in Application.OpenForms)
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 					if (f.Modal) f.DialogResult = DialogResult.Cancel;
 			};
 			t.Start();
@@ -211,6 +217,90 @@ namespace Netstar.Tests.Online
 			recs = SelectRouter(page);
 			Assert.Equal("Main", Field<TreeView>(Field<RoutersList>(page, "m_List"), "treeView1").Nodes[0].Text);
 			Assert.Equal("420", recs.m_Grid.m_Grid.GetRow(0)["Prefix"]);
+		}
+
+		/// <summary>The first record of a table as the exchange gave it to the page after a new login.</summary>
+		static DataRow Record(string table)
+		{
+			return DbMain.m_ActDb.Tables[table].Rows.Cast<DataRow>().First();
+		}
+
+		static TreeNode FindNode(TreeNodeCollection nodes, Predicate<TreeNode> match)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				if (match(n))
+					return n;
+				TreeNode found = FindNode(n.Nodes, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void PortRenamedOnlineReachesTheExchange()
+		{
+			// a port of the exchange's hardware with its type, as the boards' setup leaves it
+			PortsMain page = Open<PortsMain>(null);
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CCT_PORT_TYPES", "1", new DbColFill("Name", "Analog"));
+			page.m_Accessor.Insert("CCT_PORTS", "1", new DbColFill("Name", "P1"), new DbColFill("PortTypeId", (decimal)1), new DbColFill("StackId", "ASL"));
+			page.m_Accessor.End();
+			Pump(300);
+			Assert.Null(page.m_Accessor.m_LastError);
+			SaveAndReconnect();
+
+			page = Open<PortsMain>(null);
+			PortsTree tree = Field<PortsTree>(page, "portsTree1");
+			TreeView view = Field<TreeView>(tree, "treeView1");
+			view.SelectedNode = FindNode(view.Nodes, n => n is PortTreeItem && ((PortTreeItem)n).m_Type == PortTreeType.Port);
+			Click<DbStdName>(tree, typeof(PortsTree), "renameToolStripMenuItem_Click", d => d.textBox1.Text = "Trunk");
+			SaveAndReconnect();
+
+			Open<PortsMain>(null);
+			Assert.Equal("Trunk", Record("CCT_PORTS")["Name"]);
+		}
+
+		[Fact]
+		public void NtpServerSetOnlineReachesTheExchange()
+		{
+			NetSvcNtp page = Open<NetSvcNtp>(null);
+			Field<CheckBox>(page, "checkBoxEnable").Checked = true;
+			Field<TextBox>(page, "textServer").Text = "127.0.0.1";
+			Pump(100);
+			SaveAndReconnect();
+
+			page = Open<NetSvcNtp>(null);
+			Assert.Equal("127.0.0.1", Field<TextBox>(page, "textServer").Text);
+			Assert.True(Field<CheckBox>(page, "checkBoxEnable").Checked);
+		}
+
+		[Fact]
+		public void HolidayAddedOnlineReachesTheExchange()
+		{
+			HolidayMain page = Open<HolidayMain>(null);
+			Click<DbStdName>(Field<HolidayList>(page, "holidayList1"), typeof(HolidayList), "ctxMenuAdd_Click", d => d.textBox1.Text = "New Year");
+			SaveAndReconnect();
+
+			page = Open<HolidayMain>(null);
+			ListBox list = Field<ListBox>(Field<HolidayList>(page, "holidayList1"), "listBox");
+			Assert.Equal("New Year", Assert.Single(list.Items.Cast<object>()).ToString());
+			Assert.Equal(1m, Record("DB_HOLIDAYS")["Time_Month"]);
+		}
+
+		[Fact]
+		public void UserGroupAddedOnlineReachesTheExchange()
+		{
+			SummaryMain page = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(page, "summaryTree1");
+			Click<StdRegexpName>(tree, typeof(SummaryTree), "přidatSkupinuToolStripMenuItem_Click", d => d.textBox1.Text = "Sales");
+			SaveAndReconnect();
+
+			page = Open<SummaryMain>(null);
+			tree = Field<SummaryTree>(page, "summaryTree1");
+			Assert.NotNull(FindNode(tree.treeView1.Nodes, n => n.Text == "Sales"));
+			Assert.Equal(-1m, Record("CCT_GROUPS")["GroupId"]);
 		}
 	}
 }
