@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -298,10 +299,31 @@ public static partial class WrapperMain {
     m_Connecting.label7.Text = resstr + " B";
   }
 
+  private static List<Timer> m_NestedTimers = new List<Timer>();
+  private static int m_TickDepth;
+
+  /// <summary>
+  ///  Mono does not tick a timer again while its own tick runs, so a modal dialog opened from a
+  ///  tick (the connecting dialog of an automatic login, a dialog after a database answer) would
+  ///  stop the polling; a timer of the next depth polls meanwhile, as the re-entered tick does
+  ///  on Windows.
+  /// </summary>
+  private static void m_MainTimer_Tick(Object sender, EventArgs e) {
+    if (m_TickDepth == m_NestedTimers.Count) {
+      Timer t = new Timer();
+      t.Interval = 1;
+      t.Tick += m_MainTimer_Tick;
+      t.Enabled = true;
+      m_NestedTimers.Add(t);
+    }
+    m_TickDepth++;
+    try { MainTick(); } finally { m_TickDepth--; }
+  }
+
   /// <summary>
   ///  main timer - check communication results periodically
   /// </summary>
-  private static void m_MainTimer_Tick(Object sender, EventArgs e) {
+  private static void MainTick() {
     // process messages from communication thread
     while (WrapperExternal.Process()) {
       ShowBytesRead();
