@@ -302,5 +302,35 @@ namespace Netstar.Tests.Online
 			Assert.NotNull(FindNode(tree.treeView1.Nodes, n => n.Text == "Sales"));
 			Assert.Equal(-1m, Record("CCT_GROUPS")["GroupId"]);
 		}
+
+		/// <summary>
+		/// A connection with automatic login connects when the wrapper is ready: its connecting
+		/// dialog is opened from the polling timer's tick, and the polling must go on under it.
+		/// </summary>
+		[Fact]
+		public void AutomaticLoginConnectsWhenTheWrapperIsReady()
+		{
+			WrapperMain.LogoutForced();
+			Pbx pbx = new Pbx { m_Name = "Auto", m_Storage = Path.Combine(m_Fx.m_Dir, "pbx") };
+			pbx.m_Connections.Add(new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000, m_AutoLogin = DbMode.Online,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") });
+			PbxStorage.m_MainPbxGroup = new PbxGroup();
+			PbxStorage.m_MainPbxGroup.m_Pbxs.Add(pbx);
+			try
+			{
+				Guarded(() =>
+				{
+					WrapperExternal.InitDone();
+					for (int i = 0; i < 100 && WrapperMain.Mode != DbMode.Online; i++)
+						Pump(50);
+				});
+			}
+			finally
+			{
+				PbxStorage.m_MainPbxGroup = new PbxGroup();
+			}
+			Assert.Equal(DbMode.Online, WrapperMain.Mode);
+			Assert.Same(pbx, WrapperMain.GetActPbx());
+		}
 	}
 }
