@@ -290,6 +290,24 @@ namespace Netstar.Tests.Online
 		}
 
 		[Fact]
+		public void TimeConditionWithIntervalAddedOnlineReachesTheExchange()
+		{
+			TcMain page = Open<TcMain>(null);
+			Click<DbStdName>(Field<TcList>(page, "tcList1"), typeof(TcList), "ctxMenuAdd_Click", d => d.textBox1.Text = "Office hours");
+			TcIntervals intervals = Field<TcIntervals>(page, "vwTcIntervals1");
+			typeof(TcIntervals).GetMethod("ctxMenuAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(intervals, new object[] { null, EventArgs.Empty });
+			Pump(300);
+			SaveAndReconnect();
+
+			page = Open<TcMain>(null);
+			ListBox list = Field<ListBox>(Field<TcList>(page, "tcList1"), "listBox");
+			Assert.Equal("Office hours", Assert.Single(list.Items.Cast<object>()).ToString());
+			list.SelectedIndex = 0;
+			Pump(300);
+			Assert.Equal(Record("DB_TIME_CONDITIONS")["Id"], Record("DB_TIME_INTERVALS")["CondId"]);
+		}
+
+		[Fact]
 		public void UserGroupAddedOnlineReachesTheExchange()
 		{
 			SummaryMain page = Open<SummaryMain>(null);
