@@ -248,6 +248,26 @@ namespace Wrapper
                 if (filter == null)
                     return;
             }
+            if (!string.IsNullOrEmpty(m_Pk))
+            {
+                // the key read narrows the view to its record(s), as the read does online
+                string keys = FormatParam(m_Pk);
+                if (keys == null)
+                    return;
+                string[] vals = keys.Split(',', ';');
+                int i = 0;
+                foreach (DataColumn col in table.Columns)
+                {
+                    DbDataColumn dc = col as DbDataColumn;
+                    if (dc == null || !dc.m_Pk || i >= vals.Length)
+                        continue;
+                    string v = vals[i++].Trim();
+                    if (v.Length == 0)
+                        continue;
+                    string cond = "[" + col.ColumnName + "]=" + (col.DataType == typeof(string) ? "'" + v.Trim('\'').Replace("'", "''") + "'" : v);
+                    filter = string.IsNullOrEmpty(filter) ? cond : "(" + filter + ") AND " + cond;
+                }
+            }
             try
             {
                 m_DataView = new DataView(table, filter, m_Order, DataViewRowState.CurrentRows);

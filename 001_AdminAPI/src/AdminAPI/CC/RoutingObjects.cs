@@ -148,7 +148,6 @@ namespace AdminAPI.CC
     public class RoutingRecordsProp : DbBasicView
     {
         protected string m_RecTable;
-        protected string m_ParentCol;
         protected string m_ParentPar;
         protected uint m_Mask;
         protected int m_Recs;
@@ -162,10 +161,9 @@ namespace AdminAPI.CC
         private ToolStripMenuItem upToolStripMenuItem;
         private ToolStripMenuItem downToolStripMenuItem;
 
-        public RoutingRecordsProp(string rec_table, string parent_col, string parent_par, uint mask)
+        public RoutingRecordsProp(string rec_table, string parent_par, uint mask)
         {
             m_RecTable = rec_table;
-            m_ParentCol = parent_col;
             m_ParentPar = parent_par;
             m_Mask = mask;
             InitializeComponent();
@@ -173,7 +171,7 @@ namespace AdminAPI.CC
 
         public override void Init()
         {
-            m_Recs = AddNeededPar(m_RecTable, "Par(" + m_ParentPar + ")", "", m_ParentCol + "=Par(" + m_ParentPar + ")", "Priority");
+            m_Recs = AddNeededPar(m_RecTable, "Par(" + m_ParentPar + ")", "", null, "Priority");
             m_DestPar = CCDest.AddParams(this);
             AddProvidedParFromParent(m_ParentPar);
             SetVisiblePar(m_ParentPar);
@@ -291,7 +289,7 @@ namespace AdminAPI.CC
 
         public override void Init()
         {
-            m_Objects = AddNeededPar(m_Table, "Par(" + m_IdPar + ")", "", "Id=Par(" + m_IdPar + ")", null);
+            m_Objects = AddNeededPar(m_Table, "Par(" + m_IdPar + ")", "");
             m_DestPar = CCDest.AddParams(this);
             AddProvidedParFromParent(m_IdPar);
             SetVisiblePar(m_IdPar);

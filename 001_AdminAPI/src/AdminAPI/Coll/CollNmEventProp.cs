@@ -32,7 +32,7 @@ namespace AdminAPI.Coll
 
 		public override void Init()
 		{
-			int par = AddNeededPar("NM_NOTIFICATION", "Par(NmNotifyId)", "", "Id=Par(NmNotifyId)", null);
+			int par = AddNeededPar("NM_NOTIFICATION", "Par(NmNotifyId)", "");
 			m_Notify = new Wrapper.DbAssignComboBox(this, comboNotify, labelNotify, par, "NotifyId");
 			AddAssign(m_Notify);
 			Assign(comboEmail, labelEmail, par, "MessageFlags_EMAIL", "COLL_NM_MESSAGE_");

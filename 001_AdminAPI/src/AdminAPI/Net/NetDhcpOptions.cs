@@ -36,7 +36,7 @@ namespace AdminAPI.Net
 
         public override void Init()
         {
-            int parId = AddNeededPar("DHCP_OPTIONS", "Par(SubnetId)", "", "Subnet=Par(SubnetId)", null);
+            int parId = AddNeededPar("DHCP_OPTIONS", "Par(SubnetId)", "");
             m_ListView = new AssignDhcpOptions(this, options, lbOptions, parId);
             AddAssign(m_ListView);
         }

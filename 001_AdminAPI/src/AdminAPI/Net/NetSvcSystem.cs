@@ -16,9 +16,9 @@ namespace AdminAPI.Net
         {
             DbAssignRadioButton r;
             // The returned index binds the trace-level combo box below.
-            int par = AddNeededPar("KERT_TRACE_LEVEL", "1", "Level", "Id=1", null);
+            int par = AddNeededPar("KERT_TRACE_LEVEL", "1", "Level");
             // rbHttpEnabled - rbHttpDisabled
-            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "HTTP", "", "Service='HTTP'", null), "Enabled");
+            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "HTTP", ""), "Enabled");
             // The first button stores true in the service row's Enabled column and the second
             // stores false. Telnet and SSH follow the same pattern.
             r.Add(rbHttpEnabled, true);
@@ -26,14 +26,14 @@ namespace AdminAPI.Net
             AddAssign(r);
 
             // rbTelnetEnabled - rbTelnetDisabled
-            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "TELNET", "", "Service='TELNET'", null), "Enabled");
+            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "TELNET", ""), "Enabled");
             r.Add(rbTelnetEnabled, true);
             r.Add(rbTelnetDisabled, false);
             AddAssign(r);
 
 
             // rbSshEnabled - rbSshDisabled
-            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "SSH", "", "Service='SSH'", null), "Enabled");
+            r = new DbAssignRadioButton(this, null, AddNeededPar("SYS_SERVICES", "SSH", ""), "Enabled");
             r.Add(rbSshEnabled, true);
             r.Add(rbSshDisabled, false);
             AddAssign(r);

@@ -9,7 +9,7 @@ namespace AdminAPI.CC.Bundles
     {
         public BundlesMain()
             : base(new BundlesList(),
-                   new RoutingRecordsProp("CCT_BUNDLES_RECORDS", "Bundles_ParentTabId", "BundleId", CCDest.TD_Bundle))
+                   new RoutingRecordsProp("CCT_BUNDLES_RECORDS", "BundleId", CCDest.TD_Bundle))
         {
         }
     }

@@ -54,8 +54,8 @@ namespace AdminAPI.CC.ComplexRouters
         {
             // The returned indices identify the parameter tables. Later calls pass them to
             // fillers, assigns and the grid, so these registrations must precede those calls.
-            m_Routers = AddNeededPar("CCT_COMPLEX_ROUTERS", "Par(RouterId)", "", "Id=Par(RouterId)", null);
-            m_RoutersRecs = AddNeededPar("CCT_COMPLEX_ROUTERS_RECORDS", "Par(RouterId)", "", "Routers_ParentTabId=Par(RouterId)", "Priority");
+            m_Routers = AddNeededPar("CCT_COMPLEX_ROUTERS", "Par(RouterId)", "");
+            m_RoutersRecs = AddNeededPar("CCT_COMPLEX_ROUTERS_RECORDS", "Par(RouterId)", "", null, "Priority");
             m_Ports = AddNeededPar("CCT_PORTS", "", "Name");
             m_Groups = AddNeededPar("CCT_GROUPS", "", "Name");
             m_Stations = AddNeededPar("CCT_STATIONS", "", "Name");

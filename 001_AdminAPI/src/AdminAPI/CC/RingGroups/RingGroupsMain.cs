@@ -9,7 +9,7 @@ namespace AdminAPI.CC.RingGroups
     {
         public RingGroupsMain()
             : base(new RoutingObjectsList("CCT_RING_GROUPS", "RingGroupId", "TREE_RING_GROUPS", "RING_GROUP"),
-                   new RoutingRecordsProp("CCT_RING_GROUPS_RECORDS", "RingGroups_ParentTabId", "RingGroupId", CCDest.TD_RingGroup))
+                   new RoutingRecordsProp("CCT_RING_GROUPS_RECORDS", "RingGroupId", CCDest.TD_RingGroup))
         {
         }
     }

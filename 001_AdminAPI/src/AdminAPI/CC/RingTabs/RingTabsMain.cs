@@ -9,7 +9,7 @@ namespace AdminAPI.CC.RingTabs
     {
         public RingTabsMain()
             : base(new RoutingObjectsList("CCT_RING_TABS", "RingTabId", "TREE_RING_TABS", "RING_TAB"),
-                   new RoutingRecordsProp("CCT_RING_TABS_RECORDS", "RingTabs_ParentTabId", "RingTabId", CCDest.TD_RingTab))
+                   new RoutingRecordsProp("CCT_RING_TABS_RECORDS", "RingTabId", CCDest.TD_RingTab))
         {
         }
     }

@@ -39,7 +39,7 @@ namespace AdminAPI.CC.Routers.RouterSettings
 
         public override void Init()
         {
-            m_Recs = AddNeededPar(m_RecTable, "Par(RouterId)", "", "Routers_ParentTabId=Par(RouterId)", "Priority");
+            m_Recs = AddNeededPar(m_RecTable, "Par(RouterId)", "", null, "Priority");
             m_TimeConditions = AddNeededPar("DB_TIME_CONDITIONS", "", "Name");
             m_DestPar = CCDest.AddParams(this);
             AddProvidedParFromParent("RouterId");

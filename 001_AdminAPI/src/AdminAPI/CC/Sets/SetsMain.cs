@@ -9,7 +9,7 @@ namespace AdminAPI.CC.Sets
     {
         public SetsMain()
             : base(new RoutingObjectsList("CCT_SETS", "SetId", "TREE_SETS", "SET"),
-                   new RoutingRecordsProp("CCT_SETS_RECORDS", "Sets_ParentTabId", "SetId", CCDest.TD_Set))
+                   new RoutingRecordsProp("CCT_SETS_RECORDS", "SetId", CCDest.TD_Set))
         {
         }
     }

@@ -31,7 +31,7 @@ namespace AdminAPI.Global.ACParameters
 
 		public override void Init()
 		{
-			m_Params = AddNeededPar("CCT_AC_PARAMS", "0", "");
+			m_Params = AddNeededPar("CCT_AC_PARAMS", "", "");
 			Assign(cbxStoreType, lblStoreType, m_Params, "StoreType", "GLOBAL_ACPARAMS_STORE_");
 			Assign(numTimeout, lblTimeout, m_Params, "TimeOut", 1);
 			Assign(cbxDelete, null, m_Params, "Flags_TIMEOUT_DELETE");

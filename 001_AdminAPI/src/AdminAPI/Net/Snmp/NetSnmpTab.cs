@@ -197,7 +197,7 @@ namespace AdminAPI.Net.Snmp
 
 		public override void Init()
 		{
-			int par = AddNeededPar("NET_SNMP_USER", "Par(SnmpUserId)", "", "Id=Par(SnmpUserId)", null);
+			int par = AddNeededPar("NET_SNMP_USER", "Par(SnmpUserId)", "");
 			int access = AddNeededPar("NET_SNMP_ACCESS", "", "Id,Name");
 			DbAssignComboBox assign = new DbAssignComboBox(this, comboAccess, labelAccess, par, "AccessId");
 			assign.AddConstFiller(-1m, "COMMON_NONE", true);

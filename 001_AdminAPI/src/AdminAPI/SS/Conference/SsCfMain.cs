@@ -59,7 +59,7 @@ namespace AdminAPI.SS.Conference
 			this.fastDataGrid1.Dock = DockStyle.Fill;
 			this.fastDataGrid1.Name = "fastDataGrid1";
 			split.Panel1.Controls.Add(this.fastDataGrid1);
-			m_Items = new RoutingRecordsProp("SST_CF_ROOMS_ITEMS", "CfRooms_ParentTabId", "CfRoomId", CCDest.TD_ConferenceItem);
+			m_Items = new RoutingRecordsProp("SST_CF_ROOMS_ITEMS", "CfRoomId", CCDest.TD_ConferenceItem);
 			m_Items.Dock = DockStyle.Fill;
 			m_Items.Name = "items1";
 			split.Panel2.Controls.Add(m_Items);
