@@ -313,3 +313,87 @@ namespace Netstar.Tests.Pages.Global
 		}
 	}
 }
+
+namespace Netstar.Tests.Pages.Global
+{
+	/// <summary>
+	/// The same pages online: an edit made by the page is saved to the stand-in exchange and
+	/// shown from its records after a new login.
+	/// </summary>
+	[Collection("Online")]
+	public class AssistStorageOnlineTests : IDisposable
+	{
+		readonly Online.OnlineFixture m_Fx;
+		Form m_Form;
+
+		public AssistStorageOnlineTests(Online.OnlineFixture fx)
+		{
+			m_Fx = fx;
+			Login();
+		}
+
+		public void Dispose()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			WrapperMain.LogoutForced();
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		// as the exchange list logs in with the connection's Online entry and stored account
+		void Login()
+		{
+			WrapperMain.LogoutForced();
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Online", m_Storage = Path.Combine(m_Fx.m_Dir, "pbx") });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") });
+			SetWrapperMain("m_ActOnline", true);
+			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			Assert.Equal(DbMode.Online, WrapperMain.Mode);
+		}
+
+		T Open<T>() where T : DbBasicView, new()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			T page = new T();
+			page.Dock = DockStyle.Fill;
+			m_Form = new Form { Width = 900, Height = 650 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, null);
+			Online.OnlinePagesTests.Pump(300);
+			return page;
+		}
+
+		[Fact]
+		public void CauseMapItemAddedOnlineReachesTheExchange()
+		{
+			CausesMapMain page = Open<CausesMapMain>();
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("CPT_CAUSE_MAP", "", new DbColFill("Name", "Out"));
+			page.m_Accessor.End();
+			Assert.Null(page.m_Accessor.m_LastError);
+			Online.OnlinePagesTests.Pump(300);
+			CausesMapProp prop = SelectMap(page, "Out");
+			typeof(CausesMapProp).GetMethod("addToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prop, new object[] { null, EventArgs.Empty });
+			Online.OnlinePagesTests.Pump(300);
+			Assert.True(DbMain.Save());
+			Login();
+
+			SelectMap(Open<CausesMapMain>(), "Out");
+			Assert.Equal("NORMAL_CALL_CLEARING", DbMain.m_ActDb.Tables["CPT_CAUSE_MAP_ITEM"].Rows[0]["CauseValue"]);
+		}
+
+		static CausesMapProp SelectMap(CausesMapMain page, string name)
+		{
+			ListBox list = (ListBox)typeof(CausesMapList).GetField("listBox1", BindingFlags.Instance | BindingFlags.NonPublic)
+				.GetValue(Netstar.Tests.Shell.ShellSetup.Find<CausesMapList>(page, v => true));
+			list.SelectedIndex = list.FindStringExact(name);
+			Online.OnlinePagesTests.Pump(300);
+			return Netstar.Tests.Shell.ShellSetup.Find<CausesMapProp>(page, v => true);
+		}
+	}
+}
