@@ -515,6 +515,10 @@ namespace AdminAPI.CC.Add
 		/// <param name="task">Задание XML</param>
 		private void InsertStationDone(DbXmlTask task)
 		{
+			if( task == null )
+			{
+				return;
+			}
 			DataRow row;
 			Object result;
 
@@ -803,6 +807,10 @@ namespace AdminAPI.CC.Add
 		/// <param name="task">Задание XML</param>
 		private void InsertGroupDone(DbXmlTask task)
 		{
+			if( task == null )
+			{
+				return;
+			}
 			DataRow row;
 			Object result;
 
