@@ -33,10 +33,12 @@ namespace AdminAPI.Bill
 			int names = AddNeededPar("AOCT_TARIF_NAMES", "", "Name", null, "Name");
 			m_ListBox = new DbAssignListBox(this, listBox1, null);
 			m_ListBox.AddProvidedPars("TarifNameId");
+			// the grid on the right is filtered by this view's own selection (Slf)
+			SetProvidedParAsSelf("TarifNameId");
 			m_ListBox.AddParFiller(names, null, "Name", "Id");
 			AddAssign(m_ListBox);
 
-			m_CreditNames = AddNeededPar("AOCT_CREDIT_NAMES", "", "TarifNameId,CreditId,CreditName", "TarifNameId=Par(TarifNameId)", "CreditId");
+			m_CreditNames = AddNeededPar("AOCT_CREDIT_NAMES", "", "TarifNameId,CreditId,CreditName", "TarifNameId=Slf(TarifNameId)", "CreditId");
 			DbAssignFastDataGrid grid = Assign(fastDataGrid1, null, m_CreditNames);
 			FastDataGridItem item = new FastDataGridItem();
 			item.HeaderText = "TF_CREDIT_ID";
@@ -87,8 +89,9 @@ namespace AdminAPI.Bill
 				return;
 			decimal id = NextCreditId(v.Table, (decimal)tarif["Id"]);
 			m_Accessor.Begin(null);
-			m_Accessor.Insert("AOCT_CREDIT_NAMES", "", new DbColFill("TarifNameId", (decimal)tarif["Id"]),
-				new DbColFill("CreditId", id), new DbColFill("CreditName", National.GetText("TF_CREDIT_NAME") + " " + id.ToString()));
+			// both key columns (TarifNameId;CreditId) are given as the key
+			m_Accessor.Insert("AOCT_CREDIT_NAMES", tarif["Id"].ToString() + ";" + id.ToString(),
+				new DbColFill("CreditName", National.GetText("TF_CREDIT_NAME") + " " + id.ToString()));
 			m_Accessor.End();
 		}
 

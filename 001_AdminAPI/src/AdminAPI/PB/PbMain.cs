@@ -47,10 +47,12 @@ namespace AdminAPI.PB
 			int tels = AddNeededPar("DATA_TELS", "", "Name,Type", "Type=" + TelType.ToString(), "Name");
 			m_ListBox = new DbAssignListBox(this, listBox1, null);
 			m_ListBox.AddProvidedPars("TelId");
+			// the grid on the right is filtered by this view's own selection (Slf)
+			SetProvidedParAsSelf("TelId");
 			m_ListBox.AddParFiller(tels, null, "Name", "Id");
 			AddAssign(m_ListBox);
 
-			m_Nums = AddNeededPar("DATA_TELNUMS", "", "TelId,Name,Num", "TelId=Par(TelId)", "Name");
+			m_Nums = AddNeededPar("DATA_TELNUMS", "", "TelId,Name,Num", "TelId=Slf(TelId)", "Name");
 			DbAssignFastDataGrid grid = Assign(fastDataGrid1, null, m_Nums);
 			FastDataGridItem item = new FastDataGridItem();
 			item.HeaderText = "PB_NUM_NAME";

@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC.Stations;
 using AdminAPI.CC.StationTypes;
+using AdminAPI.CC.Summary;
 using AdminAPI.Misc.Security;
+using AdminAPI.PB;
+using AdminAPI.Bill;
 using Wrapper;
 using Xunit;
 
@@ -37,7 +42,8 @@ namespace Netstar.Tests.Pages.Users
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", s_Exchange);
 			Netstar.Tests.Shell.ShellSetup.Init();
 			WrapperExternal.Init();
-			for (int i = 0; i < 400 && WrapperMain.Mode != DbMode.Login; i++)
+			// the mode is Login before the event too: its events are let through for a while
+			for (int i = 0; i < 400 && (WrapperMain.Mode != DbMode.Login || i < 100); i++)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(5);
@@ -96,7 +102,12 @@ namespace Netstar.Tests.Pages.Users
 
 		static T Field<T>(object o, string name)
 		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+					return (T)f.GetValue(o);
+			}
 		}
 
 		static DataRow Insert(DbBasicView page, string table, params DbColFill[] fill)
@@ -106,6 +117,56 @@ namespace Netstar.Tests.Pages.Users
 			page.m_Accessor.End();
 			Assert.Null(page.m_Accessor.m_LastError);
 			return page.m_Accessor.m_LastInserted;
+		}
+
+		static void Pump(int ms)
+		{
+			for (int i = 0; i < ms / 10; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// Runs a menu handler of a page; the dialogs it opens are answered by the steps, one
+		/// step per shown dialog (a dialog shown again takes the next step).
+		/// </summary>
+		static void Click(object target, string handler, params Action<Form>[] steps)
+		{
+			Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
+			Form handled = null;
+			Timer answer = new Timer();
+			answer.Interval = 30;
+			answer.Tick += delegate {
+				if (handled != null)
+					return;
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal && f.Visible && queue.Count > 0)
+					{
+						Form shown = handled = f;
+						f.VisibleChanged += delegate { if (!shown.Visible && handled == shown) handled = null; };
+						queue.Dequeue()(f);
+						return;
+					}
+			};
+			answer.Start();
+			target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(target, new object[] { null, EventArgs.Empty });
+			Pump(300);
+			answer.Dispose();
+			Assert.Empty(queue);
+		}
+
+		/// <summary>
+		/// A dialog step: types the name into the dialog's first text box and presses OK.
+		/// </summary>
+		static Action<Form> Name(string name)
+		{
+			return delegate(Form f) {
+				Field<TextBox>(f, "textBox1").Text = name;
+				((Button)f.AcceptButton).PerformClick();
+			};
 		}
 
 		[Fact]
@@ -122,22 +183,96 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
-		public void StationPageListsOnlyItsKindAfterRestart()
+		public void GroupUserAndStationOfEachKindAreAddedThroughThePagesAndShownAfterRestart()
 		{
-			StationsMain page = Open<StationsMain>("SIP");
-			DataRow user = Insert(page, "CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("GroupId", -1m));
-			foreach (string kind in new[] { "NORMAL", "SIP", "EXTERNAL", "EMAIL" })
-				Insert(page, "CCT_STATIONS", new DbColFill("Name", kind.ToLower()), new DbColFill("UserId", user["Id"]),
-					new DbColFill("StationClass", kind));
-			Restart();
-
+			SummaryMain sum = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(sum, "summaryTree1");
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click", Name("Sales"));
+			Assert.Equal("Sales", tree.treeView1.SelectedNode.Text);
+			Click(tree, "přidatUživateleToolStripMenuItem_Click", Name("Anna"));
 			foreach (string kind in new[] { "NORMAL", "SIP", "EXTERNAL", "EMAIL" })
 			{
-				page = Open<StationsMain>(kind);
-				ListBox list = Field<ListBox>(Field<StationsList>(page, "stationsList1"), "listBox1");
-				Assert.Equal(1, list.Items.Count);
-				Assert.Equal(kind, ((CCStationListBoxItem)list.Items[0]).m_StationClass);
+				StationsMain page = Open<StationsMain>(kind);
+				Click(Field<StationsList>(page, "stationsList1"), "addToolStripMenuItem_Click", Name("anna-" + kind));
 			}
+			Restart();
+
+			sum = Open<SummaryMain>(null);
+			TreeView tv = Field<SummaryTree>(sum, "summaryTree1").treeView1;
+			TreeNode group = Assert.Single(tv.Nodes.Cast<TreeNode>());
+			Assert.Equal("Sales", group.Text);
+			TreeNode user = Assert.Single(group.Nodes.Cast<TreeNode>());
+			Assert.Equal("Anna", ((SumNode)user).m_Name);
+			Assert.Equal(4, user.Nodes.Count);
+			foreach (string kind in new[] { "NORMAL", "SIP", "EXTERNAL", "EMAIL" })
+			{
+				StationsMain page = Open<StationsMain>(kind);
+				ListBox list = Field<ListBox>(Field<StationsList>(page, "stationsList1"), "listBox1");
+				CCStationListBoxItem item = (CCStationListBoxItem)Assert.Single(list.Items.Cast<object>());
+				Assert.StartsWith("anna-" + kind, item.ToString());
+				Assert.Equal(kind, item.m_StationClass);
+			}
+		}
+
+		[Fact]
+		public void GroupWithoutNameOrWithATakenNameIsRefusedWithTheDialogsMessage()
+		{
+			SummaryMain sum = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(sum, "summaryTree1");
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click", Name("Sales"));
+			bool emptyRefused = false;
+			string exists = null;
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click",
+				delegate(Form f) {
+					Name("")(f);
+					emptyRefused = f.Visible;
+					Name("Sales")(f);
+				},
+				delegate(Form f) {
+					exists = Field<Label>(f, "m_Exists").Text;
+					f.DialogResult = DialogResult.Cancel;
+				});
+			Assert.True(emptyRefused);
+			Assert.Equal(global::CommonUtils.National.GetText("COMMON_TITLE_EXIST"), exists);
+			Assert.Single(sum.m_Accessor.GetTable("CCT_GROUPS").Select());
+		}
+
+		[Fact]
+		public void PhoneBookEntryWithANumberIsShownAfterRestartAndATakenNumberIsRefused()
+		{
+			PbMain page = Open<PbMain>("3");
+			Click(page, "addToolStripMenuItem_Click", Name("Taxi"));
+			Field<ListBox>(page, "listBox1").SelectedIndex = 0;
+			Click(page, "addNumToolStripMenuItem_Click", Name("123456"));
+			string exists = null;
+			Click(page, "addNumToolStripMenuItem_Click", Name("123456"),
+				delegate(Form f) {
+					exists = Field<Label>(f, "m_Label").Text;
+					f.DialogResult = DialogResult.Cancel;
+				});
+			Assert.Equal(global::CommonUtils.National.GetText("COMMON_TITLE_EXIST"), exists);
+			Restart();
+
+			page = Open<PbMain>("3");
+			Assert.Equal("Taxi", Assert.Single(Field<ListBox>(page, "listBox1").Items.Cast<object>()).ToString());
+			Assert.Equal("123456", Assert.Single(page.m_Accessor.GetTable("DATA_TELNUMS").Select())["Num"]);
+			Assert.Empty(Open<PbMain>("0").m_Accessor.GetTable("DATA_TELS").Select("Type=0"));
+		}
+
+		[Fact]
+		public void TariffNameWithACreditIsShownAfterRestart()
+		{
+			TarifNamesMain page = Open<TarifNamesMain>(null);
+			Click(page, "add_Click", Name("Day"));
+			Field<ListBox>(page, "listBox1").SelectedIndex = 0;
+			Click(page, "addCredit_Click");
+			Click(page, "addCredit_Click");
+			Restart();
+
+			page = Open<TarifNamesMain>(null);
+			Assert.Equal("Day", Assert.Single(Field<ListBox>(page, "listBox1").Items.Cast<object>()).ToString());
+			Assert.Equal(new[] { 1m, 2m }, page.m_Accessor.GetTable("AOCT_CREDIT_NAMES").Select("", "CreditId")
+				.Select(r => (decimal)r["CreditId"]));
 		}
 
 		[Fact]
