@@ -276,20 +276,48 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
-		public void LoginPasswordIsKeptSecuredAfterRestart()
+		public void LoginWithAPasswordAndItsRightsAreAddedThroughTheRightsPageAndKeptAfterRestart()
 		{
 			UserRightsMain page = Open<UserRightsMain>(null);
-			DataRow pw = Insert(page, "SEC_PASSWORDS", new DbColFill("Text", (DbSecuredColumn)"secret1"));
-			Insert(page, "SEC_LOGINS", new DbColFill("UserName_Login", "anna"), new DbColFill("PasswId", pw["Id"]),
-				new DbColFill("Role", "MANAGER"));
+			// the exchange's own login, without which the page lists nobody
+			Assert.Equal(1m, Insert(page, "SEC_LOGINS", new DbColFill("UserName_Login", "Admin"), new DbColFill("Role", "ADMIN"))["Id"]);
+			DataRow group = Insert(page, "CCT_GROUPS", new DbColFill("Name", "Sales"), new DbColFill("GroupId", -1m));
+			Insert(page, "CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("GroupId", group["Id"]));
+			page = Open<UserRightsMain>(null);
+			UserRightsList users = Field<UserRightsList>(page, "userRightsList1");
+			ListView list = Field<ListView>(users, "listView1");
+			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Anna")).Selected = true;
+			Click(users, "změnitLoginToolStripMenuItem_Click", delegate(Form f) {
+				Field<TextBox>(f, "textBox1").Text = "anna";
+				Field<CheckBox>(f, "cbxPasswd").Checked = true;
+				Field<TextBox>(f, "tbxPasswd").Text = "secret1";
+				Field<Button>(f, "button1").PerformClick();
+			});
+			// the user's assistant right to read the users, ticked in the rights grid
+			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Anna")).Selected = true;
+			Pump(200);
+			DataGridView grid = Field<global::CommonUtils.DoubleHeaderDataGridView>(Field<DbBasicView>(page, "userRightsProp1"), "gridRights").dataGridView2;
+			grid.CurrentCell = grid.Rows[0].Cells["USERS_READ"];
+			grid.BeginEdit(false);
+			((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+			// the grid tells that the ticked cell is dirty (Mono's NotifyCurrentCellDirty does not)
+			typeof(DataGridView).GetMethod("OnCurrentCellDirtyStateChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(grid, new object[] { EventArgs.Empty });
+			Pump(200);
 			Restart();
 
 			page = Open<UserRightsMain>(null);
-			DataRow[] rows = page.m_Accessor.GetTable("SEC_PASSWORDS").Select();
-			Assert.Equal(1, rows.Length);
-			DbSecuredColumn text = (DbSecuredColumn)rows[0]["Text"];
+			DataRow[] rights = page.m_Accessor.GetTable("SEC_RIGHTS").Select("AccessKey_Sid_Type='USER'", "AccessKey_Oid_Id");
+			Assert.Equal(2, rights.Length);
+			Assert.Equal((decimal)AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_USERS, rights[0]["AccessMask_Allowed"]);
+			Assert.Equal(0m, rights[1]["AccessMask_Allowed"]);
+			DataRow login = Assert.Single(page.m_Accessor.GetTable("SEC_LOGINS").Select("UserName_Login='anna'"));
+			Assert.Equal("USER", login["Role"]);
+			DataRow pw = Assert.Single(page.m_Accessor.GetTable("SEC_PASSWORDS").Select("Id=" + login["PasswId"]));
+			DbSecuredColumn text = (DbSecuredColumn)pw["Text"];
 			Assert.True(text == "secret1");
 			Assert.False(text == "secret2");
 		}
+
 	}
 }
