@@ -29,10 +29,12 @@ namespace AdminAPI.PB
 			int tels = AddNeededPar("DATA_TELS", "", "Name,Type", "Type=" + type.ToString(), "Name");
 			DbAssignListBox list = new DbAssignListBox(this, listBox1, null);
 			list.AddProvidedPars("TelId");
+			// the grid on the right is filtered by this view's own selection (Slf)
+			SetProvidedParAsSelf("TelId");
 			list.AddParFiller(tels, null, "Name", "Id");
 			AddAssign(list);
 
-			int gen = AddNeededPar("DATA_TELNUMS_GEN", "", "TelId,Name,Num", "TelId=Par(TelId)", "Name");
+			int gen = AddNeededPar("DATA_TELNUMS_GEN", "", "TelId,Name,Num", "TelId=Slf(TelId)", "Name");
 			DbAssignFastDataGrid grid = Assign(fastDataGrid1, null, gen);
 			grid.m_Grid.ReadOnly = true;
 			FastDataGridItem item = new FastDataGridItem();

@@ -58,6 +58,8 @@ namespace Netstar.Tests.Pages.Users
 			Directory.CreateDirectory(m_Dir);
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", s_Exchange);
 			WrapperMain.MainForm = new Form();
+			// the pages' own settings as the program keeps them (a test of another part clears them)
+			DbBasicView.SetViewConfigs(AdminAPI.Main.m_ViewsPref.m_Configs);
 			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Users", m_Storage = m_Dir });
 			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "offline" });
 			SetWrapperMain("m_ActOnline", false);
@@ -257,6 +259,23 @@ namespace Netstar.Tests.Pages.Users
 			Assert.Equal("Taxi", Assert.Single(Field<ListBox>(page, "listBox1").Items.Cast<object>()).ToString());
 			Assert.Equal("123456", Assert.Single(page.m_Accessor.GetTable("DATA_TELNUMS").Select())["Num"]);
 			Assert.Empty(Open<PbMain>("0").m_Accessor.GetTable("DATA_TELS").Select("Type=0"));
+		}
+
+		[Fact]
+		public void GeneratedNumbersOfTheSelectedGroupEntryAreListed()
+		{
+			PbMainGen page = Open<PbMainGen>("1");
+			DataRow tel = Insert(page, "DATA_TELS", new DbColFill("Name", "Sales"), new DbColFill("Type", 1m));
+			Insert(page, "DATA_TELS", new DbColFill("Name", "Anna"), new DbColFill("Type", 0m));
+			Insert(page, "DATA_TELNUMS_GEN", new DbColFill("TelId", tel["Id"]), new DbColFill("Name", "Sales"), new DbColFill("Num", "200"));
+			Restart();
+
+			page = Open<PbMainGen>("1");
+			ListBox list = Field<ListBox>(page, "listBox1");
+			Assert.Equal("Sales", Assert.Single(list.Items.Cast<object>()).ToString());
+			list.SelectedIndex = 0;
+			Pump(200);
+			Assert.Equal("200", Assert.Single(Field<global::CommonUtils.FastDataGrid>(page, "fastDataGrid1").GetRows())["Num"]);
 		}
 
 		[Fact]
