@@ -172,16 +172,21 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
-		public void StationTypeIsListedAfterRestart()
+		public void StationTypeWithItsPropertiesIsListedAfterRestart()
 		{
 			StationTypesMain page = Open<StationTypesMain>(null);
 			Insert(page, "CCT_STATION_TYPES", new DbColFill("Name", "Desk"));
+			// its properties, made on the right
+			Field<ListBox>(page, "listBox1").SelectedIndex = 0;
+			Pump(200);
+			Click(Netstar.Tests.Shell.ShellSetup.Find<AdminAPI.CC.Properties.PropertiesNone>(page, p => true), "button1_Click");
 			Restart();
 
 			page = Open<StationTypesMain>(null);
 			ListBox list = Field<ListBox>(page, "listBox1");
-			Assert.Equal(1, list.Items.Count);
-			Assert.Equal("Desk", list.Items[0].ToString());
+			Assert.Equal("Desk", Assert.Single(list.Items.Cast<object>()).ToString());
+			Assert.Equal(Assert.Single(page.m_Accessor.GetTable("CCT_PROPERTIES").Select())["Id"],
+				page.m_Accessor.GetTable("CCT_STATION_TYPES").Select()[0]["PropertiesId"]);
 		}
 
 		[Fact]
@@ -214,6 +219,21 @@ namespace Netstar.Tests.Pages.Users
 				Assert.StartsWith("anna-" + kind, item.ToString());
 				Assert.Equal(kind, item.m_StationClass);
 			}
+		}
+
+		[Fact]
+		public void PropertiesMadeForTheSelectedGroupAreItsOwnAfterRestart()
+		{
+			SummaryMain sum = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(sum, "summaryTree1");
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click", Name("Sales"));
+			Pump(200);
+			Click(Netstar.Tests.Shell.ShellSetup.Find<AdminAPI.CC.Properties.PropertiesNone>(sum, p => true), "button1_Click");
+			Restart();
+
+			sum = Open<SummaryMain>(null);
+			DataRow props = Assert.Single(sum.m_Accessor.GetTable("CCT_PROPERTIES").Select());
+			Assert.Equal(props["Id"], Assert.Single(sum.m_Accessor.GetTable("CCT_GROUPS").Select())["PropertiesId"]);
 		}
 
 		[Fact]

@@ -43,7 +43,7 @@ namespace AdminAPI.CC.StationTypes
 		private void propertiesMain1_PropertiesEvent(PropertiesEventType type, decimal id)
 		{
 			if (type == PropertiesEventType.Created)
-				PropertiesMain.AssignPropertiesCommon(m_Accessor.FormatParam("Par(StationTypeId)"), id, "CCT_STATION_TYPES", null);
+				PropertiesMain.AssignPropertiesCommon(m_Accessor.FormatParam("Slf(StationTypeId)"), id, "CCT_STATION_TYPES", null);
 		}
 
 		private void addToolStripMenuItem_Click(object sender, EventArgs e)

@@ -42,13 +42,13 @@ namespace AdminAPI.CC.Summary
             switch ((SummaryType)sel)
             {
                 case SummaryType.Group:
-                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Par(GroupId)"), id, "CCT_GROUPS", null);
+                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Slf(GroupId)"), id, "CCT_GROUPS", null);
                     break;
                 case SummaryType.User:
-                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Par(UserId)"), id, "CCT_USERS", null);
+                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Slf(UserId)"), id, "CCT_USERS", null);
                     break;
                 case SummaryType.Station:
-                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Par(StationId)"), id, "CCT_STATIONS", null);
+                    PropertiesMain.AssignPropertiesCommon(summaryTree1.m_Accessor.FormatParam("Slf(StationId)"), id, "CCT_STATIONS", null);
                     break;
             }
         }
