@@ -237,6 +237,23 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
+		public void RenamedGroupRenamesItsPhoneBookEntry()
+		{
+			SummaryMain sum = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(sum, "summaryTree1");
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click", Name("Sales"));
+			DataRow tel = Insert(sum, "DATA_TELS", new DbColFill("Name", "Sales"), new DbColFill("Type", 1m));
+			DataRow group = sum.m_Accessor.GetTable("CCT_GROUPS").Select()[0];
+			Insert(sum, "DATA_USER_TELS", new DbColFill("GroupId", group["Id"]), new DbColFill("TelId", tel["Id"]));
+			Click(tree, "přejmenovatToolStripMenuItem_Click", Name("Sales team"));
+			Restart();
+
+			sum = Open<SummaryMain>(null);
+			Assert.Equal("Sales team", Assert.Single(sum.m_Accessor.GetTable("CCT_GROUPS").Select())["Name"]);
+			Assert.Equal("Sales team", Assert.Single(sum.m_Accessor.GetTable("DATA_TELS").Select())["Name"]);
+		}
+
+		[Fact]
 		public void GroupWithoutNameOrWithATakenNameIsRefusedWithTheDialogsMessage()
 		{
 			SummaryMain sum = Open<SummaryMain>(null);
