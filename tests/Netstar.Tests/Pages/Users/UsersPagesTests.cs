@@ -339,6 +339,7 @@ namespace Netstar.Tests.Pages.Users
 			Assert.Equal(1m, Insert(page, "SEC_LOGINS", new DbColFill("UserName_Login", "Admin"), new DbColFill("Role", "ADMIN"))["Id"]);
 			DataRow group = Insert(page, "CCT_GROUPS", new DbColFill("Name", "Sales"), new DbColFill("GroupId", -1m));
 			Insert(page, "CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("GroupId", group["Id"]));
+			Insert(page, "CCT_USERS", new DbColFill("Name", "Bob"), new DbColFill("GroupId", group["Id"]));
 			page = Open<UserRightsMain>(null);
 			UserRightsList users = Field<UserRightsList>(page, "userRightsList1");
 			ListView list = Field<ListView>(users, "listView1");
@@ -349,6 +350,19 @@ namespace Netstar.Tests.Pages.Users
 				Field<TextBox>(f, "tbxPasswd").Text = "secret1";
 				Field<Button>(f, "button1").PerformClick();
 			});
+			// a login name taken already is refused: the dialog comes again with its message
+			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Bob")).Selected = true;
+			bool taken = false;
+			Click(users, "změnitLoginToolStripMenuItem_Click",
+				delegate(Form f) {
+					Field<TextBox>(f, "textBox1").Text = "anna";
+					Field<Button>(f, "button1").PerformClick();
+				},
+				delegate(Form f) {
+					taken = Field<Label>(f, "label3").Visible;
+					f.DialogResult = DialogResult.Cancel;
+				});
+			Assert.True(taken);
 			// the user's assistant right to read the users, ticked in the rights grid
 			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Anna")).Selected = true;
 			Pump(200);
@@ -368,6 +382,7 @@ namespace Netstar.Tests.Pages.Users
 			Assert.Equal((decimal)AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_USERS, rights[0]["AccessMask_Allowed"]);
 			Assert.Equal(0m, rights[1]["AccessMask_Allowed"]);
 			DataRow login = Assert.Single(page.m_Accessor.GetTable("SEC_LOGINS").Select("UserName_Login='anna'"));
+			Assert.Equal(2, page.m_Accessor.GetTable("SEC_LOGINS").Rows.Count);
 			Assert.Equal("USER", login["Role"]);
 			DataRow pw = Assert.Single(page.m_Accessor.GetTable("SEC_PASSWORDS").Select("Id=" + login["PasswId"]));
 			DbSecuredColumn text = (DbSecuredColumn)pw["Text"];
