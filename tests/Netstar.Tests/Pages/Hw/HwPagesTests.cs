@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using AdminAPI.CC.Common;
 using AdminAPI.CC.Ports;
 using Wrapper;
 using Xunit;
@@ -79,6 +80,101 @@ namespace Netstar.Tests.Pages.Hw
 		static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+		}
+
+		/// <summary>The XML scripts of the ports pages, as Main registers them from AdminAPI's resources.</summary>
+		static void AddScripts()
+		{
+			if (DbXmlExecutor.GetFunc("InsertPort") != null)
+				return;
+			System.Resources.ResourceManager res = new System.Resources.ResourceManager("AdminAPI.Properties.Resources", typeof(AdminAPI.Main).Assembly);
+			foreach (string name in new[] { "CcAddPort", "SipGw" })
+				Assert.NotEqual(-1, DbXmlExecutor.AddResource(name, res.GetString(name)));
+		}
+
+		/// <summary>
+		/// Acts on the modal dialogs of type T that the page's code opens, one step a tick, while that
+		/// code waits in ShowDialog; a step whose OK the dialog refuses leaves it open for the next.
+		/// </summary>
+		static Timer OnDialog<T>(params Action<T>[] steps) where T : Form
+		{
+			int n = 0;
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is T && f.Visible && n < steps.Length)
+					{
+						steps[n++]((T)f);
+						return;
+					}
+			};
+			t.Start();
+			return t;
+		}
+
+		static void Pump(Func<bool> until)
+		{
+			for (int i = 0; i < 300 && !until(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		static PortTreeItem FindPort(TreeView tree, string name)
+		{
+			foreach (TreeNode type in tree.Nodes)
+				foreach (PortTreeItem port in type.Nodes)
+					if (port.m_Type == PortTreeType.Port && port.m_Row["VirtName"].ToString() == name)
+						return port;
+			return null;
+		}
+
+		/// <summary>
+		/// A port added from the DSS1 page's tree (the add dialog refuses an empty and a used name)
+		/// is a PRI port under the first port type; renamed from the tree, its new name shows after
+		/// a restart.
+		/// </summary>
+		[Fact]
+		public void PortAddedAndRenamedFromTheTreeShowsAfterRestart()
+		{
+			AddScripts();
+			PortsMain page = (PortsMain)Open(typeof(PortsMain), "DSS1");
+			PortsTree tree = Field<PortsTree>(page, "portsTree1");
+			TreeView view = Field<TreeView>(tree, "treeView1");
+			bool refusedEmpty = false;
+			string exists = null;
+			using (OnDialog<AdminAPI.CC.Add.AddNameType>(
+				d => { d.AcceptButton.PerformClick(); refusedEmpty = d.DialogResult == DialogResult.None; },
+				d => { d.textBox1.Text = "Trunk 1"; d.comboBox1.SelectedIndex = 0; d.AcceptButton.PerformClick(); },
+				d => { d.textBox1.Text = "Trunk 1"; d.comboBox1.SelectedIndex = 0; d.AcceptButton.PerformClick(); },
+				d => { exists = Field<Label>(d, "m_Exists").Text; d.textBox1.Text = "Trunk 2"; d.comboBox1.SelectedIndex = 1; d.AcceptButton.PerformClick(); }))
+			{
+				tree.AddPort(StackType.Bri);
+				Pump(() => FindPort(view, "Trunk 1") != null);
+				tree.AddPort(StackType.Bri);
+				Pump(() => FindPort(view, "Trunk 2") != null);
+			}
+			Assert.True(refusedEmpty);
+			Assert.Equal(global::CommonUtils.National.GetText("COMMON_TITLE_EXIST"), exists);
+			PortTreeItem pri = FindPort(view, "Trunk 1"), bri = FindPort(view, "Trunk 2");
+			Assert.Equal(StackType.Pri, (StackType)pri.m_Row["Stack"]);
+			Assert.Equal(StackType.Bri, (StackType)bri.m_Row["Stack"]);
+			Assert.Equal("Default IN", pri.Parent.Text);
+
+			view.SelectedNode = pri;
+			using (OnDialog<DbStdName>(d => { d.textBox1.Text = "Trunk 2"; d.AcceptButton.PerformClick(); },
+				d => { exists = Field<Label>(d, "m_Label").Text; d.textBox1.Text = "Prague"; d.AcceptButton.PerformClick(); }))
+				tree.Rename(PortsTree.EnabledPortMenu.Both);
+			Assert.Equal(global::CommonUtils.National.GetText("COMMON_TITLE_EXIST"), exists);
+			Restart();
+
+			page = (PortsMain)Open(typeof(PortsMain), "DSS1");
+			view = Field<TreeView>(Field<PortsTree>(page, "portsTree1"), "treeView1");
+			Assert.NotNull(FindPort(view, "Prague"));
+			Assert.Null(FindPort(view, "Trunk 1"));
+			Assert.NotNull(FindPort(view, "Trunk 2"));
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
