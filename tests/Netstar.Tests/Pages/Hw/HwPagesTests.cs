@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC.Common;
 using AdminAPI.CC.Ports;
+using CommonUtils;
 using Wrapper;
 using Xunit;
 
@@ -29,7 +30,15 @@ namespace Netstar.Tests.Pages.Hw
 			foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs/scheme"), "*.txt"))
 				File.Copy(f, Path.Combine(m_Dir, "scheme", Path.GetFileName(f)));
 			Environment.SetEnvironmentVariable("NETSTAR_EXCHANGE", m_Dir);
+			// as the program starts: Main (its settings, the XML scripts it registers, the wrapper),
+			// whose ready event, ending in the login mode, passes before the database starts
+			Netstar.Tests.Shell.ShellSetup.Init();
 			WrapperExternal.Init();
+			for (int i = 0; i < 40; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(5);
+			}
 			if (global::CommonUtils.National.m_Langs.Count == 0)
 			{
 				global::CommonUtils.National.LoadLanguages(Path.Combine(root, "001_AdminAPI/src/VeldeNor/VeldeNorIni.txt"));
@@ -82,16 +91,6 @@ namespace Netstar.Tests.Pages.Hw
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
-		/// <summary>The XML scripts of the ports pages, as Main registers them from AdminAPI's resources.</summary>
-		static void AddScripts()
-		{
-			if (DbXmlExecutor.GetFunc("InsertPort") != null)
-				return;
-			System.Resources.ResourceManager res = new System.Resources.ResourceManager("AdminAPI.Properties.Resources", typeof(AdminAPI.Main).Assembly);
-			foreach (string name in new[] { "CcAddPort", "SipGw" })
-				Assert.NotEqual(-1, DbXmlExecutor.AddResource(name, res.GetString(name)));
-		}
-
 		/// <summary>
 		/// Acts on the modal dialogs of type T that the page's code opens, one step a tick, while that
 		/// code waits in ShowDialog; a step whose OK the dialog refuses leaves it open for the next.
@@ -139,7 +138,6 @@ namespace Netstar.Tests.Pages.Hw
 		[Fact]
 		public void PortAddedAndRenamedFromTheTreeShowsAfterRestart()
 		{
-			AddScripts();
 			PortsMain page = (PortsMain)Open(typeof(PortsMain), "DSS1");
 			PortsTree tree = Field<PortsTree>(page, "portsTree1");
 			TreeView view = Field<TreeView>(tree, "treeView1");
@@ -175,6 +173,70 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.NotNull(FindPort(view, "Prague"));
 			Assert.Null(FindPort(view, "Trunk 1"));
 			Assert.NotNull(FindPort(view, "Trunk 2"));
+		}
+
+		static T Find<T>(Control root, string name) where T : Control
+		{
+			Control[] found = root.Controls.Find(name, true);
+			return found.Length > 0 ? (T)found[0] : null;
+		}
+
+		static void Click(object view, string handler)
+		{
+			view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+		}
+
+		/// <summary>The DSS1 settings of the port chosen in the DSS1 page's tree.</summary>
+		AdminAPI.PS.DSS1.DSS1Config OpenDss1(string port)
+		{
+			PortsMain page = (PortsMain)Open(typeof(PortsMain), "DSS1");
+			TreeView view = Field<TreeView>(Field<PortsTree>(page, "portsTree1"), "treeView1");
+			Pump(() => FindPort(view, port) != null);
+			view.SelectedNode = FindPort(view, port);
+			Control stack = null;
+			Pump(() => (stack = Find<Control>(page, "portsStack1")) != null);
+			((TabControl)stack.Parent.Parent).SelectedTab = (TabPage)stack.Parent;
+			AdminAPI.PS.DSS1.DSS1Config cfg = null;
+			Pump(() => (cfg = Find<AdminAPI.PS.DSS1.DSS1Config>(page, "Dss1Config")) != null);
+			Assert.NotNull(cfg);
+			return cfg;
+		}
+
+		/// <summary>
+		/// A DSS1 port's layer 3 setting and a terminal added on its page (the terminal dialog refuses
+		/// an MSN that is not a number; a used MSN is refused with its message) show after a restart.
+		/// </summary>
+		[Fact]
+		public void Dss1SettingAndTerminalShowAfterRestart()
+		{
+			DbAccessor accessor = Open(typeof(PortsMain), "DSS1").m_Accessor;
+			decimal virt = -1;
+			new AdminAPI.CC.Add.CCAddDbPort(accessor).InsertPort("Trunk", "", StackType.Pri, null, v => virt = v);
+			Pump(() => virt >= 0);
+			Assert.Equal(1m, virt);
+			AdminAPI.PS.DSS1.DSS1Config cfg = OpenDss1("Trunk");
+			Field<CheckBox>(cfg, "cbL3IETimeOff").Checked = true;
+
+			bool refused = false;
+			using (OnDialog<AdminAPI.PS.DSS1.DSS1TerminalsInput>(
+				d => { d.tbName.Text = "Desk"; d.tbMsn.Text = "12a"; d.AcceptButton.PerformClick(); refused = d.DialogResult == DialogResult.None; },
+				d => { d.tbMsn.Text = "123"; d.AcceptButton.PerformClick(); },
+				d => { d.tbName.Text = "Desk 2"; d.tbMsn.Text = "123"; d.AcceptButton.PerformClick(); }))
+			{
+				Click(cfg, "addToolStripMenuItem_Click");
+				string message = null;
+				using (OnDialog<DbMessageBox>(d => { message = Field<Label>(d, "m_Label").Text; d.AcceptButton.PerformClick(); }))
+					Click(cfg, "addToolStripMenuItem_Click");
+				Assert.Equal(global::CommonUtils.National.GetText("DSS1_CONFIG_TERMINAL_EXISTS"), message);
+			}
+			Assert.True(refused);
+			Restart();
+
+			cfg = OpenDss1("Trunk");
+			Assert.True(Field<CheckBox>(cfg, "cbL3IETimeOff").Checked);
+			Assert.Equal("E1", Field<Label>(cfg, "lbItf").Text);
+			FastDataGrid grid = Field<FastDataGrid>(cfg, "fastDataGrid1");
+			Assert.Equal(1, grid.GetRowsCount());
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
