@@ -239,6 +239,72 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.Equal(1, grid.GetRowsCount());
 		}
 
+		static void Insert(DbBasicView page, string table, string keys, params DbColFill[] fill)
+		{
+			page.m_Accessor.Begin();
+			page.m_Accessor.Insert(table, keys, fill);
+			page.m_Accessor.End();
+			Assert.Null(page.m_Accessor.m_LastError);
+		}
+
+		/// <summary>
+		/// A SIM card added on the SIM page is listed after a restart; a second one of the same name
+		/// is refused with its message.
+		/// </summary>
+		[Fact]
+		public void SimAddedShowsAfterRestartAndAUsedNameIsRefused()
+		{
+			DbBasicView page = Open(typeof(AdminAPI.PS.SIM.SimMngMain), null);
+			string message = null;
+			using (OnDialog<DbStdName>(d => { d.textBox1.Text = "Office"; d.AcceptButton.PerformClick(); },
+				d => { d.textBox1.Text = "Office"; d.AcceptButton.PerformClick(); }))
+			using (OnDialog<DbMessageBox>(d => { message = Field<Label>(d, "m_Label").Text; d.AcceptButton.PerformClick(); }))
+			{
+				Click(page, "addToolStripMenuItem_Click");
+				Click(page, "addToolStripMenuItem_Click");
+			}
+			Assert.Equal(National.GetText("COMMON_TITLE_EXIST"), message);
+			Restart();
+
+			FastDataGrid grid = Field<FastDataGrid>(Open(typeof(AdminAPI.PS.SIM.SimMngMain), null), "fastDataGrid1");
+			Pump(() => grid.GetRowsCount() > 0);
+			Assert.Equal(1, grid.GetRowsCount());
+			Assert.Equal("Office", grid.DataView[0]["Name"]);
+		}
+
+		/// <summary>
+		/// An extension case of an exchange with an ECPU main board, switched off on the hardware
+		/// page, stays off after a restart.
+		/// </summary>
+		[Fact]
+		public void CaseSwitchedOffShowsAfterRestart()
+		{
+			DbBasicView page = Open(typeof(BraviLor.Basic), null);
+			Insert(page, "NS_RACK_CFG", "0");
+			Insert(page, "NS_CASE_CFG", "0;0");
+			Insert(page, "NS_CASE_CFG", "0;1", new DbColFill("Cfg_Type", "EXT"));
+			Insert(page, "NS_BOARD_CFG", "1", new DbColFill("Key_Rack", 0m), new DbColFill("Key_Case", 1m),
+				new DbColFill("Key_Board", 0m), new DbColFill("Type", "ECPU"));
+			CheckBox enabled = OpenCase(1);
+			Assert.True(enabled.Visible && enabled.Checked);
+			enabled.Checked = false;
+			Restart();
+
+			enabled = OpenCase(1);
+			Assert.True(enabled.Visible);
+			Assert.False(enabled.Checked);
+		}
+
+		CheckBox OpenCase(int row)
+		{
+			DbBasicView page = Open(typeof(BraviLor.Basic), null);
+			FastDataGrid grid = Field<FastDataGrid>(page, "fastDataGrid1");
+			Pump(() => grid.GetRowsCount() > row);
+			grid.SelectedRow = row;
+			Pump(() => false);
+			return Field<CheckBox>(page, "checkBoxEnabled");
+		}
+
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
 		[Fact]
 		public void AllPagesOpen()
