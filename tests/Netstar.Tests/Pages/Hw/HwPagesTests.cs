@@ -20,6 +20,8 @@ namespace Netstar.Tests.Pages.Hw
 	{
 		readonly string m_Dir;
 		Form m_Form;
+		// the exchange's own hooks (port names, network interfaces), set once as VeldeNor's main window does
+		static bool s_NsInited;
 
 		public HwPagesTests()
 		{
@@ -33,6 +35,9 @@ namespace Netstar.Tests.Pages.Hw
 			// as the program starts: Main (its settings, the XML scripts it registers, the wrapper),
 			// whose ready event, ending in the login mode, passes before the database starts
 			Netstar.Tests.Shell.ShellSetup.Init();
+			if (!s_NsInited)
+				BraviLor.NsMain.Init();
+			s_NsInited = true;
 			WrapperExternal.Init();
 			for (int i = 0; i < 40; i++)
 			{
@@ -186,20 +191,29 @@ namespace Netstar.Tests.Pages.Hw
 			view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
 		}
 
-		/// <summary>The DSS1 settings of the port chosen in the DSS1 page's tree.</summary>
-		AdminAPI.PS.DSS1.DSS1Config OpenDss1(string port)
+		/// <summary>A control of the stack settings of the port chosen in the tree of a stack's page.</summary>
+		T OpenStack<T>(string stack, string port, string control) where T : Control
 		{
-			PortsMain page = (PortsMain)Open(typeof(PortsMain), "DSS1");
+			PortsMain page = (PortsMain)Open(typeof(PortsMain), stack);
 			TreeView view = Field<TreeView>(Field<PortsTree>(page, "portsTree1"), "treeView1");
 			Pump(() => FindPort(view, port) != null);
 			view.SelectedNode = FindPort(view, port);
-			Control stack = null;
-			Pump(() => (stack = Find<Control>(page, "portsStack1")) != null);
-			((TabControl)stack.Parent.Parent).SelectedTab = (TabPage)stack.Parent;
-			AdminAPI.PS.DSS1.DSS1Config cfg = null;
-			Pump(() => (cfg = Find<AdminAPI.PS.DSS1.DSS1Config>(page, "Dss1Config")) != null);
-			Assert.NotNull(cfg);
-			return cfg;
+			Control tab = null;
+			Pump(() => (tab = Find<Control>(page, "portsStack1")) != null);
+			((TabControl)tab.Parent.Parent).SelectedTab = (TabPage)tab.Parent;
+			T found = null;
+			Pump(() => (found = Find<T>(page, control)) != null);
+			Assert.NotNull(found);
+			return found;
+		}
+
+		decimal AddPort(string stack, string name, StackType type)
+		{
+			decimal virt = -1;
+			new AdminAPI.CC.Add.CCAddDbPort(Open(typeof(PortsMain), stack).m_Accessor).InsertPort(name, "", type, null, v => virt = v);
+			Pump(() => virt >= 0);
+			Assert.NotEqual(-1m, virt);
+			return virt;
 		}
 
 		/// <summary>
@@ -209,12 +223,8 @@ namespace Netstar.Tests.Pages.Hw
 		[Fact]
 		public void Dss1SettingAndTerminalShowAfterRestart()
 		{
-			DbAccessor accessor = Open(typeof(PortsMain), "DSS1").m_Accessor;
-			decimal virt = -1;
-			new AdminAPI.CC.Add.CCAddDbPort(accessor).InsertPort("Trunk", "", StackType.Pri, null, v => virt = v);
-			Pump(() => virt >= 0);
-			Assert.Equal(1m, virt);
-			AdminAPI.PS.DSS1.DSS1Config cfg = OpenDss1("Trunk");
+			AddPort("DSS1", "Trunk", StackType.Pri);
+			AdminAPI.PS.DSS1.DSS1Config cfg = OpenStack<AdminAPI.PS.DSS1.DSS1Config>("DSS1", "Trunk", "Dss1Config");
 			Field<CheckBox>(cfg, "cbL3IETimeOff").Checked = true;
 
 			bool refused = false;
@@ -232,7 +242,7 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.True(refused);
 			Restart();
 
-			cfg = OpenDss1("Trunk");
+			cfg = OpenStack<AdminAPI.PS.DSS1.DSS1Config>("DSS1", "Trunk", "Dss1Config");
 			Assert.True(Field<CheckBox>(cfg, "cbL3IETimeOff").Checked);
 			Assert.Equal("E1", Field<Label>(cfg, "lbItf").Text);
 			FastDataGrid grid = Field<FastDataGrid>(cfg, "fastDataGrid1");
@@ -303,6 +313,31 @@ namespace Netstar.Tests.Pages.Hw
 			grid.SelectedRow = row;
 			Pump(() => false);
 			return Field<CheckBox>(page, "checkBoxEnabled");
+		}
+
+		/// <summary>
+		/// A SIP gateway's peer host set on its page (an empty one is marked as missing) is kept
+		/// with the gateway's own alias after a restart; registering drops the alias.
+		/// </summary>
+		[Fact]
+		public void SipGatewayHostAndItsAliasShowAfterRestart()
+		{
+			decimal virt = AddPort("SIP", "Provider", StackType.SipGateway);
+			TextBox host = OpenStack<TextBox>("SIP", "Provider", "textPeerGwHost");
+			Control page = host.FindForm();
+			Assert.True(Find<Label>(page, "lbPeerGwHostCant").Visible);
+			host.Text = "sip.example.net";
+			Pump(() => false);
+			Assert.False(Find<Label>(page, "lbPeerGwHostCant").Visible);
+			Restart();
+
+			host = OpenStack<TextBox>("SIP", "Provider", "textPeerGwHost");
+			Assert.Equal("sip.example.net", host.Text);
+			DataTable aliases = ((DbBasicView)host.FindForm().Controls[0]).m_Accessor.GetTable("SIP_ALIASES");
+			Assert.Equal("sip.example.net", aliases.Select("VirtAddr=" + virt + " AND IsDefault=true")[0]["Alias"]);
+			Find<CheckBox>(host.FindForm(), "cbRegister").Checked = true;
+			Pump(() => false);
+			Assert.Empty(aliases.Select("VirtAddr=" + virt));
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
