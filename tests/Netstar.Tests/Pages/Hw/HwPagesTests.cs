@@ -178,6 +178,11 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.NotNull(FindPort(view, "Prague"));
 			Assert.Null(FindPort(view, "Trunk 1"));
 			Assert.NotNull(FindPort(view, "Trunk 2"));
+			// the stack filter: the SIP page lists the port types, not the DSS1 ports
+			view = Field<TreeView>(Field<PortsTree>(Open(typeof(PortsMain), "SIP"), "portsTree1"), "treeView1");
+			Pump(() => view.Nodes.Count > 0);
+			Assert.Equal(1, view.Nodes.Count);
+			Assert.Null(FindPort(view, "Prague"));
 		}
 
 		static T Find<T>(Control root, string name) where T : Control
@@ -338,6 +343,37 @@ namespace Netstar.Tests.Pages.Hw
 			Find<CheckBox>(host.FindForm(), "cbRegister").Checked = true;
 			Pump(() => false);
 			Assert.Empty(aliases.Select("VirtAddr=" + virt));
+		}
+
+		/// <summary>
+		/// Synchronisation sources added on the synchronisation page keep the order set there after
+		/// a restart; the first one cannot move up.
+		/// </summary>
+		[Fact]
+		public void SynchronisationOrderShowsAfterRestart()
+		{
+			decimal first = AddPort("DSS1", "Trunk 1", StackType.Pri), second = AddPort("DSS1", "Trunk 2", StackType.Pri);
+			DbBasicView page = Open(typeof(AdminAPI.Sw.SwSynchronization), null);
+			FastDataGrid grid = Field<FastDataGrid>(page, "fastDataGrid1");
+			foreach (decimal port in new[] { first, second })
+			{
+				int n = grid.GetRowsCount();
+				Click(page, "addToolStripMenuItem_Click");
+				Pump(() => grid.GetRowsCount() > n);
+				grid.GetRow(n)["PortId"] = port;
+			}
+			grid.SelectedRow = 0;
+			Click(page, "upToolStripMenuItem_Click");
+			Assert.Equal(first, grid.GetRow(0)["PortId"]);
+			grid.SelectedRow = 1;
+			Click(page, "upToolStripMenuItem_Click");
+			Pump(() => false);
+			Restart();
+
+			grid = Field<FastDataGrid>(Open(typeof(AdminAPI.Sw.SwSynchronization), null), "fastDataGrid1");
+			Pump(() => grid.GetRowsCount() > 1);
+			Assert.Equal(second, grid.GetRow(0)["PortId"]);
+			Assert.Equal(first, grid.GetRow(1)["PortId"]);
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
