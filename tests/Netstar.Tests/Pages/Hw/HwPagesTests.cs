@@ -405,6 +405,40 @@ namespace Netstar.Tests.Pages.Hw
 			}
 		}
 
+		/// <summary>
+		/// A port copied in the tree (a used name refused with its message) is a port of the same
+		/// type and stack with the source's settings; a port type in use is not deleted.
+		/// </summary>
+		[Fact]
+		public void PortCopiedTakesTheSettingsOfItsSource()
+		{
+			decimal source = AddPort("DSS1", "Trunk", StackType.Pri);
+			PortsMain page = (PortsMain)Open(typeof(PortsMain), "DSS1");
+			DataTable cfg = page.m_Accessor.GetTable("DSS1T_CFG");
+			cfg.Select("Port=" + source)[0]["Dss1Cfg_Flags_IE_TIME_OFF"] = true;
+			PortsTree tree = Field<PortsTree>(page, "portsTree1");
+			TreeView view = Field<TreeView>(tree, "treeView1");
+			Pump(() => FindPort(view, "Trunk") != null);
+			view.SelectedNode = FindPort(view, "Trunk");
+			string exists = null;
+			using (OnDialog<DbStdName>(d => { d.textBox1.Text = "Trunk"; d.AcceptButton.PerformClick(); },
+				d => { exists = Field<Label>(d, "m_Label").Text; d.textBox1.Text = "Trunk copy"; d.AcceptButton.PerformClick(); }))
+			{
+				tree.Copy();
+				Pump(() => FindPort(view, "Trunk copy") != null);
+			}
+			Assert.Equal(National.GetText("COMMON_TITLE_EXIST"), exists);
+			PortTreeItem copy = FindPort(view, "Trunk copy");
+			Assert.Equal(StackType.Pri, (StackType)copy.m_Row["Stack"]);
+			Pump(() => (bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
+			Assert.True((bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
+
+			view.SelectedNode = copy.Parent;
+			tree.Delete(PortsTree.EnabledPortMenu.PortType);
+			Pump(() => false);
+			Assert.Equal(1, page.m_Accessor.GetTable("CCT_PORT_TYPES").Select().Length);
+		}
+
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
 		[Fact]
 		public void AllPagesOpen()
