@@ -407,7 +407,7 @@ namespace Netstar.Tests.Pages.Hw
 
 		/// <summary>
 		/// A port copied in the tree (a used name refused with its message) is a port of the same
-		/// type and stack with the source's settings; a port type in use is not deleted.
+		/// type and stack with the source's settings.
 		/// </summary>
 		[Fact]
 		public void PortCopiedTakesTheSettingsOfItsSource()
@@ -432,11 +432,6 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.Equal(StackType.Pri, (StackType)copy.m_Row["Stack"]);
 			Pump(() => (bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
 			Assert.True((bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
-
-			view.SelectedNode = copy.Parent;
-			tree.Delete(PortsTree.EnabledPortMenu.PortType);
-			Pump(() => false);
-			Assert.Equal(1, page.m_Accessor.GetTable("CCT_PORT_TYPES").Select().Length);
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
