@@ -407,7 +407,7 @@ namespace Netstar.Tests.Pages.Hw
 
 		/// <summary>
 		/// A port copied in the tree (a used name refused with its message) is a port of the same
-		/// type and stack with the source's settings.
+		/// type and stack with the source's settings; so is a copied port type.
 		/// </summary>
 		[Fact]
 		public void PortCopiedTakesTheSettingsOfItsSource()
@@ -432,6 +432,16 @@ namespace Netstar.Tests.Pages.Hw
 			Assert.Equal(StackType.Pri, (StackType)copy.m_Row["Stack"]);
 			Pump(() => (bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
 			Assert.True((bool)cfg.Select("Port=" + copy.m_Id)[0]["Dss1Cfg_Flags_IE_TIME_OFF"]);
+
+			DataTable types = page.m_Accessor.GetTable("CCT_PORT_TYPES");
+			types.Rows[0]["Pars_FirstDigitTout"] = 7000m;
+			view.SelectedNode = copy.Parent;
+			using (OnDialog<DbStdName>(d => { d.textBox1.Text = "Trunks"; d.AcceptButton.PerformClick(); }))
+			{
+				tree.Copy();
+				Pump(() => types.Select("Name='Trunks'").Length > 0);
+			}
+			Assert.Equal(7000m, types.Select("Name='Trunks'")[0]["Pars_FirstDigitTout"]);
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
