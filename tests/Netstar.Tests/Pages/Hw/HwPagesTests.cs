@@ -407,7 +407,7 @@ namespace Netstar.Tests.Pages.Hw
 
 		/// <summary>
 		/// A port copied in the tree (a used name refused with its message) is a port of the same
-		/// type and stack with the source's settings; so is a copied port type.
+		/// type and stack with the source's settings; so is a copied port type. Deleted, it goes.
 		/// </summary>
 		[Fact]
 		public void PortCopiedTakesTheSettingsOfItsSource()
@@ -442,6 +442,13 @@ namespace Netstar.Tests.Pages.Hw
 				Pump(() => types.Select("Name='Trunks'").Length > 0);
 			}
 			Assert.Equal(7000m, types.Select("Name='Trunks'")[0]["Pars_FirstDigitTout"]);
+
+			// deleted from the tree, the copy goes with its DSS1 settings
+			view.SelectedNode = FindPort(view, "Trunk copy");
+			tree.Delete(PortsTree.EnabledPortMenu.Port);
+			Pump(() => FindPort(view, "Trunk copy") == null);
+			Assert.Null(FindPort(view, "Trunk copy"));
+			Assert.Empty(cfg.Select("Port=" + copy.m_Id));
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>

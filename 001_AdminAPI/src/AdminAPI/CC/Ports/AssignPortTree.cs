@@ -474,6 +474,10 @@ namespace AdminAPI.CC.Ports
         {
             m_SelectedNode = (PortTreeItem)m_TreeView.SelectedNode;
             PortTreeItem item = (PortTreeItem)m_TreeView.SelectedNode;
+            // A node whose port was deleted (the tree keeps it selected after Nodes.Clear) counts as
+            // no selection.
+            if (item != null && item.m_Row != null && item.m_Row.RowState == System.Data.DataRowState.Detached)
+                m_SelectedNode = item = null;
             if (item == null)
             {
                 m_View.ProvidedUpdateBegin();
