@@ -782,7 +782,9 @@ namespace Wrapper
         /// </summary>
         public void Reload()
         {
-            if (Visible)
+            // A view disposed during a reload cascade (a variable view replacing its view) may
+            // still be queued: it is not filled.
+            if (Visible && !IsDisposed)
             {
                 // Current sizes are saved into the config before the items refill and may change
                 // the layout.
