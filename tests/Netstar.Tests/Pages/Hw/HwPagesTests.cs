@@ -407,7 +407,8 @@ namespace Netstar.Tests.Pages.Hw
 
 		/// <summary>
 		/// A port copied in the tree (a used name refused with its message) is a port of the same
-		/// type and stack with the source's settings; so is a copied port type. Deleted, it goes.
+		/// type and stack with the source's settings; so is a copied port type. Deleted, it goes; a
+		/// port type only when no port is of that type.
 		/// </summary>
 		[Fact]
 		public void PortCopiedTakesTheSettingsOfItsSource()
@@ -449,6 +450,18 @@ namespace Netstar.Tests.Pages.Hw
 			Pump(() => FindPort(view, "Trunk copy") == null);
 			Assert.Null(FindPort(view, "Trunk copy"));
 			Assert.Empty(cfg.Select("Port=" + copy.m_Id));
+
+			// a port type goes only when no port is of that type
+			foreach (string name in new[] { "Default IN", "Trunks" })
+				foreach (TreeNode type in view.Nodes)
+					if (type.Text == name)
+					{
+						view.SelectedNode = type;
+						tree.Delete(PortsTree.EnabledPortMenu.PortType);
+						Pump(() => false);
+						break;
+					}
+			Assert.Equal(new[] { "Default IN" }, Array.ConvertAll(types.Select(), r => (string)r["Name"]));
 		}
 
 		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
