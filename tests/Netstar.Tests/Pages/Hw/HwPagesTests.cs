@@ -99,6 +99,7 @@ namespace Netstar.Tests.Pages.Hw
 		/// <summary>
 		/// Acts on the modal dialogs of type T that the page's code opens, one step a tick, while that
 		/// code waits in ShowDialog; a step whose OK the dialog refuses leaves it open for the next.
+		/// One more than the steps foresee is cancelled, so that a test never hangs on it.
 		/// </summary>
 		static Timer OnDialog<T>(params Action<T>[] steps) where T : Form
 		{
@@ -107,9 +108,12 @@ namespace Netstar.Tests.Pages.Hw
 			t.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is T && f.Visible && n < steps.Length)
+					if (f is T && f.Visible)
 					{
-						steps[n++]((T)f);
+						if (n < steps.Length)
+							steps[n++]((T)f);
+						else
+							f.DialogResult = DialogResult.Cancel;
 						return;
 					}
 			};
