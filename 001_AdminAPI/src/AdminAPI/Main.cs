@@ -99,7 +99,7 @@ namespace AdminAPI
 				"ServicesDefault", "CCRingTones", "NetSnmpDefaults", "XmlSecurity", "SpAddDb", "SipGw",
 				"FsStorageDefaults", "CCPropertiesAdd", "Credits", "Tarifs", "DbCopyRules", "CollParam", "DSS1DbUtils",
 				"ZenlavikDefaults", "GetDests", "ShedUtils", "SoftphoneFindTerminal", "CcCopy", "SsCopy",
-				"NetIp4RoutesUtils", "NetSvcMsgbUtils" })
+				"NetIp4RoutesUtils", "NetSvcMsgbUtils", "CcWizard" })
 			{
 				string code = Properties.Resources.ResourceManager.GetString(name);
 				if (code != null)

@@ -154,6 +154,15 @@ namespace AdminAPI.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        internal static string CcWizard {
+            get {
+                return ResourceManager.GetString("CcWizard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         internal static string CCPropertiesAdd {
             get {
                 return ResourceManager.GetString("CCPropertiesAdd", resourceCulture);

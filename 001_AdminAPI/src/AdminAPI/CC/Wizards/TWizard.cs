@@ -160,6 +160,9 @@ namespace AdminAPI.CC.Wizards
             m_ItemsPanel.Controls.Add(smtpSetHotel);
             m_ItemsPanel.Controls.Add(routerHotel);
 
+            // Run set the texts before the items were added: set them on the items too
+            CommonUtils.National.SetTexts(this);
+
             //nastaveni aktualniho itemu
             m_ActualItem = localisation;
             // ChangeItem hides and unsubscribes the current item before showing the new one, so
