@@ -213,6 +213,17 @@ namespace AdminAPI.CC.Wizards
         }
 
         /// <summary>
+        /// Finish on a page (the localisation page when the wizard is opened with Finish only, as
+        /// the Localisation page does) saves that page before the wizard closes; on the summary
+        /// page it saves nothing more.
+        /// </summary>
+        protected override void OnFinish()
+        {
+            m_ActualItem.Process();
+            base.OnFinish();
+        }
+
+        /// <summary>
         /// Zmeni aktualni wizard item.
         /// </summary>
         /// <param name="item">Wizard item, ktery se zobrazi.</param>
