@@ -110,6 +110,11 @@ namespace Netstar.Tests.Extras
 			};
 			timer.Start();
 			CCWizardChecker.CheckCCWizard(WizardButtons.Finish);
+			for (int i = 0; i < 100 && opened == 0; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
 			Assert.True(error == null, error);
 			Assert.Equal(1, opened);
 			Assert.Equal("Localisation", header);
