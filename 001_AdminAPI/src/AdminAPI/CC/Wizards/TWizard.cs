@@ -160,6 +160,9 @@ namespace AdminAPI.CC.Wizards
             m_ItemsPanel.Controls.Add(smtpSetHotel);
             m_ItemsPanel.Controls.Add(routerHotel);
 
+            // Run set the texts before the items were added: set them on the items too
+            CommonUtils.National.SetTexts(this);
+
             //nastaveni aktualniho itemu
             m_ActualItem = localisation;
             // ChangeItem hides and unsubscribes the current item before showing the new one, so
@@ -207,6 +210,17 @@ namespace AdminAPI.CC.Wizards
                     ChangeItem(prev);
                 }
             }
+        }
+
+        /// <summary>
+        /// Finish on a page (the localisation page when the wizard is opened with Finish only, as
+        /// the Localisation page does) saves that page before the wizard closes; on the summary
+        /// page it saves nothing more.
+        /// </summary>
+        protected override void OnFinish()
+        {
+            m_ActualItem.Process();
+            base.OnFinish();
         }
 
         /// <summary>
