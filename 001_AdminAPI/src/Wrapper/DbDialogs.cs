@@ -144,6 +144,9 @@ namespace Wrapper
         {
             textBox1 = new TextBox();
             textBox1.Dock = DockStyle.Top;
+            // the name is typed at once: the box comes first in the tab order, not the buttons
+            // added before it (Enter in a focused Cancel button would cancel the add)
+            textBox1.TabIndex = 0;
             Controls.Add(textBox1);
             textBox1.BringToFront();
             m_Label.BringToFront();
