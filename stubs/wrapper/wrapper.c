@@ -116,7 +116,7 @@ static void msg_add_bytes(Msg *m, const void *data, int len)
 /* ---------------------------------------------------------------- settings */
 
 static char g_dir[PATH_MAX];
-static char g_address[256], g_version[64], g_name[128];
+static char g_address[256], g_version[64], g_name[128], g_admin[64];
 static int g_port;
 typedef struct { char user[64], password[64]; int rights; } Account;
 static Account g_accounts[16];
@@ -158,7 +158,7 @@ static int read_settings(void)
 	char path[PATH_MAX], line[512];
 	FILE *f;
 	path_of(path, sizeof path, "exchange.ini");
-	g_naccounts = 0; g_port = 0; g_address[0] = 0;
+	g_naccounts = 0; g_port = 0; g_address[0] = 0; g_admin[0] = 0;
 	strcpy(g_version, "?"); strcpy(g_name, "Netstar");
 	f = fopen(path, "r");
 	if (!f) return g_settings_ok = 0;
@@ -170,6 +170,7 @@ static int read_settings(void)
 		else if (!strcasecmp(s, "port")) g_port = atoi(v);
 		else if (!strcasecmp(s, "version")) snprintf(g_version, sizeof g_version, "%s", v);
 		else if (!strcasecmp(s, "name")) snprintf(g_name, sizeof g_name, "%s", v);
+		else if (!strcasecmp(s, "admin")) snprintf(g_admin, sizeof g_admin, "%s", v);
 		else if (!strcasecmp(s, "account") && g_naccounts < 16) {
 			Account *a = &g_accounts[g_naccounts];
 			char rights[32] = "0";
