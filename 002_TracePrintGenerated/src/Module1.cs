@@ -2,17 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Resources;
-using CommonUtils.TextStream;
 using CommonUtils;
-using CommonUtils.Serialization;
 using CommonUtils.Security;
 using CommonAppAPI.WinForms;
-using RALNONO.Framework.Kernel;
-using RALNONO.Framework.Trace;
-using RALNONO.DataBases.Print;
-using RALNONO.Framework.Modules;
-using RALNONO.Framework.Compiler;
-using RALNONO.Framework.Kernel.TypesHi;
 
 internal class Module1
 {

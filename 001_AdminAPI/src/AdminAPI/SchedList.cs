@@ -59,7 +59,7 @@ namespace AdminAPI
                 private void removeToolStripMenuItem_Click(object sender, System.EventArgs e)
                 {
                     // Deletes the task currently selected in the list box.
-                    m_ListBox.Delete(null);
+                    m_ListBox.Delete();
                 }
 
                 private void renameToolStripMenuItem_Click(object sender, System.EventArgs e)

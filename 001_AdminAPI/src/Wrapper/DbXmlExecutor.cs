@@ -67,6 +67,7 @@ namespace Wrapper
 			RegisterCommand( "array_add_range", typeof( DbXmlCmdArrayAddRange ) );
 			RegisterCommand( "array_clear", typeof( DbXmlCmdArrayClear ) );
 			RegisterCommand( "array_get", typeof( DbXmlCmdArrayGet ) );
+			RegisterCommand( "clone_row", typeof( DbXmlCmdCloneRow ) );
 		}
 
 		/// <summary>

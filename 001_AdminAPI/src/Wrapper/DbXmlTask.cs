@@ -1618,6 +1618,40 @@ namespace Wrapper
             return def;
         }
 
+        /// <summary>
+        /// Inserts a copy of row into its table (clone_row): the columns named in omit (comma
+        /// separated) are not copied, so an omitted automatic key gets a new value and other omitted
+        /// columns their defaults. The new row is m_LastInserted.
+        /// </summary>
+        public void CloneRow(System.Data.DataRow row, string omit)
+        {
+            DbDataTable table = (DbDataTable)row.Table;
+            List<string> skip = new List<string>(omit.Split(','));
+            StringBuilder keys = new StringBuilder();
+            List<DbColFill> fills = new List<DbColFill>();
+            // the keys in the order the insert takes them: primary key columns, then the time condition
+            List<int> keycols = new List<int>();
+            for (int i = table.m_PkStartIndex; i < table.m_PkStartIndex + table.m_PkCount; i++)
+                keycols.Add(i);
+            if (table.m_TcIndex != -1)
+                keycols.Add(table.m_TcIndex);
+            foreach (int i in keycols)
+            {
+                if (skip.Contains(table.Columns[i].ColumnName))
+                    continue;
+                if (keys.Length > 0)
+                    keys.Append(',');
+                keys.Append(row[i].ToString());
+            }
+            for (int i = 0; i < table.Columns.Count; i++)
+            {
+                if (keycols.Contains(i) || table.Columns[i].ReadOnly || skip.Contains(table.Columns[i].ColumnName))
+                    continue;
+                fills.Add(new DbColFill(table.Columns[i].ColumnName, row[i]));
+            }
+            InsertNoOutput(table.TableName, keys.ToString(), fills.ToArray());
+        }
+
         public string FormatObject(object obj)
         {
             if (obj is string)

@@ -201,7 +201,7 @@ namespace AdminAPI.Misc
                 case "RESET_PBX":
                     if (isAdmin == true)
                     {
-                        AdminMain.RestartPbxDialog("RESET_PBX_CAPTION_QUERY", "RESET_PBX_TEXT_QUERY");
+                        Main.RestartPbxDialog("RESET_PBX_CAPTION_QUERY", "RESET_PBX_TEXT_QUERY");
                     }
                     else
                     {

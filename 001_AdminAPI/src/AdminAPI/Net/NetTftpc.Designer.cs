@@ -69,13 +69,11 @@ namespace AdminAPI.Net
 			// 
 			// tftpcSvrList
 			// 
-			this.tftpcSvrList.AlwaysReload = false;
 			this.tftpcSvrList.AutoScroll = true;
 			this.tftpcSvrList.Controls.Add(this.lbDs);
 			this.tftpcSvrList.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tftpcSvrList.Initializing = false;
 			this.tftpcSvrList.Location = new System.Drawing.Point(0, 0);
-			this.tftpcSvrList.m_GotoParameter = null;
+			this.tftpcSvrList.m_JumpParameter = null;
 			this.tftpcSvrList.m_Parameter = null;
 			this.tftpcSvrList.Margin = new System.Windows.Forms.Padding(5);
 			this.tftpcSvrList.Name = "tftpcSvrList";
@@ -105,11 +103,9 @@ namespace AdminAPI.Net
 			// 
 			// netTftpcSvrStatus1
 			// 
-			this.netTftpcSvrStatus1.AlwaysReload = false;
 			this.netTftpcSvrStatus1.AutoScroll = true;
-			this.netTftpcSvrStatus1.Initializing = false;
 			this.netTftpcSvrStatus1.Location = new System.Drawing.Point(3, 25);
-			this.netTftpcSvrStatus1.m_GotoParameter = null;
+			this.netTftpcSvrStatus1.m_JumpParameter = null;
 			this.netTftpcSvrStatus1.m_Parameter = null;
 			this.netTftpcSvrStatus1.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);
 			this.netTftpcSvrStatus1.Name = "netTftpcSvrStatus1";
@@ -129,12 +125,10 @@ namespace AdminAPI.Net
 			// 
 			// tftpcSvr
 			// 
-			this.tftpcSvr.AlwaysReload = false;
 			this.tftpcSvr.AutoScroll = true;
 			this.tftpcSvr.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tftpcSvr.Initializing = false;
 			this.tftpcSvr.Location = new System.Drawing.Point(3, 16);
-			this.tftpcSvr.m_GotoParameter = null;
+			this.tftpcSvr.m_JumpParameter = null;
 			this.tftpcSvr.m_Parameter = null;
 			this.tftpcSvr.Margin = new System.Windows.Forms.Padding(5);
 			this.tftpcSvr.Name = "tftpcSvr";

@@ -42,7 +42,7 @@ namespace AdminAPI.Net
 			// Nothing is deleted unless the user confirms.
 			if (!Utils.ConfirmDeleteDialog(this, par))
 				return;
-			m_ListBox.Delete(null);
+			m_ListBox.Delete();
 		}
 
 		private void miSvrRename_Click(object sender, EventArgs e)

@@ -1,5 +1,5 @@
 using System;
-using AdminAPI.Wrapper;
+using Wrapper;
 
 namespace AdminAPI.SP
 {

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using AdminAPI.Wrapper;
+using Wrapper;
 
 namespace AdminAPI.Misc.Scheduler
 {

@@ -35,12 +35,12 @@ namespace AdminAPI.Misc.Scheduler
                 for (int i = firstDay; i < 7; i++)
                 {
                     string name = dbDay.GetName(i);
-                    m_DayOfWeek.AddConstFiller(name, "SCHED_" + name);
+                    m_DayOfWeek.AddConstFiller(name, "SCHED_" + name, true);
                 }
                 for (int i = 0; i < firstDay; i++)
                 {
                     string name = dbDay.GetName(i);
-                    m_DayOfWeek.AddConstFiller(name, "SCHED_" + name);
+                    m_DayOfWeek.AddConstFiller(name, "SCHED_" + name, true);
                 }
             }
             else

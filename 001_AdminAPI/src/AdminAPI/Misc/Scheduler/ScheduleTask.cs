@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using Wrapper;
 using CommonUtils;
-using AdminAPI.Misc.PabxBackup;
+using AdminAPI.Misc.DbBackup;
 
 namespace AdminAPI.Misc.Scheduler
 {

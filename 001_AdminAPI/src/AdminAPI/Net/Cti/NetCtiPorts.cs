@@ -513,7 +513,6 @@ namespace AdminAPI.Net.Cti
             this.fastDataGrid.SectionsVisible = false;
             this.fastDataGrid.SelectedColumn = -1;
             this.fastDataGrid.SelectedRow = -1;
-            this.fastDataGrid.SelectedRowColor = System.Drawing.Color.Gainsboro;
             this.fastDataGrid.Size = new System.Drawing.Size(449, 370);
             this.fastDataGrid.TabIndex = 1;
             // 
