@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Wrapper;
 using Wrapper.Trace;
+using Wrapper.Trace.Viewer;
 using Wrapper.TracePrint;
 using Xunit;
 
@@ -23,6 +25,18 @@ namespace Netstar.Tests.Trace
 			string Error;
 			Assert.True(M.LoadFile(Sample, false, out Error), Error);
 			return V;
+		}
+
+		/// <summary>
+		/// The viewer in a shown window, as the program has it (a list keeps its selection only then).
+		/// </summary>
+		static Form Shown(TraceViewer V)
+		{
+			Form F = new Form();
+			V.Dock = DockStyle.Fill;
+			F.Controls.Add(V);
+			F.Show();
+			return F;
 		}
 
 		[Fact]
@@ -65,6 +79,57 @@ namespace Netstar.Tests.Trace
 			V.m_Preferences.m_OnlyMatching = true;
 			V.ApplyFilter();
 			Assert.Equal(0, V.VisibleCount);
+		}
+
+		[Fact]
+		public void DecodedPaneShowsTheListedSelectionOrNothing()
+		{
+			TraceViewer V = Open();
+			using (Shown(V))
+			{
+				V.m_Preferences.m_AddressFilterActive = true;
+				V.m_Preferences.FindAddressId("CoreId").Filter = "1";
+				V.SelectVisible(3);
+				V.ApplyFilter();
+				Assert.Null(V.SelectedRecord);
+				Assert.Equal("", V.DecodedText);
+				V.m_Preferences.FindAddressId("CoreId").Filter = "";
+				V.ApplyFilter();
+				V.SelectVisible(6);
+				V.m_Preferences.FindAddressId("CoreId").Filter = "1";
+				V.ApplyFilter();
+				Assert.Same(V.GetVisibleRecord(0), V.SelectedRecord);
+				Assert.Contains("MSGB_MNG_MESS", V.DecodedText);
+			}
+		}
+
+		[Fact]
+		public void DisplaySettingsSetTheRowSizeAndTabifyTheBody()
+		{
+			TraceViewer V = Open();
+			using (Shown(V))
+			using (Timer T = new Timer { Interval = 50 })
+			{
+				V.SelectVisible(3);
+				T.Tick += delegate
+				{
+					foreach (Form D in Application.OpenForms)
+					{
+						TraceViewerDisplaySettings S = D.Modal ? D.Controls[0] as TraceViewerDisplaySettings : null;
+						if (S == null)
+							continue;
+						T.Stop();
+						S.numericUpDown1.Value = 40;
+						S.checkBox4.Checked = true;
+						D.AcceptButton.PerformClick();
+						return;
+					}
+				};
+				T.Start();
+				V.DisplaySettingsClick();
+				Assert.Equal(40, ((ListView)V.Controls.Find("Records", true)[0]).GetItemRect(0).Height);
+				Assert.Contains("\n\tHANDLE_MNG Handle:5", V.DecodedText);
+			}
 		}
 	}
 }

@@ -159,12 +159,17 @@ namespace Wrapper.Trace
 		}
 
 		/// <summary>
-		/// Takes the preferences in: font, columns and the address filter.
+		/// Takes the preferences in: font, row size (as the height of the list's small images),
+		/// columns and the address filter.
 		/// </summary>
 		public void ApplySettings()
 		{
 			m_List.Font = m_Font;
 			m_Text.Font = m_Font;
+			ImageList Rows = m_List.SmallImageList;
+			m_List.SmallImageList = new ImageList { ImageSize = new Size(1, Math.Max(1, m_Preferences.m_ItemSize)) };
+			if (Rows != null)
+				Rows.Dispose();
 			m_List.BeginUpdate();
 			m_List.Columns.Clear();
 			m_Columns.Clear();
@@ -191,10 +196,12 @@ namespace Wrapper.Trace
 
 		/// <summary>
 		/// Reads the filter texts of the address preferences (values separated by commas or
-		/// spaces, hex where the address is shown in hex) and lists the records that pass.
+		/// spaces, hex where the address is shown in hex) and lists the records that pass. The
+		/// selected record stays selected and shown while it is listed; else nothing is shown.
 		/// </summary>
 		public void ApplyFilter()
 		{
+			int Selected = SelectedRecord == null ? -1 : m_Visible[m_List.SelectedIndices[0]];
 			m_AddressFilter = null;
 			if (m_Preferences.m_AddressFilterActive)
 			{
@@ -219,6 +226,14 @@ namespace Wrapper.Trace
 			m_Visible.Clear();
 			m_Checked = 0;
 			AddVisible();
+			int At = m_Visible.IndexOf(Selected);
+			if (At >= 0)
+				SelectVisible(At);
+			else
+			{
+				m_List.SelectedIndices.Clear();
+				m_Text.Text = "";
+			}
 		}
 
 		/// <summary>
@@ -345,9 +360,19 @@ namespace Wrapper.Trace
 		{
 			List<string> Lines = new List<string>();
 			Lines.Add(string.Format("{0}  {1}  core {2}", Rec.FormatTime(TimeType), IdName(Rec.Id), Rec.Core == null ? 0 : Rec.Core.Link.CoreId));
-			Lines.AddRange(Lines_(Rec));
+			foreach (string L in Lines_(Rec))
+				Lines.Add(m_Preferences.m_TabifyBody ? Tabify(L) : L);
 			m_Text.Text = string.Join("\r\n", Lines);
 			m_TraceMain.SelectedRecordChanged(Rec);
+		}
+
+		/// <summary>
+		/// A body line indented with tabs: one for the body, one per indent step of the line.
+		/// </summary>
+		private static string Tabify(string Line)
+		{
+			string Text = Line.TrimStart(' ');
+			return new string('\t', 1 + (Line.Length - Text.Length) / TraceRecordPrintNode.Indent.Length) + Text;
 		}
 
 		#region Files
