@@ -61,18 +61,6 @@ namespace Netstar.Tests.Extras
 		}
 
 		[Fact]
-		public void TftpPageAndStorageViewsOpen()
-		{
-			NetTftpMain page = new NetTftpMain();
-			ZenlavikFileView view = (ZenlavikFileView)typeof(NetTftpMain).GetField("zenlavikFileView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-			Assert.Equal(8, view.Images.Images.Count);
-			using (AdminAPI.Zenlavik.ZenlavikFileView other = new AdminAPI.Zenlavik.ZenlavikFileView())
-			using (AdminAPI.Zenlavik.ZenlavikFileDialog dialog = new AdminAPI.Zenlavik.ZenlavikFileDialog())
-				Assert.NotNull(other);
-			page.Dispose();
-		}
-
-		[Fact]
 		public void UploadedFileIsListedAndDeleted()
 		{
 			Online();

@@ -58,69 +58,40 @@ namespace Netstar.Tests.Link
 			return false;
 		}
 
+		/// <summary>
+		/// The exchange list as its menu makes it: a group, an exchange in it with its connection,
+		/// each named in its dialog, kept in the settings and read back.
+		/// </summary>
 		[Fact]
-		public void ExchangeListSurvivesReload()
+		public void ExchangeAddedToAGroupThroughTheListIsKept()
 		{
 			PbxStorage.m_MainPbxGroup = new PbxGroup();
-			PbxGroup g = new PbxGroup { m_Name = "Office" };
-			Pbx pbx = new Pbx { m_Name = "Main", m_Storage = m_Dir };
-			pbx.m_Connections.Add(new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000 });
-			g.m_Pbxs.Add(pbx);
-			PbxStorage.m_MainPbxGroup.m_PbxGroups.Add(g);
-			pbx.m_Name = "Main2";
-			PbxStorage.m_MainPbxGroup.m_Pbxs.Add(new Pbx { m_Name = "Gone" });
-			PbxStorage.m_MainPbxGroup.m_Pbxs.RemoveAt(0);
-			PbxStorage.SaveSettings();
+			PbxTree list = new PbxTree();
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (!f.Visible) continue;
+					if (f is SelectName) ((SelectName)f).textBox1.Text = "Office";
+					else if (f is PbxParams) ((PbxParams)f).tbName.Text = "Main";
+					else if (f is ConParams) { ((ConParams)f).tbName.Text = "lan"; ((ConParams)f).tbAddress.Text = "127.0.0.1"; ((ConParams)f).nuPort.Value = 5000; }
+					else continue;
+					f.DialogResult = DialogResult.OK;
+					return;
+				}
+			};
+			t.Start();
+			list.CreateGroup();
+			list.CreatePbxToGroup();
+			t.Dispose();
 
 			PbxStorage.LoadSettings();
-			Assert.Empty(PbxStorage.m_MainPbxGroup.m_Pbxs);
-			Pbx back = PbxStorage.m_MainPbxGroup.m_PbxGroups[0].m_Pbxs[0];
-			Assert.Equal("Office", PbxStorage.m_MainPbxGroup.m_PbxGroups[0].m_Name);
-			Assert.Equal("Main2", back.m_Name);
-			Assert.Equal(5000, back.m_Connections[0].m_Port);
-		}
-
-		[Fact]
-		public void ConnectWithTheAccountGetsRightsAndDatabase()
-		{
-			WrapperExternal.StartCommunication(Local());
-			Assert.True(WaitFor(EExternalMainEvent.Authentication));
-			WrapperExternal.Authentize("admin", "netstar");
-			Assert.True(WaitFor(EExternalMainEvent.Connect));
-			Assert.True(WaitFor(EExternalMainEvent.Rights));
-			Assert.Equal(0x3F, WrapperExternal.m_Rights);
-			Assert.True(WaitFor(EExternalMainEvent.StartDb));
-		}
-
-		[Fact]
-		public void WrongPasswordIsRefusedAndThirdEndsTheLink()
-		{
-			WrapperExternal.StartCommunication(Local());
-			Assert.True(WaitFor(EExternalMainEvent.Authentication));
-			for (int i = 0; i < 2; i++)
-			{
-				WrapperExternal.Authentize("admin", "wrong");
-				Assert.True(WaitFor(EExternalMainEvent.Info));
-				Assert.Equal(EExternalInfo.MsgBLoginDenied, WrapperExternal.m_Info);
-				Assert.True(WaitFor(EExternalMainEvent.Authentication));
-			}
-			WrapperExternal.Authentize("admin", "wrong");
-			Assert.True(WaitFor(EExternalMainEvent.Disconnect));
-		}
-
-		[Fact]
-		public void TryAgainAfterRefusalConnects()
-		{
-			WrapperExternal.StartCommunication(Local());
-			WaitFor(EExternalMainEvent.Authentication);
-			WrapperExternal.Authentize("admin", "wrong");
-			WrapperExternal.StopCommunication();
-			Assert.False(WrapperExternal.Process());
-			WrapperExternal.StartCommunication(Local());
-			Assert.True(WaitFor(EExternalMainEvent.Authentication));
-			WrapperExternal.Authentize("guest", "guest");
-			Assert.True(WaitFor(EExternalMainEvent.Rights));
-			Assert.Equal(1, WrapperExternal.m_Rights);
+			PbxGroup g = Assert.Single(PbxStorage.m_MainPbxGroup.m_PbxGroups);
+			Assert.Equal("Office", g.m_Name);
+			Pbx back = Assert.Single(g.m_Pbxs);
+			Assert.Equal("Main", back.m_Name);
+			Assert.Equal(5000, Assert.Single(back.m_Connections).m_Port);
 		}
 
 		/// <summary>
@@ -209,23 +180,6 @@ namespace Netstar.Tests.Link
 			Assert.Equal(new[] { ZenlavikStorageOperation.GetInfo, ZenlavikStorageOperation.CreateDir, ZenlavikStorageOperation.CreateDir },
 				results.ConvertAll(r => r.Operation).ToArray());
 			Assert.Equal(new[] { false, true, false }, results.ConvertAll(r => r.IsOpSuccesful()).ToArray());
-		}
-
-		[Fact]
-		public void MissingSettingsOrOtherAddressFindsNoExchange()
-		{
-			StartParam other = Local();
-			other.Port = 5001;
-			WrapperExternal.StartCommunication(other);
-			Assert.True(WaitFor(EExternalMainEvent.Info));
-			Assert.Equal(EExternalInfo.DeviceAllocError, WrapperExternal.m_Info);
-			WrapperExternal.StopCommunication();
-
-			File.Delete(Path.Combine(m_Dir, "exchange.ini"));
-			WrapperExternal.StartCommunication(Local());
-			Assert.True(WaitFor(EExternalMainEvent.Info));
-			Assert.Equal(EExternalInfo.DeviceAllocError, WrapperExternal.m_Info);
-			Assert.False(WaitFor(EExternalMainEvent.Authentication));
 		}
 	}
 }

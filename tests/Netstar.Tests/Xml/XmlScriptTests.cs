@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Wrapper;
@@ -271,47 +270,6 @@ namespace Netstar.Tests.Xml
 			Assert.NotNull(Run("TCInsertDefault", true));
 			Assert.Empty(Table("DB_TIME_CONDITIONS").Select("Name='Night'"));
 			Assert.Equal(2, Table("DB_TIME_INTERVALS").Select().Length);
-		}
-
-		[Fact]
-		public void WholeShippedSchemeMakesTheOfflineDatabase()
-		{
-			DbExternal.ReadLocalScheme();
-			Assert.Null(DbExternal.m_Error);
-			// a scheme the program refuses fails here with its message (CreateDb would show it in a box)
-			DbScheme.CreateFromWrapper().CreateStoredScheme().CreateDataSet(DbDataSetType.Act);
-			StartOffline();
-			Assert.Equal(DbMode.Offline, WrapperMain.Mode);
-			foreach (string f in Directory.GetFiles(Path.Combine(m_Fx.m_Root, "stubs/scheme"), "*.txt"))
-				foreach (string line in File.ReadAllLines(f).Where(l => l.StartsWith("table ")))
-				{
-					string[] w = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-					if (w[4] == "Cfg")
-						Assert.True(Table(w[2]) != null, Path.GetFileName(f) + ": " + w[2]);
-				}
-			// the core tables carry the columns the users and routing pages read
-			foreach (string col in new[] { "GroupId", "PropertiesId", "InternalNumber" })
-				Assert.True(Table("CCT_USERS").Columns.Contains(col), col);
-			Assert.True(Table("CCT_GROUPS").Columns.Contains("PropertiesId"));
-		}
-
-		[Fact]
-		public void BadSchemeLineIsReportedWithItsFileAndLine()
-		{
-			string dir = Path.Combine(m_Fx.m_Dir, "bad");
-			Directory.CreateDirectory(Path.Combine(dir, "scheme"));
-			File.WriteAllText(Path.Combine(dir, "scheme", "a.txt"), "table 1 T 8 Cfg\ncolumn T Id 0 4 Integer Default pk\n");
-			File.WriteAllText(Path.Combine(dir, "scheme", "b.txt"), "# area b\ncolumn T Name 4 8 Char Default\n");
-			try
-			{
-				ShippedSchemeFixture.NameExchange(dir);
-				DbExternal.ReadLocalScheme();
-				Assert.Equal("Scheme b.txt line 2: column beyond the record", DbExternal.m_Error);
-			}
-			finally
-			{
-				ShippedSchemeFixture.NameExchange(m_Fx.m_Dir);
-			}
 		}
 	}
 

@@ -1,61 +1,58 @@
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
-using AdminAPI.CC.Causes;
 using AdminAPI.Misc.Licenses;
-using AdminAPI.Misc.TimeConditions;
+using Netstar.Tests.Online;
+using Netstar.Tests.Shell;
 using Wrapper;
 using Xunit;
 
 namespace Netstar.Tests.Pages.Global
 {
-	// The global data pages as the tree creates them: the list hands its selection to the views
-	// that edit it.
+	/// <summary>
+	/// The licence page, which the tree offers only when connected: online it opens on the
+	/// exchange's licensed features and licence files (the stand-in holds no licence, so none).
+	/// </summary>
+	[Collection("Online")]
 	public class GlobalPagesTests
 	{
-		static T Find<T>(Control c) where T : Control
+		readonly OnlineFixture m_Fx;
+
+		public GlobalPagesTests(OnlineFixture fx)
 		{
-			if (c is T)
-				return (T)c;
-			foreach (Control x in c.Controls)
+			m_Fx = fx;
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		[Fact]
+		public void LicencePageOpensOnlineOnTheExchangesFeaturesAndFiles()
+		{
+			WrapperMain.LogoutForced();
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Online", m_Storage = Path.Combine(m_Fx.m_Dir, "pbx") });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") });
+			SetWrapperMain("m_ActOnline", true);
+			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			Assert.Equal(DbMode.Online, WrapperMain.Mode);
+			using (Form form = new Form())
 			{
-				T t = Find<T>(x);
-				if (t != null)
-					return t;
+				LicMain page = new LicMain { Dock = DockStyle.Fill };
+				form.Controls.Add(page);
+				form.Show();
+				DbBasicView.InitView(page, null);
+				OnlinePagesTests.Pump(300);
+				// no licence: neither list shows a row, and the exchange reported no error
+				foreach (DbBasicView list in new DbBasicView[] { ShellSetup.Find<LicFeatures>(page, v => true), ShellSetup.Find<LicFiles>(page, v => true) })
+				{
+					Assert.True(ShellSetup.Find<global::CommonUtils.FastDataGrid>(list, g => true).GetRowsCount() <= 0);
+					Assert.Null(list.m_Accessor.m_LastError);
+				}
 			}
-			return null;
-		}
-
-		[Fact]
-		public void TimeConditionIntervalsAndEditorFollowTheConditionList()
-		{
-			TcMain page = new TcMain();
-			DbBasicView intervals = Find<TcIntervals>(page);
-			Assert.Same(Find<TcList>(page), intervals.GetParentView());
-			Assert.Same(intervals, Find<TcCond>(page).GetParentView());
-		}
-
-		[Fact]
-		public void HolidayDateFollowsTheHolidayList()
-		{
-			HolidayMain page = new HolidayMain();
-			HolidayList list = Find<HolidayList>(page);
-			HolidayParams date = Find<HolidayParams>(page);
-			Assert.Same(list, date.GetParentView());
-			Assert.Same(list, date.m_HolidayList);
-		}
-
-		[Fact]
-		public void CauseGroupPropertiesFollowTheGroupList()
-		{
-			CausesObjectMain page = new CausesObjectMain();
-			Assert.Same(Find<CausesObjectList>(page), Find<CausesObjectProp>(page).GetParentView());
-		}
-
-		[Fact]
-		public void LicencePageShowsFeaturesAndFiles()
-		{
-			LicMain page = new LicMain();
-			Assert.NotNull(Find<LicFeatures>(page));
-			Assert.NotNull(Find<LicFiles>(page));
+			WrapperMain.LogoutForced();
 		}
 	}
 }

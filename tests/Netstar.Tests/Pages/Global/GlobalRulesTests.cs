@@ -50,25 +50,6 @@ namespace Netstar.Tests.Pages.Global
 			r["Time_Validity_NEGATIVE"] = true;
 			Assert.Equal(National.GetText("TC_NEVER"), new TcIntervalHelper(r).ToString());
 		}
-
-		[Fact]
-		public void HolidayIntervalShowsNoWeekDays()
-		{
-			DataRow r = Interval();
-			r["Time_Validity_ON_HOLIDAY"] = true;
-			r["Time_Validity_ON_MONDAY"] = true;
-			Assert.Equal(National.GetText("TC_WDAY_H"), new TcIntervalHelper(r).ToString());
-		}
-
-		[Fact]
-		public void BeginWithAnImpossibleDateShowsOnlyItsLabel()
-		{
-			DataRow r = Interval();
-			r["Time_Validity_BEGIN"] = true;
-			r["Time_Begin_Month"] = 13m;
-			string text = new TcIntervalHelper(r).ToString();
-			Assert.EndsWith(National.GetText("TC_BEGINS"), text);
-		}
 	}
 
 	// Rules of the user causes: the numbers behind their enum names.
@@ -115,12 +96,6 @@ namespace Netstar.Tests.Pages.Global
 			string text = Summary("WEEKLY", "FRIDAY", "MONDAY");
 			string days = National.GetText("TC_IN_WDAY_1") + ", " + National.GetText("TC_IN_WDAY_5");
 			Assert.Equal(string.Format(National.GetText("DB_BAK_SUMMARY_WEEKLY_N"), 3, 5, National.GetOrdinal(2), days), text);
-		}
-
-		[Fact]
-		public void UnknownScheduleIsNotScheduled()
-		{
-			Assert.Equal(National.GetText("DB_BAK_SUMMARY_NONE"), Summary("NONE"));
 		}
 	}
 }

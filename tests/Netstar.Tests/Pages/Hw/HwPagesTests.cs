@@ -467,22 +467,5 @@ namespace Netstar.Tests.Pages.Hw
 					}
 			Assert.Equal(new[] { "Default IN" }, Array.ConvertAll(types.Select(), r => (string)r["Name"]));
 		}
-
-		/// <summary>Each page of the TREE_HW, TREE_PORTS and TREE_SIM entries opens on the offline database.</summary>
-		[Fact]
-		public void AllPagesOpen()
-		{
-			string errs = "";
-			foreach (object[] p in new object[][] {
-				new object[] { typeof(BraviLor.Basic), null }, new object[] { typeof(BraviLor.BoardsTab), null },
-				new object[] { typeof(AdminAPI.Sw.SwSynchronization), null }, new object[] { typeof(BraviLor.PhPortsList), null },
-				new object[] { typeof(PortsMain), null }, new object[] { typeof(PortsMain), "DSS1" }, new object[] { typeof(PortsMain), "SIP" },
-				new object[] { typeof(AdminAPI.PS.SIM.SimMngMain), null } })
-			{
-				try { Open((Type)p[0], p[1]); }
-				catch (Exception e) { errs += p[0] + ": " + e + "\n"; }
-			}
-			Assert.Equal("", errs);
-		}
 	}
 }

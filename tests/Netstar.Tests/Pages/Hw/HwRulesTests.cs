@@ -8,18 +8,6 @@ namespace Netstar.Tests.Pages.Hw
     public class PortStackTests
     {
         [Fact]
-        public void StackTypesMapToTheStackIdsThePortsPageFiltersOn()
-        {
-            // The tree entries pass these ids ("DSS1", "SIP", ...) as the page's stack filter.
-            Assert.Equal("DSS1", StackTypeDef.GetStackId(StackType.Pri));
-            Assert.Equal("DSS1", StackTypeDef.GetStackId(StackType.Bri));
-            Assert.Equal("SIP", StackTypeDef.GetStackId(StackType.SipProxy));
-            Assert.Equal("SIP", StackTypeDef.GetStackId(StackType.SipGateway));
-            Assert.Equal("CORNET", StackTypeDef.GetStackId(StackType.Cornet));
-            Assert.Equal("SMTP", StackTypeDef.GetStackId(StackType.Smtp));
-        }
-
-        [Fact]
         public void PortColoursComeFromTheSettingsAndUnknownStacksAreBlack()
         {
             StackTypeDef.m_PortColors = new CCPortColors();

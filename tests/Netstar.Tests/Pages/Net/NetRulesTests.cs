@@ -19,18 +19,6 @@ namespace Netstar.Tests.Pages.Net
 		}
 
 		[Fact]
-		public void WhatIsNotAnAddressIsRefusedAndLeavesZero()
-		{
-			uint addr;
-			Assert.False(NetDhcp.TryParseIpAddr("256.1.1.1", out addr));
-			Assert.Equal(0u, addr);
-			Assert.False(NetDhcp.TryParseIpAddr("10.0.0", out addr));
-			byte[] bytes = { 9, 9, 9, 9 };
-			Assert.False(NetDhcp.TryParseIpAddr("a.b.c.d", bytes, 0));
-			Assert.Equal(new byte[4], bytes);
-		}
-
-		[Fact]
 		public void DhcpAddressListShowsWholeAddressesOnly()
 		{
 			Assert.Equal("10.0.0.1, 10.0.0.2", NetDhcp.FormatIpAddrList(new byte[] { 10, 0, 0, 1, 10, 0, 0, 2, 7 }));

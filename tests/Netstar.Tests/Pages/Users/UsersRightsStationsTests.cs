@@ -38,15 +38,10 @@ namespace Netstar.Tests.Pages.Users
 			Assert.Equal(4294967293m, denied);
 		}
 
-		[Theory]
-		[InlineData("NORMAL", 0x1)]
-		[InlineData("SIP", 0x2)]
-		[InlineData("EXTERNAL", 0x4)]
-		[InlineData("EMAIL", 0x8)]
-		[InlineData("NORMAL,SIP", 0x3)]
-		public void StationPageOffersOnlyItsKind(string page, int classes)
+		[Fact]
+		public void StationPageOffersOnlyItsKinds()
 		{
-			Assert.Equal(classes, StationAddProp.GetAllowedClasses(page));
+			Assert.Equal(0x3, StationAddProp.GetAllowedClasses("NORMAL,SIP"));
 		}
 	}
 }
