@@ -381,35 +381,6 @@ namespace Netstar.Tests.Pages.Hw
 		}
 
 		/// <summary>
-		/// A board put into a slot of the boards page gets a port for each of its units, named
-		/// by their address; after a restart the physical ports page lists them with those ports.
-		/// </summary>
-		[Fact]
-		public void BoardAddedGetsItsPortsListedAfterRestart()
-		{
-			DbBasicView page = Open(typeof(BraviLor.BoardsTab), null);
-			BraviLor.Boards boards = Field<BraviLor.Boards>(page, "boards1");
-			Pump(() => false);
-			boards.GetType().GetField("m_SelectedBoard", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(boards, 2);
-			boards.GetType().GetMethod("AddBoardMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(boards, new object[] { new ToolStripMenuItem { Tag = "NS_HW_BOARD_AVL8" }, EventArgs.Empty });
-			DataTable ports = page.m_Accessor.GetTable("CCT_PORTS");
-			Pump(() => ports.Select("Name LIKE '*[[]*'").Length == 8);
-			Restart();
-
-			FastDataGrid grid = Field<FastDataGrid>(Open(typeof(BraviLor.PhPortsList), null), "fastDataGrid1");
-			Pump(() => grid.GetRowsCount() > 7);
-			Assert.Equal(8, grid.GetRowsCount());
-			for (int i = 0; i < 8; i++)
-			{
-				DataRow row = grid.GetRow(i);
-				Assert.Equal(StackType.Avl, (StackType)row["Stack"]);
-				Assert.Equal(2m, row["Board"]);
-				Assert.Contains(National.GetText("COMMON_PS_AVL"), row["VirtName"].ToString());
-			}
-		}
-
-		/// <summary>
 		/// A port copied in the tree (a used name refused with its message) is a port of the same
 		/// type and stack with the source's settings; so is a copied port type. Deleted, it goes; a
 		/// port type only when no port is of that type.

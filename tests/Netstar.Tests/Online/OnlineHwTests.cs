@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AdminAPI.CC.Common;
+using CommonUtils;
+using Wrapper;
+using Xunit;
+
+namespace Netstar.Tests.Online
+{
+	/// <summary>A stand-in exchange of its own: the hardware pages add boards and ports to it.</summary>
+	[CollectionDefinition("OnlineHw")]
+	public class OnlineHwCollection : ICollectionFixture<OnlineFixture> { }
+
+	/// <summary>
+	/// The hardware pages online, on the hardware the stand-in detects (its exchange.ini): the
+	/// hardware wizard after the login takes the rack, the boards page adds a board and its ports.
+	/// </summary>
+	[Collection("OnlineHw")]
+	public class OnlineHwTests : IDisposable
+	{
+		readonly OnlineFixture m_Fx;
+		Form m_Form;
+
+		public OnlineHwTests(OnlineFixture fx)
+		{
+			m_Fx = fx;
+			Login();
+		}
+
+		public void Dispose()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			WrapperMain.LogoutForced();
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		void Login()
+		{
+			WrapperMain.LogoutForced();
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Online", m_Storage = Path.Combine(m_Fx.m_Dir, "pbx") });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") });
+			SetWrapperMain("m_ActOnline", true);
+			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			Assert.Equal(DbMode.Online, WrapperMain.Mode);
+		}
+
+		static void Pump(Func<bool> until)
+		{
+			for (int i = 0; i < 300 && !until(); i++)
+				OnlinePagesTests.Pump(10);
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		/// <summary>
+		/// Answers the modal dialogs that open: Finish on the hardware wizard, Cancel on any other.
+		/// </summary>
+		static Timer AnswerDialogs()
+		{
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.Modal && f.Visible)
+						foreach (Control c in f.Controls)
+							if (c is Button && c.Visible && c.Text == National.GetText(f is BraviLor.WizardFirst ? "COMMON_FINISH" : "COMMON_CANCEL"))
+								((Button)c).PerformClick();
+			};
+			t.Start();
+			return t;
+		}
+
+		T Open<T>() where T : DbBasicView, new()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			T page = new T { Dock = DockStyle.Fill };
+			m_Form = new Form { Width = 1000, Height = 700 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, null);
+			OnlinePagesTests.Pump(300);
+			return page;
+		}
+
+		/// <summary>
+		/// After the login the hardware wizard takes the detected rack (the set-up wizard that
+		/// follows is cancelled); on the boards page a right click on a slot and Add board, Detected
+		/// puts the detected board there with a port for each unit; after saving and a new login the
+		/// physical ports page lists them.
+		/// </summary>
+		[Fact]
+		public void BoardAddedGetsItsPortsListedAfterRestart()
+		{
+			using (AnswerDialogs())
+			{
+				BraviLor.NsMain.CheckHwWizard();
+				Pump(() => DbMain.m_ActDb.Tables["NS_RACK_CFG"].Rows.Count > 0 && Application.OpenForms.Count == 1);
+			}
+			BraviLor.Boards boards = Field<BraviLor.Boards>(Open<BraviLor.BoardsTab>(), "boards1");
+			// slot 5 of the main case: after the CPU (42) and four slots of 36 pixels
+			int x = Field<int>(boards, "c_CfgPosX") + 20 + 42 + 4 * 36 + 30, y = Field<int>(boards, "c_CfgPosY") + 100;
+			typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(boards, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
+			ContextMenuStrip menu = Field<ContextMenuStrip>(boards, "contextMenuStrip1");
+			Assert.True(menu.Visible);
+			Field<ToolStripMenuItem>(boards, "detectedToolStripMenuItem").PerformClick();
+			menu.Close();
+			Pump(() => DbMain.m_ActDb.Tables["CCT_PORTS"].Rows.Count == 8);
+			Assert.True(DbMain.Save());
+			Login();
+
+			FastDataGrid grid = Field<FastDataGrid>(Open<BraviLor.PhPortsList>(), "fastDataGrid1");
+			Pump(() => grid.GetRowsCount() > 7);
+			Assert.Equal(8, grid.GetRowsCount());
+			for (int i = 0; i < 8; i++)
+			{
+				DataRow row = grid.GetRow(i);
+				Assert.Equal(StackType.Avl, (StackType)row["Stack"]);
+				Assert.Equal(5m, row["Board"]);
+			}
+			// the board's detected serial number stands at its first unit
+			Assert.Contains("NS0105", Enumerable.Range(0, 8).Select(i => grid.GetRow(i)["Serial"].ToString()));
+		}
+	}
+}
