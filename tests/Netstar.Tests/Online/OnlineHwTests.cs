@@ -24,10 +24,13 @@ namespace Netstar.Tests.Online
 	{
 		readonly OnlineFixture m_Fx;
 		Form m_Form;
+		static int s_Cancelled;
 
 		public OnlineHwTests(OnlineFixture fx)
 		{
 			m_Fx = fx;
+			// the exchange's own hooks (port names, network interfaces), as VeldeNor's main window sets them
+			BraviLor.NsMain.Init();
 			Login();
 		}
 
@@ -76,7 +79,10 @@ namespace Netstar.Tests.Online
 					if (f.Modal && f.Visible)
 						foreach (Control c in f.Controls)
 							if (c is Button && c.Visible && c.Text == National.GetText(f is BraviLor.WizardFirst ? "COMMON_FINISH" : "COMMON_CANCEL"))
+							{
+								if (!(f is BraviLor.WizardFirst)) s_Cancelled++;
 								((Button)c).PerformClick();
+							}
 			};
 			t.Start();
 			return t;
@@ -95,28 +101,42 @@ namespace Netstar.Tests.Online
 		}
 
 		/// <summary>
-		/// After the login the hardware wizard takes the detected rack (the set-up wizard that
-		/// follows is cancelled); on the boards page a right click on a slot and Add board, Detected
-		/// puts the detected board there with a port for each unit; after saving and a new login the
-		/// physical ports page lists them.
+		/// The boards page after the hardware wizard, run as after the login, has taken the detected
+		/// rack (the set-up wizard that follows is cancelled).
+		/// </summary>
+		BraviLor.Boards OpenBoards()
+		{
+			int cancelled = s_Cancelled;
+			using (AnswerDialogs())
+			{
+				BraviLor.NsMain.CheckHwWizard();
+				Pump(() => s_Cancelled > cancelled);
+			}
+			Assert.Equal(1, DbMain.m_ActDb.Tables["NS_RACK_CFG"].Rows.Count);
+			return Field<BraviLor.Boards>(Open<BraviLor.BoardsTab>(), "boards1");
+		}
+
+		/// <summary>Right click at x pixels into the main case and a click on the item of its menu.</summary>
+		static void Menu(BraviLor.Boards boards, int x, string item)
+		{
+			typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(boards,
+				new object[] { new MouseEventArgs(MouseButtons.Right, 1, Field<int>(boards, "c_CfgPosX") + 20 + x, Field<int>(boards, "c_CfgPosY") + 100, 0) });
+			ContextMenuStrip menu = Field<ContextMenuStrip>(boards, "contextMenuStrip1");
+			Assert.True(menu.Visible);
+			Field<ToolStripMenuItem>(boards, item).PerformClick();
+			menu.Close();
+		}
+
+		/// <summary>
+		/// On the boards page a right click on a slot and Add board, Detected puts the detected
+		/// board there with a port for each unit; after saving and a new login the physical ports
+		/// page lists them.
 		/// </summary>
 		[Fact]
 		public void BoardAddedGetsItsPortsListedAfterRestart()
 		{
-			using (AnswerDialogs())
-			{
-				BraviLor.NsMain.CheckHwWizard();
-				Pump(() => DbMain.m_ActDb.Tables["NS_RACK_CFG"].Rows.Count > 0 && Application.OpenForms.Count == 1);
-			}
-			BraviLor.Boards boards = Field<BraviLor.Boards>(Open<BraviLor.BoardsTab>(), "boards1");
-			// slot 5 of the main case: after the CPU (42) and four slots of 36 pixels
-			int x = Field<int>(boards, "c_CfgPosX") + 20 + 42 + 4 * 36 + 30, y = Field<int>(boards, "c_CfgPosY") + 100;
-			typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(boards, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
-			ContextMenuStrip menu = Field<ContextMenuStrip>(boards, "contextMenuStrip1");
-			Assert.True(menu.Visible);
-			Field<ToolStripMenuItem>(boards, "detectedToolStripMenuItem").PerformClick();
-			menu.Close();
+			// slot 5 of the main case: after the CPU (42 pixels) and four slots of 36
+			Menu(OpenBoards(), 42 + 4 * 36 + 30, "detectedToolStripMenuItem");
 			Pump(() => DbMain.m_ActDb.Tables["CCT_PORTS"].Rows.Count == 8);
 			Assert.True(DbMain.Save());
 			Login();
@@ -130,8 +150,18 @@ namespace Netstar.Tests.Online
 				Assert.Equal(StackType.Avl, (StackType)row["Stack"]);
 				Assert.Equal(5m, row["Board"]);
 			}
-			// the board's detected serial number stands at its first unit
+			// with the serial number the exchange detected on the board
 			Assert.Contains("NS0105", Enumerable.Range(0, 8).Select(i => grid.GetRow(i)["Serial"].ToString()));
+		}
+
+		/// <summary>The CPU board added on the boards page gives the LAN interface that Network, Interfaces lists.</summary>
+		[Fact]
+		public void CpuAddedGivesTheLanInterface()
+		{
+			Menu(OpenBoards(), 20, "addCPUToolStripMenuItem");
+			Pump(() => DbMain.m_ActDb.Tables["NET_INTERFACES"].Rows.Count > 0);
+			ListBox list = Field<ListBox>(Field<AdminAPI.Net.NetItfList>(Open<AdminAPI.Net.NetItfMain>(), "netItfList"), "listBox");
+			Assert.Equal(new[] { "LAN" }, list.Items.Cast<object>().Select(i => i.ToString()));
 		}
 	}
 }
