@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC.Common;
@@ -347,6 +348,30 @@ namespace Netstar.Tests.Pages.Hw
 			Find<CheckBox>(host.FindForm(), "cbRegister").Checked = true;
 			Pump(() => false);
 			Assert.Empty(aliases.Select("VirtAddr=" + virt));
+		}
+
+		/// <summary>
+		/// On a SIP port's stack page G711A added from the supported codecs gets its static payload
+		/// type, DTMF switched on a dynamic one; after a restart the page shows both.
+		/// </summary>
+		[Fact]
+		public void SipCodecAddedShowsAfterRestart()
+		{
+			decimal virt = AddPort("SIP", "Proxy", StackType.SipProxy);
+			ListBox supported = OpenStack<ListBox>("SIP", "Proxy", "lbSupported");
+			Control page = supported.FindForm();
+			supported.SelectedItem = "G711A";
+			Find<Button>(page, "btAdd").PerformClick();
+			Find<CheckBox>(page, "cbDtmf").Checked = true;
+			DataTable codecs = ((DbBasicView)page.Controls[0]).m_Accessor.GetTable("NET_RTP_CODEC");
+			Assert.Equal(8m, codecs.Select("VirtAddr=" + virt + " AND Codec='G711A'")[0]["PayloadType"]);
+			Assert.Equal(96m, codecs.Select("VirtAddr=" + virt + " AND Codec='DTMF'")[0]["PayloadType"]);
+			Restart();
+
+			ListBox selected = OpenStack<ListBox>("SIP", "Proxy", "lbSelected");
+			Pump(() => selected.Items.Count > 0);
+			Assert.Equal(new[] { "G711A" }, selected.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.True(Find<CheckBox>(selected.FindForm(), "cbDtmf").Checked);
 		}
 
 		/// <summary>
