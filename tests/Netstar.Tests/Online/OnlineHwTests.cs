@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Netstar.Tests.Online
 {
-	/// <summary>A stand-in exchange of its own: the hardware pages add boards and ports to it.</summary>
+	/// <summary>A stand-in exchange of its own: the hardware and storage pages change its hardware and files.</summary>
 	[CollectionDefinition("OnlineHw")]
 	public class OnlineHwCollection : ICollectionFixture<OnlineFixture> { }
 
