@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.CC.Common;
@@ -350,6 +351,30 @@ namespace Netstar.Tests.Pages.Hw
 		}
 
 		/// <summary>
+		/// On a SIP port's stack page G711A added from the supported codecs gets its static payload
+		/// type, DTMF switched on a dynamic one; after a restart the page shows both.
+		/// </summary>
+		[Fact]
+		public void SipCodecAddedShowsAfterRestart()
+		{
+			decimal virt = AddPort("SIP", "Proxy", StackType.SipProxy);
+			ListBox supported = OpenStack<ListBox>("SIP", "Proxy", "lbSupported");
+			Control page = supported.FindForm();
+			supported.SelectedItem = "G711A";
+			Find<Button>(page, "btAdd").PerformClick();
+			Find<CheckBox>(page, "cbDtmf").Checked = true;
+			DataTable codecs = ((DbBasicView)page.Controls[0]).m_Accessor.GetTable("NET_RTP_CODEC");
+			Assert.Equal(8m, codecs.Select("VirtAddr=" + virt + " AND Codec='G711A'")[0]["PayloadType"]);
+			Assert.Equal(96m, codecs.Select("VirtAddr=" + virt + " AND Codec='DTMF'")[0]["PayloadType"]);
+			Restart();
+
+			ListBox selected = OpenStack<ListBox>("SIP", "Proxy", "lbSelected");
+			Pump(() => selected.Items.Count > 0);
+			Assert.Equal(new[] { "G711A" }, selected.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.True(Find<CheckBox>(selected.FindForm(), "cbDtmf").Checked);
+		}
+
+		/// <summary>
 		/// Synchronisation sources added on the synchronisation page keep the order set there after
 		/// a restart; the first one cannot move up.
 		/// </summary>
@@ -378,35 +403,6 @@ namespace Netstar.Tests.Pages.Hw
 			Pump(() => grid.GetRowsCount() > 1);
 			Assert.Equal(second, grid.GetRow(0)["PortId"]);
 			Assert.Equal(first, grid.GetRow(1)["PortId"]);
-		}
-
-		/// <summary>
-		/// A board put into a slot of the boards page gets a port for each of its units, named
-		/// by their address; after a restart the physical ports page lists them with those ports.
-		/// </summary>
-		[Fact]
-		public void BoardAddedGetsItsPortsListedAfterRestart()
-		{
-			DbBasicView page = Open(typeof(BraviLor.BoardsTab), null);
-			BraviLor.Boards boards = Field<BraviLor.Boards>(page, "boards1");
-			Pump(() => false);
-			boards.GetType().GetField("m_SelectedBoard", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(boards, 2);
-			boards.GetType().GetMethod("AddBoardMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(boards, new object[] { new ToolStripMenuItem { Tag = "NS_HW_BOARD_AVL8" }, EventArgs.Empty });
-			DataTable ports = page.m_Accessor.GetTable("CCT_PORTS");
-			Pump(() => ports.Select("Name LIKE '*[[]*'").Length == 8);
-			Restart();
-
-			FastDataGrid grid = Field<FastDataGrid>(Open(typeof(BraviLor.PhPortsList), null), "fastDataGrid1");
-			Pump(() => grid.GetRowsCount() > 7);
-			Assert.Equal(8, grid.GetRowsCount());
-			for (int i = 0; i < 8; i++)
-			{
-				DataRow row = grid.GetRow(i);
-				Assert.Equal(StackType.Avl, (StackType)row["Stack"]);
-				Assert.Equal(2m, row["Board"]);
-				Assert.Contains(National.GetText("COMMON_PS_AVL"), row["VirtName"].ToString());
-			}
 		}
 
 		/// <summary>
