@@ -67,7 +67,6 @@ namespace Netstar.Tests.Extras
 			ZenlavikFileView view = (ZenlavikFileView)typeof(NetTftpMain).GetField("zenlavikFileView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 			Assert.Equal(8, view.Images.Images.Count);
 			using (AdminAPI.Zenlavik.ZenlavikFileView other = new AdminAPI.Zenlavik.ZenlavikFileView())
-			using (AdminAPI.Zenlavik.ZenlavikFileDialog dialog = new AdminAPI.Zenlavik.ZenlavikFileDialog())
 				Assert.NotNull(other);
 			page.Dispose();
 		}

@@ -158,6 +158,23 @@ namespace Netstar.Tests.Shell
 			Assert.False(Main.m_UserPref.m_GetDestBeforeDelete);
 		}
 
+		/// <summary>
+		/// The file dialog's column widths are written as the program's close writes its custom
+		/// settings, and read back at the next start.
+		/// </summary>
+		[Fact]
+		public void CustomSettingsSavedOnExitAreReadBack()
+		{
+			string file = Path.Combine(m_Fx.m_Dir, "CustomConfigs.xml");
+			ZenlavikFileDialog.ListViewColumnWidths widths = new ZenlavikFileDialog.ListViewColumnWidths();
+			widths.m_Columns.Add(120);
+			Main.SaveCustomConfigsSettings(new System.Collections.Generic.List<DbCustomItem> { widths }, file);
+
+			DbSerializableCustomItems read = null;
+			Main.LoadCustomConfigsSettings(ref read, file);
+			Assert.Equal(120, ((ZenlavikFileDialog.ListViewColumnWidths)read.m_DbCustomItems[0]).m_Columns[0]);
+		}
+
 		[Fact]
 		public void LanguageMenuRetextsTreeAndMenuAndIsKept()
 		{

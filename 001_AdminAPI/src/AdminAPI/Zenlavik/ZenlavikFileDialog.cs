@@ -466,7 +466,7 @@ namespace AdminAPI.Zenlavik
 
             foreach (ZenlavikStorageInfo item in dirs.Value.Items)
             {
-                if ((item.Attributes & FileAttributes.Directory) != 0)
+                if ((item.SystemAttributes & FileAttributes.Directory) != 0)
                 {
                     TreeInfoItem treeInfoItem = new TreeInfoItem(item.Name, m_SelectedStorageRoot, dirs.Value, depth);
                     TreeInfo.Items.Add(treeInfoItem);
@@ -891,66 +891,5 @@ namespace AdminAPI.Zenlavik
             Button.FlatStyle = FlatStyle.Flat;
         }
         #endregion
-    }
-
-
-    /// <summary>
-    /// One line of the directory box: a storage root (no Dir) or a directory of the path to the
-    /// current one, indented by its depth.
-    /// </summary>
-    class TreeInfoItem
-    {
-        public string Name;
-        public ZenlavikStorageRoot Root;
-        public ZenlavikFileViewDir Dir;
-        public string ImageKey;
-        public int Depth;
-        bool m_Open;
-
-        public TreeInfoItem(string name, ZenlavikStorageRoot root, ZenlavikFileViewDir dir, int depth)
-        {
-            Name = name;
-            Root = root;
-            Dir = dir;
-            Depth = depth;
-            Open = false;
-        }
-
-        public bool Open
-        {
-            get { return m_Open; }
-            set
-            {
-                m_Open = value;
-                ImageKey = Dir == null ? "Storage" : (m_Open ? "DirOpen" : "DirClosed");
-            }
-        }
-
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
-
-    /// <summary>
-    /// One picked file of the selection box, with the storage root it was picked in.
-    /// </summary>
-    class SelectionItem
-    {
-        public string Name;
-        public ZenlavikStorageRoot Root;
-        public string Path;
-
-        public SelectionItem(string name, ZenlavikStorageRoot root, string path)
-        {
-            Name = name;
-            Root = root;
-            Path = path;
-        }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 }
