@@ -238,6 +238,7 @@ namespace Wrapper
         {
             DbDataTable table = GetTable(m_TableName);
             string filter = null;
+            DataView old = m_DataView;
 
             m_DataView = null;
             if (table == null)
@@ -270,7 +271,13 @@ namespace Wrapper
             }
             try
             {
-                m_DataView = new DataView(table, filter, m_Order, DataViewRowState.CurrentRows);
+                // A reload with the same table, filter and order keeps the view, as the grids
+                // showing it expect: a reload inside a row change (a provided value edited in a
+                // grid cell) must not replace the view the grid is storing into.
+                if (old != null && old.Table == table && old.RowFilter == (filter ?? "") && old.Sort == (m_Order ?? ""))
+                    m_DataView = old;
+                else
+                    m_DataView = new DataView(table, filter, m_Order, DataViewRowState.CurrentRows);
             }
             catch (Exception e)
             {

@@ -292,6 +292,28 @@ namespace Netstar.Tests.Pages.Hw
 		}
 
 		/// <summary>
+		/// A SIM number typed into its cell and stored with Return stays in the row (the page reloads
+		/// itself on it inside the store).
+		/// </summary>
+		[Fact]
+		public void SimNumberTypedIntoItsCellIsStored()
+		{
+			DbBasicView page = Open(typeof(AdminAPI.PS.SIM.SimMngMain), null);
+			using (OnDialog<DbStdName>(d => { d.textBox1.Text = "Office"; d.AcceptButton.PerformClick(); }))
+				Click(page, "addToolStripMenuItem_Click");
+			FastDataGrid grid = Field<FastDataGrid>(page, "fastDataGrid1");
+			grid.SelectedRow = 0;
+			grid.SelectedColumn = 1;
+			Click(grid, "FastDataGrid_DoubleClick");
+			TextBox box = Field<TextBox>(grid, "textBox1");
+			box.Text = "12345";
+			grid.GetType().GetMethod("textBox1_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { box, new KeyEventArgs(Keys.Enter) });
+
+			Assert.Equal("12345", grid.DataView[0]["SimNum"]);
+			Assert.False(box.Visible);
+		}
+
+		/// <summary>
 		/// An extension case of an exchange with an ECPU main board, switched off on the hardware
 		/// page, stays off after a restart.
 		/// </summary>
