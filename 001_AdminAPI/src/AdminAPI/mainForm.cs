@@ -199,6 +199,8 @@ namespace AdminAPI
 			if (login)
 			{
 				CloseView();
+				// no entry stays chosen, so the start page is chosen anew at the next login
+				treeView1.SelectedNode = null;
 				HideFloatingPanel();
 				m_WizardCheckerEnabled = true;
 			}

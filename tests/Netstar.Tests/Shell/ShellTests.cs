@@ -134,6 +134,18 @@ namespace Netstar.Tests.Shell
 			Assert.Equal("TREE_SIP", Main.m_UserPref.m_StartView);
 		}
 
+		[Fact]
+		public void NewLoginShowsTheRememberedPage()
+		{
+			mainForm m = Shown(DbMode.Offline);
+			FindTree(m).SelectedNode = FindTree(m).Nodes[0].Nodes[0];
+			m.SetMode(DbMode.Login);
+			Assert.Null(m.ActView);
+
+			m.SetMode(DbMode.Offline);
+			Assert.IsType<ShellTestPage>(m.ActView);
+		}
+
 		/// <summary>
 		/// OK in the program's settings dialog writes Admin.xml; a new start reads it back.
 		/// </summary>
