@@ -143,5 +143,75 @@ namespace Netstar.Tests.Extras
 			timer.Dispose();
 			Assert.Equal(1, opened);
 		}
+
+		/// <summary>
+		/// The PBX path with SIP stations, on an exchange with a SIP proxy port: the default domain
+		/// gives the proxy its realm, and the mail server's values reach the SMTP port's record.
+		/// </summary>
+		[Fact]
+		public void PbxWithSipStationsSetsTheProxyDomainAndTheMailServer()
+		{
+			decimal proxy = -1;
+			new AdminAPI.CC.Add.CCAddDbPort(m_View.m_Accessor).InsertPort("Proxy", "", AdminAPI.CC.Common.StackType.SipProxy, null, v => proxy = v);
+			string error = null;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate {
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.GetType().Name != "TWizard")
+						continue;
+					timer.Stop();
+					try
+					{
+						MethodInfo next = typeof(Wizard).GetMethod("Next", BindingFlags.Instance | BindingFlags.NonPublic);
+						ComboBox dest = Field<ComboBox>(Item<LocalisationSettings>(f), "cmbDestinace");
+						dest.SelectedIndex = dest.FindStringExact("Czech Republic");
+						next.Invoke(f, null);
+						next.Invoke(f, null);
+						Field<RadioButton>(Item<FunctionChooser>(f), "rdPBX").Checked = true;
+						next.Invoke(f, null);
+						var stations = Item<AdminAPI.CC.Wizards.WizardItems.StationsSettings>(f);
+						Field<RadioButton>(stations, "rdAuto").Checked = true;
+						CreateStationsControl auto = Field<CreateStationsControl>(stations, "createStationsControl1");
+						Field<TextBox>(auto, "tbxNumberPlanStartSIP").Text = "100";
+						Field<NumericUpDown>(auto, "tbxStationsCntSIP").Value = 2;
+						next.Invoke(f, null);
+						next.Invoke(f, null);	// assistant
+						Item<DomainSettings>(f);
+						next.Invoke(f, null);	// default domain
+						SMTPSettings smtp = Item<SMTPSettings>(f);
+						Field<CheckBox>(smtp, "cbxUse").Checked = true;
+						Field<TextBox>(smtp, "tbxServer").Text = "smtp.example.com";
+						Field<TextBox>(smtp, "tbxEmail").Text = "pbx@example.com";
+						next.Invoke(f, null);
+						next.Invoke(f, null);	// no routers
+						Field<Button>(f, "button3").PerformClick();
+					}
+					catch (Exception e)
+					{
+						error = e.ToString();
+					}
+					finally
+					{
+						f.Close();
+					}
+					return;
+				}
+			};
+			timer.Start();
+			CCWizardChecker.CheckCCWizard(WizardButtons.Finish);
+			for (int i = 0; i < 100 && timer.Enabled; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			timer.Dispose();
+			Assert.True(error == null, error);
+
+			Assert.Equal("192.168.100.100", m_View.m_Accessor.GetTable("SIP_USER_AGENTS").Select("VirtAddr=" + proxy)[0]["Realm"]);
+			DataRow account = m_View.m_Accessor.GetTable("SMTP_ACCOUNTS").Rows[0];
+			Assert.Equal("smtp.example.com", account["ServerAddr"]);
+			Assert.Equal("pbx@example.com", account["Email"]);
+		}
 	}
 }

@@ -152,23 +152,22 @@ namespace AdminAPI.CC.Wizards.WizardItems
 				new CCAddDbPort.InsertPortDone(PortDone));
 		}
 
+		/// <summary>
+		/// InsertPort gave the port its SMTP_ACCOUNTS record: the page's values are written into it.
+		/// </summary>
 		private void PortDone(decimal virt_addr)
 		{
-			m_Accessor.Begin(new WrapperVoidDel(AccountDone));
-			m_Accessor.Insert("SMTP_ACCOUNTS", virt_addr.ToString(),
-				new DbColFill("ServerAddr", tbxServer.Text),
-				new DbColFill("Port", numPort.Value),
-				new DbColFill("Email", tbxEmail.Text),
-				new DbColFill("Username", tbxUser.Text),
-				new DbColFill("Password", tbxPassword.Text));
-			m_Accessor.End();
-		}
-
-		private void AccountDone()
-		{
+			System.Data.DataRow[] rows = m_Accessor.GetTable("SMTP_ACCOUNTS").Select("PortId=" + virt_addr);
+			if (rows.Length > 0)
+			{
+				rows[0]["ServerAddr"] = tbxServer.Text;
+				rows[0]["Port"] = numPort.Value;
+				rows[0]["Email"] = tbxEmail.Text;
+				rows[0]["Username"] = tbxUser.Text;
+				rows[0]["Password"] = tbxPassword.Text;
+			}
 			if (m_ResultItem != null)
-				m_ResultItem.InsertLeftRightText("WIZITEM_SMTPSETTINGS_DONE",
-					m_Accessor.m_LastInserted != null ? "COMMON_OK" : "COMMON_ERROR", true);
+				m_ResultItem.InsertLeftRightText("WIZITEM_SMTPSETTINGS_DONE", rows.Length > 0 ? "COMMON_OK" : "COMMON_ERROR", true);
 		}
 
 		#endregion
