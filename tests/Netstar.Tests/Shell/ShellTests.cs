@@ -28,6 +28,7 @@ namespace Netstar.Tests.Shell
 			AdminAPI.AppConsts.IniDir = Path.Combine(Path.GetTempPath(), "NetstarShellTests");
 			AdminAPI.AppConsts.IniName = "Admin.xml";
 			AdminAPI.AppConsts.LangName = Path.Combine(Path.GetDirectoryName(typeof(ShellSetup).Assembly.Location), "VeldeNorIni.txt");
+			AdminAPI.AppConsts.HixName = Path.Combine(Path.GetDirectoryName(typeof(ShellSetup).Assembly.Location), "VeldeNorHix.xml");
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Main).TypeHandle);
 		}
 
@@ -144,6 +145,57 @@ namespace Netstar.Tests.Shell
 
 			m.SetMode(DbMode.Offline);
 			Assert.IsType<ShellTestPage>(m.ActView);
+		}
+
+		/// <summary>
+		/// The argument of the help viewer (hh.exe) that this process started, which is closed.
+		/// </summary>
+		static string HelpShown()
+		{
+			string self = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+			for (int i = 0; i < 250; i++)
+			{
+				foreach (string proc in Directory.GetDirectories("/proc"))
+				{
+					try
+					{
+						string[] cmd = File.ReadAllText(proc + "/cmdline").Split('\0');
+						int at = Array.IndexOf(cmd, "hh.exe");
+						if (at < 0 || File.ReadAllText(proc + "/stat").Split(' ')[3] != self)
+							continue;
+						System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill();
+						return cmd[at + 1];
+					}
+					catch (IOException)
+					{
+					}
+				}
+				System.Threading.Thread.Sleep(20);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Help for this page (F1) shows the page's topic of the help file of the language, from the
+		/// program's help index, in the help viewer beside the program.
+		/// </summary>
+		[Fact]
+		public void HelpShowsTheTopicOfThePage()
+		{
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../bin"));
+			string help = "VeldeNorHelp" + Main.m_UserPref.m_Language + ".chm::/";
+			try
+			{
+				Main.m_HelpPref.HelpHandler(new AdminAPI.PS.SIM.SimMngMain(), EventArgs.Empty);
+				Assert.Equal(help + "SimMngMain.htm", HelpShown());
+				Main.m_HelpPref.HelpHandler(new AdminAPI.Misc.TimeConditions.TcMain(), EventArgs.Empty);
+				Assert.Equal(help + "TcMain.htm", HelpShown());
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+			}
 		}
 
 		/// <summary>
