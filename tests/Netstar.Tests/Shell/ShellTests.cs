@@ -28,6 +28,7 @@ namespace Netstar.Tests.Shell
 			AdminAPI.AppConsts.IniDir = Path.Combine(Path.GetTempPath(), "NetstarShellTests");
 			AdminAPI.AppConsts.IniName = "Admin.xml";
 			AdminAPI.AppConsts.LangName = Path.Combine(Path.GetDirectoryName(typeof(ShellSetup).Assembly.Location), "VeldeNorIni.txt");
+			AdminAPI.AppConsts.HixName = Path.Combine(Path.GetDirectoryName(typeof(ShellSetup).Assembly.Location), "VeldeNorHix.xml");
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Main).TypeHandle);
 		}
 
@@ -134,6 +135,69 @@ namespace Netstar.Tests.Shell
 			Assert.Equal("TREE_SIP", Main.m_UserPref.m_StartView);
 		}
 
+		[Fact]
+		public void NewLoginShowsTheRememberedPage()
+		{
+			mainForm m = Shown(DbMode.Offline);
+			FindTree(m).SelectedNode = FindTree(m).Nodes[0].Nodes[0];
+			m.SetMode(DbMode.Login);
+			Assert.Null(m.ActView);
+
+			m.SetMode(DbMode.Offline);
+			Assert.IsType<ShellTestPage>(m.ActView);
+		}
+
+		/// <summary>
+		/// The argument of the help viewer (hh.exe) that this process started, which is closed.
+		/// </summary>
+		static string HelpShown()
+		{
+			string self = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+			for (int i = 0; i < 250; i++)
+			{
+				foreach (string proc in Directory.GetDirectories("/proc"))
+				{
+					try
+					{
+						string[] cmd = File.ReadAllText(proc + "/cmdline").Split('\0');
+						int at = Array.IndexOf(cmd, "hh.exe");
+						if (at < 0 || File.ReadAllText(proc + "/stat").Split(' ')[3] != self)
+							continue;
+						System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill();
+						return cmd[at + 1];
+					}
+					catch (IOException)
+					{
+					}
+				}
+				System.Threading.Thread.Sleep(20);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Help for this page (F1) shows the page's topic of the help file of the language, from the
+		/// program's help index, in the help viewer beside the program.
+		/// </summary>
+		[Fact]
+		public void HelpShowsTheTopicOfThePage()
+		{
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../bin"));
+			string help = "VeldeNorHelp" + Main.m_UserPref.m_Language + ".chm::/";
+			try
+			{
+				Main.m_HelpPref.HelpHandler(new AdminAPI.PS.SIM.SimMngMain(), EventArgs.Empty);
+				Assert.Equal(help + "SimMngMain.htm", HelpShown());
+				Main.m_HelpPref.HelpHandler(new AdminAPI.Misc.TimeConditions.TcMain(), EventArgs.Empty);
+				Assert.Equal(help + "TcMain.htm", HelpShown());
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+			}
+		}
+
 		/// <summary>
 		/// OK in the program's settings dialog writes Admin.xml; a new start reads it back.
 		/// </summary>
@@ -156,6 +220,23 @@ namespace Netstar.Tests.Shell
 			Main.LoadSettings();
 
 			Assert.False(Main.m_UserPref.m_GetDestBeforeDelete);
+		}
+
+		/// <summary>
+		/// The file dialog's column widths are written as the program's close writes its custom
+		/// settings, and read back at the next start.
+		/// </summary>
+		[Fact]
+		public void CustomSettingsSavedOnExitAreReadBack()
+		{
+			string file = Path.Combine(m_Fx.m_Dir, "CustomConfigs.xml");
+			ZenlavikFileDialog.ListViewColumnWidths widths = new ZenlavikFileDialog.ListViewColumnWidths();
+			widths.m_Columns.Add(120);
+			Main.SaveCustomConfigsSettings(new System.Collections.Generic.List<DbCustomItem> { widths }, file);
+
+			DbSerializableCustomItems read = null;
+			Main.LoadCustomConfigsSettings(ref read, file);
+			Assert.Equal(120, ((ZenlavikFileDialog.ListViewColumnWidths)read.m_DbCustomItems[0]).m_Columns[0]);
 		}
 
 		[Fact]
