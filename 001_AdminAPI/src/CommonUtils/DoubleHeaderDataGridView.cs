@@ -19,7 +19,7 @@ namespace CommonUtils
 		public DoubleHeaderDataGridView()
 		{
 			dataGridView1 = new DataGridView();
-			dataGridView2 = new DataGridView();
+			dataGridView2 = new CheckGrid();
 
 			dataGridView1.Dock = DockStyle.Top;
 			dataGridView1.Height = 23;
@@ -42,6 +42,29 @@ namespace CommonUtils
 			Controls.Add(dataGridView2);
 			Controls.Add(dataGridView1);
 			National.OnLanguageChanged += delegate(string lang_id) { ColumnsChanged(); };
+		}
+
+		/// <summary>
+		/// Tells CurrentCellDirtyStateChanged when a click changed a check box cell, as .NET's grid
+		/// does; Mono's check box cell changes its edited value without telling the grid.
+		/// </summary>
+		class CheckGrid : DataGridView
+		{
+			bool m_Told;
+
+			protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+			{
+				m_Told = true;
+				base.OnCurrentCellDirtyStateChanged(e);
+			}
+
+			protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+			{
+				m_Told = false;
+				base.OnCellContentClick(e);
+				if (!m_Told && IsCurrentCellInEditMode && CurrentCell is DataGridViewCheckBoxCell)
+					OnCurrentCellDirtyStateChanged(EventArgs.Empty);
+			}
 		}
 
 		/// <summary>
