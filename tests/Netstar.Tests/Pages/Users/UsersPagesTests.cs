@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AdminAPI.CC.Add;
 using AdminAPI.CC.Stations;
 using AdminAPI.CC.StationTypes;
 using AdminAPI.CC.Summary;
@@ -390,5 +391,36 @@ namespace Netstar.Tests.Pages.Users
 			Assert.False(text == "secret2");
 		}
 
+		[Fact]
+		public void UserIsAddedWithTheStationTickedInItsDialog()
+		{
+			SummaryMain sum = Open<SummaryMain>(null);
+			SummaryTree tree = Field<SummaryTree>(sum, "summaryTree1");
+			Click(tree, "přidatSkupinuToolStripMenuItem_Click", Name("Sales"));
+			Click(tree, "přidatUživateleToolStripMenuItem_Click", delegate(Form f) {
+				AddUser add = (AddUser)f;
+				add.checkBox2.Checked = true;
+				add.textBox4.Text = "anna-desk";
+				Name("Anna")(f);
+				if (f.DialogResult != DialogResult.OK)
+					f.DialogResult = DialogResult.Cancel;
+			});
+			DataRow station = Assert.Single(sum.m_Accessor.GetTable("CCT_STATIONS").Select());
+			Assert.Equal("anna-desk", station["Name"]);
+			Assert.Equal(Assert.Single(sum.m_Accessor.GetTable("CCT_USERS").Select())["Id"], station["UserId"]);
+			Assert.Equal(-1m, station["Contact_Prefix"]);
+		}
+
+		[Fact]
+		public void AddStationDialogIsInTheProgramsLanguage()
+		{
+			StationsMain page = Open<StationsMain>("NORMAL");
+			string text = null;
+			Click(Field<StationsList>(page, "stationsList1"), "addToolStripMenuItem_Click", delegate(Form f) {
+				text = Field<Label>(Field<StationAddProp>(f, "m_Prop"), "label3").Text;
+				f.DialogResult = DialogResult.Cancel;
+			});
+			Assert.Equal(global::CommonUtils.National.GetText("STATIONS_CLASS"), text);
+		}
 	}
 }

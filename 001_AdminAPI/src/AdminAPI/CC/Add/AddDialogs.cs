@@ -17,6 +17,7 @@ namespace AdminAPI.CC.Add
 	{
 		public RegexpTextBox textBox1;
 		protected TableLayoutPanel m_Rows;
+		FlowLayoutPanel m_Main;
 		protected Label m_Exists;
 
 		public AddDialogBase(string caption_tag, string text_tag)
@@ -31,7 +32,12 @@ namespace AdminAPI.CC.Add
 			m_Rows.AutoSize = true;
 			m_Rows.ColumnCount = 2;
 			m_Rows.Padding = new Padding(8);
-			m_Rows.Dock = DockStyle.Fill;
+			m_Main = new FlowLayoutPanel();
+			m_Main.FlowDirection = FlowDirection.TopDown;
+			m_Main.WrapContents = false;
+			m_Main.AutoSize = true;
+			m_Main.Dock = DockStyle.Fill;
+			m_Main.Controls.Add(m_Rows);
 			textBox1 = new RegexpTextBox();
 			AddRow(text_tag, textBox1);
 			m_Exists = new Label();
@@ -51,7 +57,7 @@ namespace AdminAPI.CC.Add
 			ok.Click += delegate { if (CheckInput()) DialogResult = DialogResult.OK; };
 			buttons.Controls.Add(cancel);
 			buttons.Controls.Add(ok);
-			Controls.Add(m_Rows);
+			Controls.Add(m_Main);
 			Controls.Add(buttons);
 			AcceptButton = ok;
 			CancelButton = cancel;
@@ -66,6 +72,15 @@ namespace AdminAPI.CC.Add
 			control.Width = 220;
 			m_Rows.Controls.Add(label);
 			m_Rows.Controls.Add(control);
+		}
+
+		/// <summary>
+		/// A control as wide as the dialog, below the rows and above the buttons (a cell spanning
+		/// the rows' columns does not widen them under Mono, which cut it off).
+		/// </summary>
+		protected void AddWide(Control control)
+		{
+			m_Main.Controls.Add(control);
 		}
 
 		protected virtual bool CheckInput()
@@ -214,8 +229,8 @@ namespace AdminAPI.CC.Add
 			m_Prop = new StationAddProp();
 			m_Prop.AllowedClasses = station_class;
 			m_Prop.Accessor = accessor;
-			m_Rows.Controls.Add(m_Prop);
-			m_Rows.SetColumnSpan(m_Prop, 2);
+			National.SetTexts(m_Prop);
+			AddWide(m_Prop);
 		}
 
 		public string StationName { get { return textBox1.Text; } }
@@ -268,7 +283,7 @@ namespace AdminAPI.CC.Add
 			TableLayoutPanel t = new TableLayoutPanel();
 			t.AutoSize = true;
 			t.ColumnCount = 5;
-			t.Dock = DockStyle.Fill;
+			t.Location = new Point(3, 16);
 			foreach (string tag in new string[] { "", "COMMON_TITLE", "STATIONS_CONTACT", "STATIONS_PREFIX", "STATIONS_RESEND" }) {
 				Label l = new Label();
 				l.AutoSize = true;
@@ -285,8 +300,7 @@ namespace AdminAPI.CC.Add
 			checkBox6 = StationRow(t, "STATIONS_CLASS_EXTERNAL", out textBox17, out textBox16, out comboBox6, prefixes, true);
 			checkBox11 = (CheckBox)t.Controls[t.Controls.Count - 1];
 			m_Stations.Controls.Add(t);
-			m_Rows.Controls.Add(m_Stations);
-			m_Rows.SetColumnSpan(m_Stations, 2);
+			AddWide(m_Stations);
 		}
 
 		private CheckBox StationRow(TableLayoutPanel t, string tag, out TextBox name, out TextBox contact,
@@ -299,12 +313,13 @@ namespace AdminAPI.CC.Add
 			contact = new TextBox();
 			prefix = new ComboBox();
 			prefix.DropDownStyle = ComboBoxStyle.DropDownList;
+			// "none" (-1) first, as in a station's contact (CCControlsContact)
+			prefix.Items.Add(new CCAddComboItem(National.GetText("COMMON_NONE"), -1m));
 			if (prefixes != null)
 				foreach (DataRow row in prefixes.Rows)
 					if (row.RowState != DataRowState.Deleted)
 						prefix.Items.Add(new CCAddComboItem((string)row["Name"], Convert.ToDecimal(row["Id"])));
-			if (prefix.Items.Count > 0)
-				prefix.SelectedIndex = 0;
+			prefix.SelectedIndex = 0;
 			t.Controls.AddRange(new Control[] { check, name, contact, prefix });
 			Control last = resend ? (Control)new CheckBox() : new Label();
 			t.Controls.Add(last);
