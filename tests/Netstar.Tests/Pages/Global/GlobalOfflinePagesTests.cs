@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdminAPI.Global.Localisation;
@@ -108,13 +109,18 @@ namespace Netstar.Tests.Pages.Global
 			Assert.False(Find<CheckBox>(Find<ServSettingsPark>(page)).Checked);
 		}
 
-		[Fact]
-		public void LocationChosenFillsItsNumbersAndShowsAgainAfterRestart()
+		/// <summary>The locations as Main registers them, from AdminAPI's CcLocations resource.</summary>
+		static void Locations()
 		{
-			// the locations as Main registers them, from AdminAPI's CcLocations resource
 			if (DbXmlExecutor.GetTable("LOCATIONS") == null)
 				Assert.NotEqual(-1, DbXmlExecutor.AddResource("CcLocations", new System.Resources.ResourceManager("AdminAPI.Properties.Resources",
 					typeof(AdminAPI.Main).Assembly).GetString("CcLocations")));
+		}
+
+		[Fact]
+		public void LocationChosenFillsItsNumbersAndShowsAgainAfterRestart()
+		{
+			Locations();
 			// the global record the setup wizard makes
 			DbAccessor accessor = new DbAccessor();
 			accessor.Begin();
@@ -133,6 +139,41 @@ namespace Netstar.Tests.Pages.Global
 			page = Open<Localisation>();
 			Assert.Equal("Germany", Find<ComboBox>(page).Text);
 			Assert.Equal("49", Field<TextBox>(page, "tbxNumberInt").Text);
+		}
+
+		[Fact]
+		public void EveryServiceIsListedByItsTextInBothLanguages()
+		{
+			try
+			{
+				foreach (string lang in new[] { "En", "Cz" })
+				{
+					global::CommonUtils.National.SwitchLanguage(lang);
+					TreeView tree = Find<TreeView>(Open<ServicesMain>());
+					Assert.DoesNotContain(tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()), n => n.Text.StartsWith("err("));
+				}
+			}
+			finally
+			{
+				global::CommonUtils.National.SwitchLanguage("En");
+			}
+		}
+
+		[Fact]
+		public void LocalisationWithoutItsGlobalRecordSaysSoInTheProgramsLanguage()
+		{
+			Locations();
+			DbAccessor accessor = new DbAccessor();
+			accessor.Begin();
+			accessor.Insert("CCT_GLOBAL", "");
+			accessor.End();
+			Localisation page = Open<Localisation>();
+			// the record goes (the page opens the set-up wizard only when it is missing at the start)
+			accessor.GetTable("CCT_GLOBAL").Rows[0].Delete();
+			Application.DoEvents();
+			Label label = Field<Label>(page, "label1");
+			Assert.True(label.Visible);
+			Assert.Equal(global::CommonUtils.National.GetText("GLOBAL_LOCALIZATION_ERROR1"), label.Text);
 		}
 	}
 }

@@ -19,6 +19,8 @@ namespace AdminAPI.Global.Localisation
 			: base(view)
 		{
 			m_Label = label;
+			m_Label.Tag = "GLOBAL_LOCALIZATION_ERROR1";
+			m_Label.Text = CommonUtils.National.GetText("GLOBAL_LOCALIZATION_ERROR1");
 			m_Button = button;
 			m_Par = AddPar(par, true);
 			m_Button.Click += delegate { CCWizardChecker.CheckCCWizard(WizardButtons.Finish); };
