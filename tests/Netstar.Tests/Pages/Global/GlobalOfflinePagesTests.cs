@@ -175,5 +175,24 @@ namespace Netstar.Tests.Pages.Global
 			Assert.True(label.Visible);
 			Assert.Equal(global::CommonUtils.National.GetText("GLOBAL_LOCALIZATION_ERROR1"), label.Text);
 		}
+
+		[Fact]
+		public void AddLicenceOffersTheLicenceFiles()
+		{
+			AdminAPI.Misc.Licenses.LicFiles page = Open<AdminAPI.Misc.Licenses.LicFiles>();
+			// the file dialog that Add licence opens is cancelled
+			Timer cancel = new Timer { Interval = 50 };
+			cancel.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.DialogResult = DialogResult.Cancel; };
+			cancel.Start();
+			try
+			{
+				page.GetType().GetMethod("addToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
+			}
+			finally
+			{
+				cancel.Dispose();
+			}
+			Assert.EndsWith("|*.key", Field<OpenFileDialog>(page, "openFileDialog").Filter);
+		}
 	}
 }
