@@ -153,7 +153,7 @@ namespace Netstar.Tests.Online
 			return page;
 		}
 
-		static T Field<T>(object o, string name)
+		internal static T Field<T>(object o, string name)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
 			{
@@ -167,7 +167,7 @@ namespace Netstar.Tests.Online
 		/// <summary>
 		/// Calls a menu handler of the page; fill answers the dialog of type D it opens.
 		/// </summary>
-		static void Click<D>(object o, Type t, string method, Action<D> fill) where D : Form
+		internal static void Click<D>(object o, Type t, string method, Action<D> fill) where D : Form
 		{
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
@@ -188,7 +188,7 @@ namespace Netstar.Tests.Online
 		}
 
 		/// <summary>Selects the router in the page's tree; its records view comes up on the right.</summary>
-		static NumberRouter SelectRouter(RoutersMain page)
+		internal static NumberRouter SelectRouter(RoutersMain page)
 		{
 			RoutersList list = Field<RoutersList>(page, "m_List");
 			TreeView tree = Field<TreeView>(list, "treeView1");

@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AdminAPI.CC.Add;
+using AdminAPI.CC.Routers;
+using AdminAPI.CC.Routers.RouterSettings;
+using AdminAPI.Misc.TimeConditions;
+using Wrapper;
+using Xunit;
+
+namespace Netstar.Tests.Online
+{
+	/// <summary>
+	/// What the exchange itself answers, as the program asks it: a restore of the local database.
+	/// </summary>
+	[Collection("Online")]
+	public class OnlineExchangeTests : IDisposable
+	{
+		readonly OnlineFixture m_Fx;
+		Form m_Form;
+
+		public OnlineExchangeTests(OnlineFixture fx)
+		{
+			m_Fx = fx;
+		}
+
+		public void Dispose()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			WrapperMain.LogoutForced();
+		}
+
+		static void SetWrapperMain(string field, object value)
+		{
+			typeof(WrapperMain).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+		}
+
+		/// <summary>Opens the exchange's entry as the exchange list does (Online or Offline).</summary>
+		void Start(string folder, bool online)
+		{
+			WrapperMain.LogoutForced();
+			Directory.CreateDirectory(Path.Combine(m_Fx.m_Dir, folder));
+			SetWrapperMain("m_ActPbx", new Pbx { m_Name = "Exchange", m_Storage = Path.Combine(m_Fx.m_Dir, folder) });
+			SetWrapperMain("m_ActCon", new PbxConnection { m_Name = "lan", m_Address = "127.0.0.1", m_Port = 5000,
+				m_UsePassw = true, m_Username = "admin", m_Password = PbxStorage.EncryptString("netstar") });
+			SetWrapperMain("m_ActOnline", online);
+			typeof(WrapperMain).GetMethod("StartPbx", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			OnlinePagesTests.Pump(300);
+		}
+
+		T Open<T>() where T : DbBasicView, new()
+		{
+			if (m_Form != null) m_Form.Dispose();
+			T page = new T { Dock = DockStyle.Fill };
+			m_Form = new Form { Width = 1000, Height = 700 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, null);
+			OnlinePagesTests.Pump(300);
+			return page;
+		}
+
+		/// <summary>
+		/// Connect of the tool bar; the synchronisation dialog is answered with the button named.
+		/// Returns the texts of what was left open (the connecting dialog after an error).
+		/// </summary>
+		static string Connect(string choice)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			DateTime end = DateTime.Now.AddSeconds(20);
+			string left = "";
+			bool connected = false;
+			timer.Tick += delegate
+			{
+				connected |= WrapperMain.Mode == DbMode.OfflineConnected;
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f is DbChooseSyncType && f.Visible)
+						f.Controls.OfType<Button>().First(b => b.Text == choice).PerformClick();
+					else if (f.Modal && (DateTime.Now > end || connected && WrapperMain.Mode == DbMode.Offline))
+					{
+						left += Texts(f);
+						f.DialogResult = DialogResult.Cancel;
+					}
+			};
+			timer.Start();
+			WrapperMain.Connect();
+			for (int i = 0; i < 200 && DbMain.m_State != DbState.Connected && WrapperMain.Mode != DbMode.Offline; i++)
+				OnlinePagesTests.Pump(50);
+			OnlinePagesTests.Pump(300);
+			timer.Dispose();
+			return left;
+		}
+
+		/// <summary>The texts of a dialog with its status list.</summary>
+		static string Texts(Control c)
+		{
+			string s = c.Text + " " + (c is ListBox ? string.Join("; ", ((ListBox)c).Items.Cast<object>()) : "");
+			foreach (Control x in c.Controls)
+				s += Texts(x);
+			return s;
+		}
+
+		[Fact]
+		public void RestoreWritesTheLocalDatabaseToTheExchange()
+		{
+			// the local copy from a backup, then a holiday and a router record (a table with a
+			// time condition) added offline
+			Start("restore", false);
+			Connect("Backup");
+			WrapperMain.Disconnect();
+			Assert.Equal(DbMode.Offline, WrapperMain.Mode);
+			HolidayMain holidays = Open<HolidayMain>();
+			OnlinePagesTests.Click<DbStdName>(OnlinePagesTests.Field<HolidayList>(holidays, "holidayList1"), typeof(HolidayList), "ctxMenuAdd_Click",
+				d => d.textBox1.Text = "Restored day");
+			RoutersMain routers = Open<RoutersMain>();
+			OnlinePagesTests.Click<AddNameType>(OnlinePagesTests.Field<RoutersList>(routers, "m_List"), typeof(RoutersList), "addToolStripMenuItem_Click", d =>
+			{
+				d.textBox1.Text = "Restored";
+				d.comboBox1.SelectedIndex = 0;
+			});
+			NumberRouter recs = OnlinePagesTests.SelectRouter(routers);
+			typeof(RouterRecsView).GetMethod("addToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(recs, new object[] { null, EventArgs.Empty });
+			OnlinePagesTests.Pump(300);
+			recs.m_Grid.m_Grid.GetRow(0)["Prefix"] = "421";
+
+			Assert.Equal("", Connect("Restore"));
+			Assert.Equal(DbMode.OfflineConnected, WrapperMain.Mode);
+
+			Start("pbx", true);
+			holidays = Open<HolidayMain>();
+			ListBox list = OnlinePagesTests.Field<ListBox>(OnlinePagesTests.Field<HolidayList>(holidays, "holidayList1"), "listBox");
+			Assert.Contains("Restored day", list.Items.Cast<object>().Select(o => o.ToString()));
+			recs = OnlinePagesTests.SelectRouter(Open<RoutersMain>());
+			Assert.Equal("421", recs.m_Grid.m_Grid.GetRow(0)["Prefix"]);
+		}
+	}
+}
