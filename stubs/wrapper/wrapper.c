@@ -79,6 +79,7 @@ typedef struct Msg {
 
 static Msg *q_head, *q_tail, *q_cur;
 static int g_bytes_read;
+static int g_stat_answers, g_stat_records;	/* statistics: since the login */
 
 static Msg *msg_new(int mask)
 {
@@ -91,6 +92,7 @@ static void msg_post(Msg *m)
 {
 	if (q_tail) q_tail->next = m; else q_head = m;
 	q_tail = m;
+	if (m->mask != EV_MAIN) { g_stat_answers++; if (m->mask & EV_DB) g_stat_records += m->nbytes; }
 }
 
 static void msg_free(Msg *m)
@@ -118,6 +120,7 @@ static void msg_add_bytes(Msg *m, const void *data, int len)
 static char g_dir[PATH_MAX];
 static char g_address[256], g_version[64], g_name[128], g_admin[64];
 static int g_port;
+static int g_zone;
 typedef struct { char user[64], password[64]; int rights; } Account;
 static Account g_accounts[16];
 static int g_naccounts, g_settings_ok;
@@ -170,6 +173,7 @@ static int read_settings(void)
 		else if (!strcasecmp(s, "port")) g_port = atoi(v);
 		else if (!strcasecmp(s, "version")) snprintf(g_version, sizeof g_version, "%s", v);
 		else if (!strcasecmp(s, "name")) snprintf(g_name, sizeof g_name, "%s", v);
+		else if (!strcasecmp(s, "zone")) g_zone = atoi(v);
 		else if (!strcasecmp(s, "admin")) snprintf(g_admin, sizeof g_admin, "%s", v);
 		else if (!strcasecmp(s, "account") && g_naccounts < 16) {
 			Account *a = &g_accounts[g_naccounts];
@@ -261,6 +265,7 @@ EXPORT void WrapperAuthentize(const char *user, const char *password)
 	}
 	g_rights = g_accounts[i].rights;
 	g_state = ST_ONLINE;
+	g_stat_answers = g_stat_records = 0;
 	post_main(ME_INFO, IN_DONE);
 	post_main(ME_CONNECT, IN_NONE);
 	post_main(ME_RIGHTS, IN_NONE);
@@ -320,17 +325,93 @@ EXPORT void WTraceSetNumFormat(int32_t f) { (void)f; }
 
 /* ---------------------------------------------------------------- XML commands */
 
+/* the value of attribute attr of the first element el of xml */
+static int xml_attr(const char *xml, const char *el, const char *attr, char *buf, int size)
+{
+	char key[64];
+	const char *p, *e;
+	snprintf(key, sizeof key, "<%s ", el);
+	if (!(p = strstr(xml, key))) return 0;
+	e = strchr(p, '>');
+	snprintf(key, sizeof key, " %s=\"", attr);
+	if (!(p = strstr(p, key)) || (e && p > e)) return 0;
+	p += strlen(key);
+	if (!(e = strchr(p, '"'))) return 0;
+	snprintf(buf, size, "%.*s", (int)(e - p), p);
+	return 1;
+}
+
+/* The exchange's clock is this machine's clock moved by the offset that setting the date and
+   time leaves; it is kept with the exchange's time zone (a value of the enum TIME_ZONE) in the
+   file "clock" of the exchange folder.  Until then the zone is exchange.ini's (zone). */
+static void clock_read(long *offset, int *zone)
+{
+	char path[PATH_MAX];
+	FILE *f;
+	*offset = 0; *zone = g_zone;
+	path_of(path, sizeof path, "clock");
+	if ((f = fopen(path, "r"))) {
+		if (fscanf(f, "%ld %d", offset, zone) != 2) { *offset = 0; *zone = g_zone; }
+		fclose(f);
+	}
+}
+
+/* The CTI requests that a plain exchange answers: its date and time (read and set), its version.
+   A licence is refused: the stand-in grants none.  NULL for the others. */
+static char *cti_answer(const char *xml)
+{
+	char id[64], val[64], *ans = malloc(512);
+	const char *result = "OK";
+	int n = 0, zone, y, mo, d, h, mi, sec;
+	long offset;
+	time_t now;
+	struct tm tm;
+	if (!xml_attr(xml, "msg", "Id", id, sizeof id) || strlen(id) < 4 || strcmp(id + strlen(id) - 4, "_REQ")) { free(ans); return NULL; }
+	clock_read(&offset, &zone);
+	if (!strcmp(id, "CTI_SET_DATETIME_REQ")) {
+		memset(&tm, 0, sizeof tm);
+		if (!xml_attr(xml, "CTI_IE_TIME", "Time", val, sizeof val) ||
+		    sscanf(val, "%d/%d/%d %d:%d:%d", &y, &mo, &d, &h, &mi, &sec) != 6)
+			result = "MANDATORY_IE_MISSING";
+		else {
+			char path[PATH_MAX];
+			FILE *f;
+			tm.tm_year = y - 1900; tm.tm_mon = mo - 1; tm.tm_mday = d;
+			tm.tm_hour = h; tm.tm_min = mi; tm.tm_sec = sec; tm.tm_isdst = -1;
+			offset = (long)(mktime(&tm) - time(NULL));
+			if (xml_attr(xml, "CTI_IE_TZ_ID", "Id", val, sizeof val)) zone = atoi(val);
+			path_of(path, sizeof path, "clock");
+			if (!(f = fopen(path, "w"))) result = "REJECTED";
+			else { fprintf(f, "%ld %d\n", offset, zone); fclose(f); }
+		}
+	} else if (!strcmp(id, "CTI_INSERT_LICENSE_REQ") || !strcmp(id, "CTI_DELETE_LICENSE_REQ"))
+		result = "REJECTED";
+	else if (strcmp(id, "CTI_GET_DATETIME_REQ") && strcmp(id, "CTI_GET_VERSION_REQ")) { free(ans); return NULL; }
+	n += snprintf(ans + n, 512 - n, "<msg Id=\"%.*s_RESP\"><CTI_IE_RESULT Result=\"%s\"/>", (int)strlen(id) - 4, id, result);
+	if (!strcmp(id, "CTI_GET_DATETIME_REQ")) {
+		now = time(NULL) + offset;
+		localtime_r(&now, &tm);
+		n += snprintf(ans + n, 512 - n, "<CTI_IE_TIME Time=\"%d/%d/%d %d:%02d:%02d\"/><CTI_IE_TZ_ID Id=\"%d\" TZStatus=\"%s\"/>",
+			tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec, zone, tm.tm_isdst > 0 ? "DAYLIGHT" : "STANDARD");
+	} else if (!strcmp(id, "CTI_GET_VERSION_REQ"))
+		n += snprintf(ans + n, 512 - n, "<CTI_IE_VERSION Ver=\"%s\"/>", g_version);
+	snprintf(ans + n, 512 - n, "</msg>");
+	return ans;
+}
+
 EXPORT void WXmlInit(void) {}
 EXPORT void WXmlSend(const char *xml, uint32_t tid)
 {
-	/* the exchange knows no XML commands: it answers each with an error document */
+	/* the CTI requests that the exchange can do get their answer, each other XML command an
+	   error document */
 	Msg *m;
 	char *ans;
-	(void)xml;
 	if (g_state != ST_ONLINE) return;
 	m = msg_new(EV_XML);
-	ans = malloc(128);
-	snprintf(ans, 128, "<error Layer=\"MSGB\" Tid=\"%u\"/>", tid);
+	if (!(ans = cti_answer(xml))) {
+		ans = malloc(128);
+		snprintf(ans, 128, "<error Layer=\"MSGB\" Tid=\"%u\"/>", tid);
+	}
 	m->xml.Event = 1; m->xml.Message = ans; m->xml.Tid = tid;
 	msg_post(m);
 }
@@ -338,20 +419,44 @@ EXPORT XmlResult *WXmlGetResult(void) { return g_xml_cur ? &g_xml_cur->xml : NUL
 
 /* ---------------------------------------------------------------- statistics: own counts */
 
+/* The exchange is one core, address 0 (4 bytes).  Its memory stamps are its own counts: the
+   requests it has answered and the records and keys it has sent since the login, the records it
+   holds; each stamp a name and a count. */
+#pragma pack(push, 4)
+typedef struct { const char *Name; int32_t Count; } StatStamp;
+#pragma pack(pop)
+static int32_t g_stat_core;
+static int records_held(void);
+
 static int g_stat_calls;
 EXPORT void WStatInit(void) {}
-static void post_stat(int ev, int ref)
+static Msg *post_stat(int ev, int ref)
 {
 	Msg *m;
-	if (g_state != ST_ONLINE) return;
+	if (g_state != ST_ONLINE) return NULL;
 	m = msg_new(EV_STAT);
 	m->stat.Event = ev; m->stat.Ref = ref;
 	msg_post(m);
 	g_stat_calls++;
+	return m;
 }
-EXPORT void WStatReadCores(void) { post_stat(1, 0); }
+EXPORT void WStatReadCores(void)
+{
+	Msg *m = post_stat(1, 0);
+	if (m) { m->stat.pAddress = &g_stat_core; m->stat.AddressCount = 1; }
+}
 EXPORT void WStatReadCore(const uint8_t *a, int32_t s, int32_t ref) { (void)a; (void)s; post_stat(2, ref); }
-EXPORT void WStatReadMemStamps(const uint8_t *a, int32_t s, int32_t ref) { (void)a; (void)s; post_stat(3, ref); }
+EXPORT void WStatReadMemStamps(const uint8_t *a, int32_t s, int32_t ref)
+{
+	Msg *m = post_stat(3, ref);
+	StatStamp *st;
+	if (!m || s != 4 || memcmp(a, &g_stat_core, 4)) return;
+	m->zdata = st = calloc(3, sizeof *st);
+	st[0].Name = "Requests answered"; st[0].Count = g_stat_answers;
+	st[1].Name = "Records and keys sent"; st[1].Count = g_stat_records;
+	st[2].Name = "Records held"; st[2].Count = records_held();
+	m->stat.pMemStamps = st; m->stat.MemStampsCount = 3;
+}
 EXPORT StatResult *WStatGetResult(void) { return g_stat_cur ? &g_stat_cur->stat : NULL; }
 
 /* ---------------------------------------------------------------- audio: sound discarded */

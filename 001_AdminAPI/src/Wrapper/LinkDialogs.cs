@@ -306,7 +306,8 @@ namespace Wrapper
 	}
 
 	/// <summary>
-	/// Shows the statistics the exchange reports (StatExternal), one line per answer.
+	/// Shows the statistics the exchange reports (StatExternal), one line per answer; the cores
+	/// are asked for their memory stamps, one line each. Read anew each time it is shown.
 	/// </summary>
 	public class StatViewer : UserControl
 	{
@@ -320,6 +321,12 @@ namespace Wrapper
 			listView1.Columns.Add(National.GetText("WRAPPER_STAT_REF"), 80);
 			listView1.Columns.Add(National.GetText("WRAPPER_STAT_COUNT"), 80);
 			Controls.Add(listView1);
+			VisibleChanged += delegate
+			{
+				if (!Visible || !WrapperMain.IsConnected) return;
+				listView1.Items.Clear();
+				StatExternal.ReadCores();
+			};
 		}
 
 		public void LoadSettings()
@@ -330,9 +337,23 @@ namespace Wrapper
 		public void StatEvent()
 		{
 			StatExternalResult r = StatExternal.m_Result;
-			ListViewItem item = new ListViewItem(StatExternal.m_Event.ToString());
-			item.SubItems.Add(r.Ref.ToString());
-			item.SubItems.Add((r.AddressCount + r.MemStampsCount).ToString());
+			if (StatExternal.m_Event == EStatExternalEvent.MemStamps)
+			{
+				foreach (StatMemStamp s in StatExternal.GetMemStamps())
+					Add(s.Name, r.Ref, s.Count);
+				return;
+			}
+			Add(StatExternal.m_Event.ToString(), r.Ref, r.AddressCount + r.MemStampsCount);
+			if (StatExternal.m_Event == EStatExternalEvent.Cores)
+				foreach (byte[] core in StatExternal.GetAddresses())
+					StatExternal.ReadMemStamps(core, BitConverter.ToInt32(core, 0));
+		}
+
+		void Add(string name, int reference, int count)
+		{
+			ListViewItem item = new ListViewItem(name);
+			item.SubItems.Add(reference.ToString());
+			item.SubItems.Add(count.ToString());
 			listView1.Items.Add(item);
 		}
 	}

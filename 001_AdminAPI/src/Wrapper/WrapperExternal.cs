@@ -220,6 +220,16 @@ namespace Wrapper
     }
 
     /// <summary>
+    /// One memory stamp of a core: what it counts, and the count.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    public struct StatMemStamp
+    {
+        [MarshalAs(UnmanagedType.LPStr)] public string Name;
+        public int Count;
+    }
+
+    /// <summary>
     /// Statistics of the exchange: the last result of WStatGetResult.
     /// </summary>
     public static class StatExternal
@@ -235,6 +245,34 @@ namespace Wrapper
         public static void ReadCores()
         {
             ExternalEntryPoints.WStatReadCores();
+        }
+
+        /// <summary>Asks one core (its address from a Cores answer) for its memory stamps.</summary>
+        public static void ReadMemStamps(byte[] adr, int reference)
+        {
+            ExternalEntryPoints.WStatReadMemStamps(adr, adr.Length, reference);
+        }
+
+        /// <summary>The cores of a Cores answer: each address 4 bytes.</summary>
+        public static byte[][] GetAddresses()
+        {
+            byte[][] res = new byte[m_Result.AddressCount][];
+            for (int i = 0; i < res.Length; i++)
+            {
+                res[i] = new byte[4];
+                Marshal.Copy(new IntPtr(m_Result.pAddress.ToInt64() + 4 * i), res[i], 0, 4);
+            }
+            return res;
+        }
+
+        /// <summary>The memory stamps of a MemStamps answer.</summary>
+        public static StatMemStamp[] GetMemStamps()
+        {
+            StatMemStamp[] res = new StatMemStamp[m_Result.MemStampsCount];
+            int size = Marshal.SizeOf(typeof(StatMemStamp));
+            for (int i = 0; i < res.Length; i++)
+                res[i] = (StatMemStamp)Marshal.PtrToStructure(new IntPtr(m_Result.pMemStamps.ToInt64() + size * i), typeof(StatMemStamp));
+            return res;
         }
 
         public static void GetResult(int ev)

@@ -6,14 +6,17 @@ using System.Windows.Forms;
 using AdminAPI.CC.Add;
 using AdminAPI.CC.Routers;
 using AdminAPI.CC.Routers.RouterSettings;
+using AdminAPI.Misc.PbxDateTime;
 using AdminAPI.Misc.TimeConditions;
+using CommonUtils;
 using Wrapper;
 using Xunit;
 
 namespace Netstar.Tests.Online
 {
 	/// <summary>
-	/// What the exchange itself answers, as the program asks it: a restore of the local database.
+	/// What the exchange itself answers, as the program asks it: its date and time, its
+	/// statistics, a restore of the local database.
 	/// </summary>
 	[Collection("Online")]
 	public class OnlineExchangeTests : IDisposable
@@ -100,6 +103,88 @@ namespace Netstar.Tests.Online
 			foreach (Control x in c.Controls)
 				s += Texts(x);
 			return s;
+		}
+
+		[Fact]
+		public void DateAndTimeOfTheExchangeAreShownAndSet()
+		{
+			Start("pbx", true);
+			GetDateTime page = Open<GetDateTime>();
+			Label date = OnlinePagesTests.Field<Label>(page, "labelDateData"), zone = OnlinePagesTests.Field<Label>(page, "labelZoneData");
+			for (int i = 0; i < 40 && date.Text == ""; i++)
+				OnlinePagesTests.Pump(50);
+			DateTime now = DateTime.Now;
+			Assert.Equal(now.Year + "/" + now.Month + "/" + now.Day, date.Text);
+			Assert.Equal(National.GetText("TZ_UTC"), zone.Text);
+
+			// the set dialog: a day of 2030 in central Europe; the exchange's answer is shown
+			string answer = null;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f is SetDateTime && f.Visible)
+					{
+						SetDateTime set = (SetDateTime)f;
+						set.datePicker.Value = new DateTime(2030, 1, 2);
+						set.comboBoxZone.SelectedItem = set.comboBoxZone.Items.Cast<DbListEnumItem>().First(z => z.m_DbEnumItem.Name == "CENTRAL_EUROPE");
+						f.DialogResult = DialogResult.OK;
+					}
+					else if (f is DbMessageBox && f.Visible)
+					{
+						answer = Texts(f);
+						f.DialogResult = DialogResult.OK;
+					}
+			};
+			timer.Start();
+			OnlinePagesTests.Field<Button>(page, "buttonSetDateTime").PerformClick();
+			for (int i = 0; i < 100 && (answer == null || !date.Text.StartsWith("2030")); i++)
+				OnlinePagesTests.Pump(50);
+			timer.Dispose();
+			Assert.Contains(National.GetText("DATETIME_SET_OK"), answer);
+			Assert.Equal("2030/1/2", date.Text);
+			Assert.Equal(National.GetText("TZ_CENTRAL_EUROPE"), zone.Text);
+		}
+
+		/// <summary>The statistics viewer as View > Statistics shows it: its lines by name.</summary>
+		static ListViewItem[] Statistics(StatViewer viewer)
+		{
+			Form form = new Form();
+			viewer.Parent = form;
+			form.Show();
+			for (int i = 0; i < 40 && viewer.listView1.Items.Count < 4; i++)
+				OnlinePagesTests.Pump(50);
+			form.Hide();
+			return viewer.listView1.Items.Cast<ListViewItem>().ToArray();
+		}
+
+		static int Count(ListViewItem[] lines, string name)
+		{
+			return int.Parse(lines.Single(l => l.Text == name).SubItems[2].Text);
+		}
+
+		[Fact]
+		public void StatisticsShowTheExchangesOwnCounts()
+		{
+			Start("pbx", true);
+			StatViewer viewer = new StatViewer { Dock = DockStyle.Fill };
+			WrapperMain.StatViewer = viewer;
+			try
+			{
+				ListViewItem[] lines = Statistics(viewer);
+				Assert.Equal(1, Count(lines, "Cores"));
+				int answered = Count(lines, "Requests answered");
+				Assert.True(answered > 0);
+				Open<HolidayMain>();
+				lines = Statistics(viewer);
+				Assert.True(Count(lines, "Requests answered") > answered);
+				// at least the exchange's Admin login
+				Assert.True(Count(lines, "Records held") > 0);
+			}
+			finally
+			{
+				WrapperMain.StatViewer = null;
+			}
 		}
 
 		[Fact]
