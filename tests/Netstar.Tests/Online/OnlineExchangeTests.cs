@@ -205,7 +205,7 @@ namespace Netstar.Tests.Online
 				d.textBox1.Text = "Restored";
 				d.comboBox1.SelectedIndex = 0;
 			});
-			NumberRouter recs = OnlinePagesTests.SelectRouter(routers);
+			NumberRouter recs = OnlinePagesTests.SelectRouter(routers, "Restored");
 			typeof(RouterRecsView).GetMethod("addToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(recs, new object[] { null, EventArgs.Empty });
 			OnlinePagesTests.Pump(300);
 			recs.m_Grid.m_Grid.GetRow(0)["Prefix"] = "421";
@@ -217,7 +217,7 @@ namespace Netstar.Tests.Online
 			holidays = Open<HolidayMain>();
 			ListBox list = OnlinePagesTests.Field<ListBox>(OnlinePagesTests.Field<HolidayList>(holidays, "holidayList1"), "listBox");
 			Assert.Contains("Restored day", list.Items.Cast<object>().Select(o => o.ToString()));
-			recs = OnlinePagesTests.SelectRouter(Open<RoutersMain>());
+			recs = OnlinePagesTests.SelectRouter(Open<RoutersMain>(), "Restored");
 			Assert.Equal("421", recs.m_Grid.m_Grid.GetRow(0)["Prefix"]);
 		}
 	}

@@ -187,12 +187,12 @@ namespace Netstar.Tests.Online
 			Pump(300);
 		}
 
-		/// <summary>Selects the router in the page's tree; its records view comes up on the right.</summary>
-		internal static NumberRouter SelectRouter(RoutersMain page)
+		/// <summary>Selects the router (the one named) in the page's tree; its records view comes up on the right.</summary>
+		internal static NumberRouter SelectRouter(RoutersMain page, string name = null)
 		{
 			RoutersList list = Field<RoutersList>(page, "m_List");
 			TreeView tree = Field<TreeView>(list, "treeView1");
-			RouterNode node = (RouterNode)Assert.Single(tree.Nodes.Cast<TreeNode>());
+			RouterNode node = (RouterNode)(name == null ? Assert.Single(tree.Nodes.Cast<TreeNode>()) : tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name));
 			list.SelectRouter((decimal)node.m_Row["Id"], tree.Nodes);
 			Pump(300);
 			return ShellSetup.Find<NumberRouter>(page, v => true);
