@@ -79,7 +79,7 @@ typedef struct Msg {
 
 static Msg *q_head, *q_tail, *q_cur;
 static int g_bytes_read;
-static int g_stat_answers, g_stat_records;	/* statistics: since the login */
+static int g_stat_messages, g_stat_records;	/* statistics: since the login */
 
 static Msg *msg_new(int mask)
 {
@@ -92,7 +92,7 @@ static void msg_post(Msg *m)
 {
 	if (q_tail) q_tail->next = m; else q_head = m;
 	q_tail = m;
-	if (m->mask != EV_MAIN) { g_stat_answers++; if (m->mask & EV_DB) g_stat_records += m->nbytes; }
+	if (m->mask != EV_MAIN) { g_stat_messages++; if (m->mask & EV_DB) g_stat_records += m->nbytes; }
 }
 
 static void msg_free(Msg *m)
@@ -265,7 +265,7 @@ EXPORT void WrapperAuthentize(const char *user, const char *password)
 	}
 	g_rights = g_accounts[i].rights;
 	g_state = ST_ONLINE;
-	g_stat_answers = g_stat_records = 0;
+	g_stat_messages = g_stat_records = 0;
 	post_main(ME_INFO, IN_DONE);
 	post_main(ME_CONNECT, IN_NONE);
 	post_main(ME_RIGHTS, IN_NONE);
@@ -420,8 +420,9 @@ EXPORT XmlResult *WXmlGetResult(void) { return g_xml_cur ? &g_xml_cur->xml : NUL
 /* ---------------------------------------------------------------- statistics: own counts */
 
 /* The exchange is one core, address 0 (4 bytes).  Its memory stamps are its own counts: the
-   requests it has answered and the records and keys it has sent since the login, the records it
-   holds; each stamp a name and a count. */
+   messages it has sent since the login (answers and notifications of the database, file storage,
+   XML, statistics and audio; not the link's own events), the records and keys among them, the
+   records it holds; each stamp a name and a count. */
 #pragma pack(push, 4)
 typedef struct { const char *Name; int32_t Count; } StatStamp;
 #pragma pack(pop)
@@ -452,7 +453,7 @@ EXPORT void WStatReadMemStamps(const uint8_t *a, int32_t s, int32_t ref)
 	StatStamp *st;
 	if (!m || s != 4 || memcmp(a, &g_stat_core, 4)) return;
 	m->zdata = st = calloc(3, sizeof *st);
-	st[0].Name = "Requests answered"; st[0].Count = g_stat_answers;
+	st[0].Name = "Messages sent"; st[0].Count = g_stat_messages;
 	st[1].Name = "Records and keys sent"; st[1].Count = g_stat_records;
 	st[2].Name = "Records held"; st[2].Count = records_held();
 	m->stat.pMemStamps = st; m->stat.MemStampsCount = 3;

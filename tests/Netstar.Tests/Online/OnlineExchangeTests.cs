@@ -173,11 +173,11 @@ namespace Netstar.Tests.Online
 			{
 				ListViewItem[] lines = Statistics(viewer);
 				Assert.Equal(1, Count(lines, "Cores"));
-				int answered = Count(lines, "Requests answered");
-				Assert.True(answered > 0);
+				int sent = Count(lines, "Messages sent");
+				Assert.True(sent > 0);
 				Open<HolidayMain>();
 				lines = Statistics(viewer);
-				Assert.True(Count(lines, "Requests answered") > answered);
+				Assert.True(Count(lines, "Messages sent") > sent);
 				// at least the exchange's Admin login
 				Assert.True(Count(lines, "Records held") > 0);
 			}
