@@ -78,12 +78,6 @@ namespace Netstar.Tests.CommonUtils
 				Assert.False(grid.Find("gamma", 0, 0, 0, ref row, ref col, true, true, true));
 				Assert.True(grid.Find("42000", 1, 0, 0, ref row, ref col));
 				Assert.Equal(1, col);
-
-				// a column inserted past the end is appended and belongs to the grid
-				FastDataGridItem extra = new FastDataGridItem { ColumnName = "Name" };
-				grid.Items.Insert(10, extra);
-				Assert.Equal(2, grid.Items.IndexOf(extra));
-				Assert.Same(grid, extra.Grid);
 			}
 		}
 

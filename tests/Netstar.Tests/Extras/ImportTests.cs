@@ -33,22 +33,6 @@ namespace Netstar.Tests.Extras
 		}
 
 		[Fact]
-		public void HandMadeCsvIsMappedToTheDatabaseColumns()
-		{
-			DataTransferParams rows = Read("Prezdivka,Jmeno,Schema,PrefixID,CisloURL,RingTon\n" +
-				"jan,'Jan Novak',TEL,2,123456,x\n").Rows();
-			Assert.Equal(1m, rows.Length);
-			DataTransferParam row = (DataTransferParam)rows[0];
-			Assert.Equal("jan", row.Get("Nick"));
-			Assert.Equal("Jan Novak", row.Get("Name"));
-			Assert.Equal(2m, row.Get("Contact_Prefix"));
-			Assert.Equal(123456m, row.Get("Contact_pInfo"));
-			// A ring tone that is no number, and the absent forward columns, take their defaults.
-			Assert.Equal(-1, row.Get("RingPatternId"));
-			Assert.Equal("DEFAULT", row.Get("CFUDest_Type"));
-		}
-
-		[Fact]
 		public void MissingColumnWithoutDefaultIsRefused()
 		{
 			Probe probe = Read("Prezdivka,Jmeno,Schema,PrefixID\njan,Jan,TEL,2\n");

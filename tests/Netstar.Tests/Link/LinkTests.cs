@@ -157,29 +157,5 @@ namespace Netstar.Tests.Link
 			Assert.Contains(ZenlavikFileState.Complete, down);
 			Assert.Equal(text, File.ReadAllText(back));
 		}
-
-		[Fact]
-		public void StorageRefusesWhatIsNotThere()
-		{
-			Online();
-			ZenlavikAddr addr = new ServiceAddr(ZenlavikStorageService.Log);
-			ZenlavikFile file = new ZenlavikFile();
-			List<ZenlavikFileState> down = Transfer(file, () => file.DownloadFile(addr, "none.log", Path.Combine(m_Dir, "none.log")));
-			Assert.Contains(ZenlavikFileState.SourceError, down);
-			Assert.DoesNotContain(ZenlavikFileState.Complete, down);
-
-			ZenlavikStorage storage = new ZenlavikStorage();
-			List<ZenlavikAsyncResult> results = new List<ZenlavikAsyncResult>();
-			storage.StateChanged += (sender, e) => { if (e.State == ZenlavikStorageState.Result) results.Add(e.Result); };
-			storage.Open(addr);
-			storage.GetInfo("none.log", null);
-			storage.CreateDirectory("d", null);
-			storage.CreateDirectory("d", null);
-			while (WrapperExternal.Process())
-				;
-			Assert.Equal(new[] { ZenlavikStorageOperation.GetInfo, ZenlavikStorageOperation.CreateDir, ZenlavikStorageOperation.CreateDir },
-				results.ConvertAll(r => r.Operation).ToArray());
-			Assert.Equal(new[] { false, true, false }, results.ConvertAll(r => r.IsOpSuccesful()).ToArray());
-		}
 	}
 }

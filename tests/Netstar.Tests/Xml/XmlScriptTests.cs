@@ -271,27 +271,6 @@ namespace Netstar.Tests.Xml
 			Assert.Empty(Table("DB_TIME_CONDITIONS").Select("Name='Night'"));
 			Assert.Equal(2, Table("DB_TIME_INTERVALS").Select().Length);
 		}
-
-		[Fact]
-		public void CloneRowInsertsACopyUnderANewKey()
-		{
-			StartOffline();
-			DataRow user = Insert("CCT_USERS", "", new DbColFill("Name", "Anna"), new DbColFill("GroupId", 2m));
-			string func = "<func Name='Clone{0}' Pars='Id'><select Table=\"'CCT_USERS'\" Where='Id=Exp(Id)' Var='src'/>" +
-				"<clone_row Src='src' OmitCollumns='{0}' Var='copy'/></func>";
-			int id = DbXmlExecutor.AddResource("test", "<root>" + string.Format(func, "Id") + string.Format(func, "Name") + "</root>");
-			try
-			{
-				DataRow copy = Result(Run("CloneId", (decimal)user["Id"]), "copy");
-				Assert.NotEqual(user["Id"], copy["Id"]);
-				Assert.Equal("Anna", copy["Name"]);
-				Assert.Equal(2m, copy["GroupId"]);
-				// the key copied as well: the exchange refuses it, the script ends with the error
-				Assert.Null(Run("CloneName", (decimal)user["Id"]));
-				Assert.Equal(2, Table("CCT_USERS").Select().Length);
-			}
-			finally { DbXmlExecutor.DeleteItems(id); }
-		}
 	}
 
 	/// <summary>

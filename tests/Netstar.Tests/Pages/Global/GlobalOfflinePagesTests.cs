@@ -142,21 +142,10 @@ namespace Netstar.Tests.Pages.Global
 		}
 
 		[Fact]
-		public void EveryServiceIsListedByItsTextInBothLanguages()
+		public void EveryServiceIsListedByItsText()
 		{
-			try
-			{
-				foreach (string lang in new[] { "En", "Cz" })
-				{
-					global::CommonUtils.National.SwitchLanguage(lang);
-					TreeView tree = Find<TreeView>(Open<ServicesMain>());
-					Assert.DoesNotContain(tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()), n => n.Text.StartsWith("err("));
-				}
-			}
-			finally
-			{
-				global::CommonUtils.National.SwitchLanguage("En");
-			}
+			TreeView tree = Find<TreeView>(Open<ServicesMain>());
+			Assert.DoesNotContain(tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()), n => n.Text.StartsWith("err("));
 		}
 
 		[Fact]

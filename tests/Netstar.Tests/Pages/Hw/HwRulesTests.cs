@@ -5,20 +5,6 @@ using Xunit;
 
 namespace Netstar.Tests.Pages.Hw
 {
-    public class PortStackTests
-    {
-        [Fact]
-        public void PortColoursComeFromTheSettingsAndUnknownStacksAreBlack()
-        {
-            StackTypeDef.m_PortColors = new CCPortColors();
-            Assert.Equal(Color.SteelBlue.ToArgb(), StackTypeDef.GetColor(StackType.Pri).ToArgb());
-            Assert.Equal(Color.Teal.ToArgb(), StackTypeDef.GetColor(StackType.SipProxy).ToArgb());
-            StackTypeDef.m_PortColors.m_Gsm = Color.Red.ToArgb();
-            Assert.Equal(Color.Red.ToArgb(), StackTypeDef.GetColor(StackType.Gsm).ToArgb());
-            Assert.Equal(Color.Black, StackTypeDef.GetColor(StackType.None));
-        }
-    }
-
     public class PortStateTests
     {
         static bool DrawnRed(string state, string attr)

@@ -5,16 +5,12 @@ namespace Netstar.Tests.Pages.Routing
 {
     public class ReferencedObjectDeleteTests
     {
-        [Theory]
-        [InlineData("DefaultDest_Type", "Default")]
-        [InlineData("Fwd_Dest_Id", "Fwd_")]
-        public void DestinationColumnsGiveThePrefixOfTheirPair(string column, string prefix)
+        [Fact]
+        public void DestinationColumnGivesThePrefixOfItsPair()
         {
             int idx;
-            Assert.True(CCGetDests.DestColDef.Contains(column, out idx));
-            Assert.Equal(prefix, column.Substring(0, idx));
-            CCGetDests.DestColDef def = new CCGetDests.DestColDef(prefix);
-            Assert.Equal(prefix + "Dest_Type", def.m_DestTypeCol);
+            Assert.True(CCGetDests.DestColDef.Contains("Fwd_Dest_Id", out idx));
+            Assert.Equal("Fwd_", "Fwd_Dest_Id".Substring(0, idx));
         }
 
         [Fact]

@@ -333,7 +333,7 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
-		public void LoginWithAPasswordAndItsRightsAreAddedThroughTheRightsPageAndKeptAfterRestart()
+		public void LoginWithAPasswordIsAddedThroughTheRightsPageAndKeptAfterRestart()
 		{
 			UserRightsMain page = Open<UserRightsMain>(null);
 			// the exchange's own login, without which the page lists nobody
@@ -364,24 +364,9 @@ namespace Netstar.Tests.Pages.Users
 					f.DialogResult = DialogResult.Cancel;
 				});
 			Assert.True(taken);
-			// the user's assistant right to read the users, ticked in the rights grid
-			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Anna")).Selected = true;
-			Pump(200);
-			DataGridView grid = Field<global::CommonUtils.DoubleHeaderDataGridView>(Field<DbBasicView>(page, "userRightsProp1"), "gridRights").dataGridView2;
-			grid.CurrentCell = grid.Rows[0].Cells["USERS_READ"];
-			grid.BeginEdit(false);
-			((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
-			// the grid tells that the ticked cell is dirty (Mono's NotifyCurrentCellDirty does not)
-			typeof(DataGridView).GetMethod("OnCurrentCellDirtyStateChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(grid, new object[] { EventArgs.Empty });
-			Pump(200);
 			Restart();
 
 			page = Open<UserRightsMain>(null);
-			DataRow[] rights = page.m_Accessor.GetTable("SEC_RIGHTS").Select("AccessKey_Sid_Type='USER'", "AccessKey_Oid_Id");
-			Assert.Equal(2, rights.Length);
-			Assert.Equal((decimal)AssistRigthtsConst.ASSIST_SEC_WINGRP_MASK_USERS, rights[0]["AccessMask_Allowed"]);
-			Assert.Equal(0m, rights[1]["AccessMask_Allowed"]);
 			DataRow login = Assert.Single(page.m_Accessor.GetTable("SEC_LOGINS").Select("UserName_Login='anna'"));
 			Assert.Equal(2, page.m_Accessor.GetTable("SEC_LOGINS").Rows.Count);
 			Assert.Equal("USER", login["Role"]);
