@@ -152,6 +152,14 @@ namespace CommonUtils {
 			return FastDataGridIpAddr.GetIpAddress(addr);
 		}
 
+		/// <summary>
+		/// The fields follow the control's size (LayoutFields): the form's font scaling scales the
+		/// control, not the fields a second time.
+		/// </summary>
+		protected override bool ScaleChildren {
+			get { return false; }
+		}
+
 		protected override void OnFontChanged(EventArgs e) {
 			base.OnFontChanged(e);
 			LayoutFields();

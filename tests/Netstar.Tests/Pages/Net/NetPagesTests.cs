@@ -211,6 +211,17 @@ namespace Netstar.Tests.Pages.Net
 		}
 
 		[Fact]
+		public void InterfaceAddressShowsAllFourFieldsWhenThePageIsScaledUp()
+		{
+			BraviLor.NsMain.Init();
+			NetItfParamsFull prop = Field<NetItfParamsFull>(Open<NetItfMain>(), "netItfParamsFull");
+			// the page was laid out for a font of 6x13; Mono's dialog font is larger, so it scales up
+			Assert.True(prop.CurrentAutoScaleDimensions.Width > 6);
+			global::CommonUtils.IpAddress box = Field<global::CommonUtils.IpAddress>(prop, "ipAddressItf");
+			Assert.True(box.ClientRectangle.Contains(box.Controls.OfType<TextBox>().Last().Bounds));
+		}
+
+		[Fact]
 		public void SnmpUserIsAddedAndListedAfterRestart()
 		{
 			NetSnmpTab page = Open<NetSnmpTab>();
