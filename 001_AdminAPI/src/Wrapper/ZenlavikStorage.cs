@@ -78,13 +78,15 @@ namespace Wrapper
 		}
 
 		/// <summary>
-		/// Closes the storage; requests not yet answered are dropped.
+		/// Closes the storage; requests not yet answered are dropped. A resource already freed (at
+		/// the exit) has nothing left to close in the library.
 		/// </summary>
 		public void Close()
 		{
 			if (m_Resource == null)
 				return;
-			ExternalEntryPoints.WZenlavikStorageClose(m_Resource.Handle);
+			if (m_Resource.Handle != IntPtr.Zero)
+				ExternalEntryPoints.WZenlavikStorageClose(m_Resource.Handle);
 			m_Resource.Close();
 			m_Resource = null;
 			m_Requests.Clear();

@@ -98,5 +98,30 @@ namespace Netstar.Tests.Online
 			Assert.True(DbMain.Save());
 			Assert.False(File.Exists(file));
 		}
+
+		/// <summary>
+		/// File > Exit frees the client library's resources before the pages are disposed: the TFTP
+		/// page's open storage, its resource already freed, closes without a call to the library.
+		/// </summary>
+		[Fact]
+		public void TftpPageWithItsStorageOpenIsDisposedAfterTheExit()
+		{
+			AdminAPI.Net.NetTftpMain page = new AdminAPI.Net.NetTftpMain { Dock = DockStyle.Fill };
+			m_Form = new Form { Width = 900, Height = 650 };
+			m_Form.Controls.Add(page);
+			m_Form.Show();
+			DbBasicView.InitView(page, null);
+			page.m_Accessor.Begin(null);
+			page.m_Accessor.Insert("FS_LOGICAL_STORAGE", "", new DbColFill("Service", "TFTP"));
+			page.m_Accessor.End();
+			ZenlavikStorage storage = Field<ZenlavikStorage>(Field<ZenlavikFileView>(page, "zenlavikFileView1"), "zenlavikStorage");
+			Pump(() => storage.State == ZenlavikStorageState.Result);
+			Assert.Equal("TFTP", storage.Addr.Name);
+
+			ZenlavikExternal.Exit();
+			m_Form.Dispose();
+			m_Form = null;
+			Assert.Equal(ZenlavikStorageState.Close, storage.State);
+		}
 	}
 }
