@@ -80,6 +80,7 @@ namespace AdminAPI {
 				// constructor throws.
 				DateTime tm = m_Picker.Value;
 				m_Change = true;
+				try {
 				m_Picker.Value = new DateTime(
 					m_Cols[0] != null ? (int)(decimal)m_Row[m_Cols[0]] : tm.Year,
 					m_Cols[1] != null ? (int)(decimal)m_Row[m_Cols[1]] : tm.Month,
@@ -88,7 +89,9 @@ namespace AdminAPI {
 					m_Cols[4] != null ? (int)(decimal)m_Row[m_Cols[4]] : tm.Minute,
 					m_Cols[5] != null ? (int)(decimal)m_Row[m_Cols[5]] : tm.Second
 				);
-				m_Change = false;
+				} finally {
+					m_Change = false;
+				}
 			}
 		}
 }
