@@ -667,8 +667,8 @@ namespace AdminAPI
         {
             CCDestDef dest_def;
 
-            // The cast throws if the type cell holds DBNull.
-            if (ColumnPos != -1 && m_Dests.TryGetValue((string)row[m_DestType], out dest_def))
+            // A type cell holding DBNull shows as empty text.
+            if (ColumnPos != -1 && row[m_DestType] is string && m_Dests.TryGetValue((string)row[m_DestType], out dest_def))
             {
                 if (!(row[ColumnPos] is Decimal))
                 {
@@ -773,11 +773,11 @@ namespace AdminAPI
             ComboBox cb = Grid.GetComboBox();
             CCDestDef dest_def;
             object select_item = null;
-            // The cast throws if the id cell is DBNull.
-            Decimal value = (Decimal)row[ColumnPos];
+            // An id cell holding DBNull is treated as the -1 "none" value.
+            Decimal value = row[ColumnPos] is Decimal ? (Decimal)row[ColumnPos] : new Decimal(-1);
             cb.Items.Clear();
 
-            if (m_Dests.TryGetValue((string)row[m_DestType], out dest_def))
+            if (row[m_DestType] is string && m_Dests.TryGetValue((string)row[m_DestType], out dest_def))
             {
                 switch (dest_def.Type)
                 {
