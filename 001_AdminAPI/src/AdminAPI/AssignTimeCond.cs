@@ -154,8 +154,9 @@ namespace AdminAPI
 				{
 					foreach(DataRowView row in timeData)
 					{
-						if (!IsInCombo((decimal)row["Id"], row["Owner_Type"].ToString(), (decimal)row["Owner_Id"]))
-							m_Combo.Items.Add(new TimeCond((decimal)row["Id"], row["Owner_Type"].ToString(), (decimal)row["Owner_Id"], row["Name"].ToString(), GetOwner((string)row["Owner_Type"], (decimal)(row["Owner_Id"])), row.Row));
+						decimal ownerId = row["Owner_Id"] is decimal ? (decimal)row["Owner_Id"] : (decimal)(-1);
+						if (!IsInCombo((decimal)row["Id"], row["Owner_Type"].ToString(), ownerId))
+							m_Combo.Items.Add(new TimeCond((decimal)row["Id"], row["Owner_Type"].ToString(), ownerId, row["Name"].ToString(), GetOwner(row["Owner_Type"].ToString(), ownerId), row.Row));
 					}	
 				
 					// Runs after adding, so entries whose row disappeared or whose owner name
@@ -217,7 +218,7 @@ namespace AdminAPI
 				foreach(DataRowView item in time)
 					if ((decimal)item["Id"] == id
 					&& item["Owner_Type"].ToString() == ownerType
-					&& (decimal)item["Owner_Id"] == ownerId)
+					&& (item["Owner_Id"] is decimal ? (decimal)item["Owner_Id"] : (decimal)(-1)) == ownerId)
 						return true;
 				return false;
 			}
@@ -386,7 +387,7 @@ namespace AdminAPI
 									string name = row1["Name"].ToString();
 									// DEFAULT-owned conditions show only their name, e.g. "Night"
 									// instead of "Night (Smith)".
-									if( row1["Owner_Type"].ToString() != "DEFAULT" )
+									if( row1["Owner_Type"].ToString() != "DEFAULT" && row1["Owner_Id"] is Decimal )
 									{
 										string owner = GetOwner( row1["Owner_Type"].ToString(), (decimal)row1["Owner_Id"] );
 										if( owner != null )
@@ -407,6 +408,7 @@ namespace AdminAPI
 							if( parDef != null )
 							{
 								System.Data.DataView parView = m_Grid.GetNeededPar( parDef.m_Par );
+								if( parView != null )
 								foreach( System.Data.DataRowView row in parView )
 								{
 									if( (decimal)row[parDef.m_IdCol] == id )
