@@ -53,8 +53,8 @@ namespace AdminAPI.CC.ACRouters
         public override string Get(DataRow row, bool edit)
         {
             int timeoutCol = row.Table.Columns.IndexOf("TimeOut");
-            // The cast assumes TimeOut holds a decimal; a DBNull or other type there would throw.
-            if (timeoutCol < 0 || (decimal)row[timeoutCol] == 0)
+            // A DBNull or non-decimal TimeOut is treated the same as an absent one.
+            if (timeoutCol < 0 || !(row[timeoutCol] is decimal) || (decimal)row[timeoutCol] == 0)
                 return National.GetText("AC_ROUTERS_INFINITY");
 
             return base.Get(row, edit);
