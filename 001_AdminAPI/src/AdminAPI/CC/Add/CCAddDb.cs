@@ -267,7 +267,11 @@ namespace AdminAPI.CC.Add
                     else
                     {
                         m_Accessor.Begin(m_Done);
-                        m_Accessor.Insert(m_Table, m_Key, new DbColFill(m_NameColumn, dbName.textBox1.Text));
+                        if (m_ParentCol != null && m_ParentCol != "")
+                            m_Accessor.Insert(m_Table, m_Key, new DbColFill(m_NameColumn, dbName.textBox1.Text),
+                                new DbColFill(m_ParentCol, m_ParentVal));
+                        else
+                            m_Accessor.Insert(m_Table, m_Key, new DbColFill(m_NameColumn, dbName.textBox1.Text));
                         m_Accessor.End();
                     }
 				}
