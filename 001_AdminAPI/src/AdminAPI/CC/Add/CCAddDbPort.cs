@@ -124,7 +124,7 @@ namespace AdminAPI.CC.Add
             // spellings are read.
             m_Accessor.ReadColumns("CCT_PORTS", "Name,StackId,Pars_FlagsValues_PORT_GENERATED_NAME,FlagsValues_PORT_GENERATED_NAME");
             m_Accessor.ReadColumns("REST_PORTS", "Name,StackId,Pars_FlagsValues_PORT_GENERATED_NAME,FlagsValues_PORT_GENERATED_NAME");
-            m_Accessor.ReadColumns("DSS1T_CFG", "Bri");
+            m_Accessor.ReadColumns("DSS1T_CFG", "Bri,Port,DlCfg_ConfigFlags_Itf");
             m_Accessor.ReadColumns("SIP_USER_AGENTS", "Type");
             if (m_PortNameDep != null)
                 m_PortNameDep.CacheTables(m_Accessor);
