@@ -120,11 +120,13 @@ namespace AdminAPI.CC.Add
 
 					foreach( DataColumn dc in data.Columns )
 					{
+						if( dc.ColumnName == "__pp" )	// skipping primary keys
+							continue;
 						// Decimals are written plain, strings in single quotes, bools in lower
 						// case, dates between # signs and byte arrays as #b...#. DBNull or any
 						// other type adds nothing to the row.
 						if(dr[dc.ColumnName] is decimal)
-							row = row + "," + Convert.ToString(dr[dc.ColumnName]);
+							row = row + "," + Convert.ToString(dr[dc.ColumnName], CultureInfo.InvariantCulture);
 						else if(dr[dc.ColumnName] is string)
 							row = row + ",'" + Convert.ToString(dr[dc.ColumnName])+"'";
 						else if(dr[dc.ColumnName] is bool)
