@@ -384,10 +384,11 @@ namespace AdminAPI.CC.Add
 
             if (fileinfo.Extension.Equals(".csv", StringComparison.InvariantCultureIgnoreCase))
             {
-                // The temporary file keeps the CSV's base name with an .xml extension, so an
-                // existing XML file of that name in the same folder is overwritten and later
-                // deleted.
-                m_TemporalFile = fileinfo.Name.Replace(".csv", ".xml");
+                // The temporary file keeps the CSV's base name with an .xml extension, and a
+                // number is added when a file of that name already exists in the same folder.
+                m_TemporalFile = Path.GetFileNameWithoutExtension(fileinfo.Name) + ".xml";
+                for (int n = 0; File.Exists(Path.Combine(fileinfo.DirectoryName, m_TemporalFile)); n++)
+                    m_TemporalFile = Path.GetFileNameWithoutExtension(fileinfo.Name) + "_" + n + ".xml";
 
                 try
                 {
@@ -854,7 +855,7 @@ namespace AdminAPI.CC.Add
                         break;
                     case Format.XML:
                         if (i > 0) record.Append(",");
-                        record.Append("'" + values[m_ExportColumns[i].exportName] + "'");
+                        record.Append("'" + EscapeValue(Convert.ToString(values[m_ExportColumns[i].exportName])) + "'");
                         break;
                 }
             }
@@ -1027,9 +1028,9 @@ namespace AdminAPI.CC.Add
 
             for (int i = 0; (decimal)i < structure.Length; i++)
             {
-                if ((string)structure[i] != "")
+                if (structure[i].ToString() != "")
                 {
-                    compStructure.Add(structure[i]);
+                    compStructure.Add(structure[i].ToString());
                 }
                 if (i > 0) // prejdem dva stlpce pre nazov a cislo skupiny
                     i++;
@@ -1308,6 +1309,20 @@ namespace AdminAPI.CC.Add
             return file.FullName;
         }
 
+        // A backslash and a quote are escaped with a backslash for the script string, then the
+        // value is escaped for XML.
+        private static string EscapeValue(string value)
+        {
+            return System.Security.SecurityElement.Escape(value.Replace("\\", "\\\\").Replace("'", "\\'"));
+        }
+
+        private static string EscapeCSVLine(string line, string separator)
+        {
+            string[] fields = line.Split(new string[] { separator }, StringSplitOptions.None);
+            for (int i = 0; i < fields.Length; i++) fields[i] = EscapeValue(fields[i]);
+            return String.Join("','", fields);
+        }
+
         /// <summary>
         /// Converts a CSV file into the XML table form that DbXmlExecutor loads: the first line
         /// becomes the Fields list, and each other line becomes a Rec entry with its values quoted
@@ -1344,9 +1359,9 @@ namespace AdminAPI.CC.Add
                     else if (line != "" && !line.StartsWith(" "))
                     {
                         // Every list separator becomes "','", so "A;B" turns into 'A','B'. Values
-                        // that contain a quote or the separator themselves are written as they
-                        // stand.
-                        writer.WriteLine(String.Format("\t\t<rec Rec=\"'{0}'\"/>", line.Replace(separator, "','")));
+                        // are escaped for XML; a value that contains the separator itself is
+                        // still split.
+                        writer.WriteLine(String.Format("\t\t<rec Rec=\"'{0}'\"/>", EscapeCSVLine(line, separator)));
                         int cols;
                         if (maxcols < (cols = line.Split(separator.ToCharArray()).Length)) maxcols = cols;
                     }
