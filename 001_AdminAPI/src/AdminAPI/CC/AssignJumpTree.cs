@@ -197,15 +197,17 @@ namespace AdminAPI.CC
 						// The tree is expanded only after every child has been added.
 						m_Tree.ExpandAll();
 						// Caption
-						DataRow[] caption_rows;
+						DataRow[] caption_rows = new DataRow[0];
 						// The caption is taken from the table that matches the kind of router
 						// being shown. It is set only when exactly one row matches and a label was
 						// given.
 						if(m_JumpId.m_IsComplex)
 						{
-							caption_rows = r_view_complex.Table.Select("Id="+m_JumpId.m_Id.ToString());
+							if(r_view_complex != null)
+								caption_rows = r_view_complex.Table.Select("Id="+m_JumpId.m_Id.ToString());
 						} else {
-							caption_rows = r_view.Table.Select("Id="+m_JumpId.m_Id.ToString());
+							if(r_view != null)
+								caption_rows = r_view.Table.Select("Id="+m_JumpId.m_Id.ToString());
 						}
 						if(caption_rows.Length == 1 && m_Caption != null)
 						m_Caption.Text = caption_rows[0]["Name"].ToString();
