@@ -460,7 +460,7 @@ namespace AdminAPI.CC.Common
 				if(idStr != null)
 				{
 					DataRow[] rows = null;
-					if(m_States)
+					if(m_States && !m_Virt)
 						rows = m_Table.Select("VirtId=" + idStr + " OR ActVirtId=" + idStr);
 					else
 						rows = m_Table.Select("VirtId=" + idStr);
@@ -531,7 +531,7 @@ namespace AdminAPI.CC.Common
 				{
 					DataRow row = m_Table.Rows.Find(new object[] {ch_event.Row["PhysKey_Type", DataRowVersion.Original], ch_event.Row["PhysKey_Id", DataRowVersion.Original]});
 					if(row != null)
-						FillInfo(row, ch_event.Row);
+						FillInfo(row, ch_event.Row.HasVersion(DataRowVersion.Current) ? ch_event.Row : null);
 					return;
 				}
 				if(ch_event.Row.HasVersion(DataRowVersion.Current))
