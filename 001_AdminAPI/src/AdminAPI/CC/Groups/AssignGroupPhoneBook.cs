@@ -262,6 +262,8 @@ namespace AdminAPI.CC.Groups
           }
           // Here type is 0, 1 or 3, which IsAllowed passed, or a negated group Id returned by
           // SolveUserTel.
+          if (!m_ListGroups.ContainsKey(type))
+            type = new decimal(0);
           m_ListGroups[type].Items.Add(item);
         }
       }
@@ -295,6 +297,8 @@ namespace AdminAPI.CC.Groups
             DataRow[] selection = assignedTels.Table.Select("TelId=" + assigned["TelId"].ToString() + " AND UserId>-1 AND GroupId=-1");
             type = SolveUserTel(cctUsers, ref type, selection);
           }
+          if (!m_ListGroups1.ContainsKey(type))
+            type = new decimal(0);
           m_ListGroups1[type].Items.Add(itemNew);
         }
       }
