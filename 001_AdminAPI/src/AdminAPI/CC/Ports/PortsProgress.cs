@@ -76,7 +76,7 @@ namespace AdminAPI.CC.Ports
             // Must run before the cause fillers below, which read m_Causes.
             m_Causes = CausesHelper.AddParams(this);
 
-            SetVisiblePar("PortId");
+            SetVisiblePar((string)m_Parameter == "PORT" ? "PortId" : "PortTypeId");
 
             // The three tone-generation combos share one enum and text prefix; only the bound
             // column differs.
