@@ -85,7 +85,7 @@ namespace AdminAPI.CC.Ports
       AddProvidedParFromParent("PortId", "PropertiesId");
       m_Accessor.Begin(null);
       // These columns are what creditsMain1_BeforeSet filters on, so the tables must be read here.
-      m_Accessor.ReadColumns("GSMT_INFO", "SimNum");
+      m_Accessor.ReadColumns("GSMT_INFO", "Port,SimNum");
       m_Accessor.ReadColumns("GSMT_SIM", "SimNum");
       m_Accessor.ReadColumns("AOCT_CREDIT_OBJS", "ObjType,ObjId");
       m_Accessor.End();
