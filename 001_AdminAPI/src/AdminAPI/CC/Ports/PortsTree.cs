@@ -293,7 +293,8 @@ namespace AdminAPI.CC.Ports
 
     public decimal GetSelectedPortId()
     {
-      DataRow row = m_Tree.GetSelectedRow().m_Row;
+      PortTreeItem item = m_Tree.GetSelectedRow();
+      DataRow row = item == null ? null : item.m_Row;
       // 0xFFFFFFFF (4294967295) means no port selected. The AfterSelect handler uses the same
       // value.
       if (row == null)
@@ -388,6 +389,9 @@ namespace AdminAPI.CC.Ports
 
     public void Rename(EnabledPortMenu Enabled)
     {
+      if (m_Tree.GetSelectedRow() == null)
+        return;
+
       DataRow row = m_Tree.GetSelectedRow().m_Row;
 
       if (m_Tree.GetSelectedRow().m_Type == PortTreeType.Port)
