@@ -89,8 +89,8 @@ namespace AdminAPI.CC.Properties
         }
 
         /// <summary>
-        /// SidId must parse as a decimal in the current culture. Otherwise the exception is
-        /// swallowed and the script never runs.
+        /// SidId must parse as a decimal in the current culture. Otherwise the script never runs
+        /// and done is called with a null task.
         /// </summary>
         public static void CreateFsTables(string SidType, string SidId, DbXmlTaskDone done = null)
         {
@@ -100,12 +100,14 @@ namespace AdminAPI.CC.Properties
             }
             catch
             {
+                if (done != null)
+                    done(null);
             }
         }
 
         /// <summary>
-        /// Same rules as CreateFsTables: an unparsable SidId, or any exception, is silently
-        /// dropped.
+        /// Same rules as CreateFsTables: an unparsable SidId, or any exception, calls done with
+        /// a null task.
         /// </summary>
         public static void DeleteFsTables(string SidType, string SidId, DbXmlTaskDone done = null)
         {
@@ -115,6 +117,8 @@ namespace AdminAPI.CC.Properties
             }
             catch
             {
+                if (done != null)
+                    done(null);
             }
         }
         #endregion
