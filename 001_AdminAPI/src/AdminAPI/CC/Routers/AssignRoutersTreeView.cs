@@ -96,9 +96,9 @@ namespace AdminAPI.CC.Routers
             RouterNode rn;
 
             DataView dv = GetPar(m_Par);
-            if (dv == null) return;
+            if (dv == null) { m_TreeView.EndUpdate(); Enabled = true; return; }
             DataView dv_group = GetPar(m_GroupPar);
-            if (dv_group == null) return;
+            if (dv_group == null) { m_TreeView.EndUpdate(); Enabled = true; return; }
 
             Dictionary<decimal, RouterNode> d = new Dictionary<decimal, RouterNode>();
 
