@@ -17,8 +17,8 @@ namespace AdminAPI.CC.Routers
     string m_TableName, m_RecTableName;
     string m_PriorityCol;
     /// <summary>
-    /// These two fields are static, so every instance and every static call share them. The most
-    /// recent call decides which row and columns a pending copy uses.
+    /// These two fields are static, so every static call shares them. The most recent static call
+    /// decides which row and columns a pending static copy uses.
     /// </summary>
     static DataRow m_SelRow;
     static string[] m_PreservedColumns;
@@ -41,17 +41,17 @@ namespace AdminAPI.CC.Routers
     }
     void CopyRouterRec(decimal id)
     {
-      m_SelRow = m_Grid.m_Grid.GetSelectedRow();
-      if (m_SelRow == null)
+      DataRow selRow = m_Grid.m_Grid.GetSelectedRow();
+      if (selRow == null)
         return;
 
       // The last argument is true only when a priority column was given.
-      DbXmlExecutor.Execute("CCInsertRouterRec", new DbXmlTaskDone(CopyRouterRecDone), m_RecTableName, id, m_SelRow["TimeCond"], !string.IsNullOrEmpty(m_PriorityCol));
+      DbXmlExecutor.Execute("CCInsertRouterRec", new DbXmlTaskDone(task => CopyRouterRecDone(task, selRow)), m_RecTableName, id, selRow["TimeCond"], !string.IsNullOrEmpty(m_PriorityCol));
     }
     /// <summary>
-    /// Reads m_SelRow when the task completes, not when it was started.
+    /// Copies from the row that was selected when the task was started.
     /// </summary>
-    private void CopyRouterRecDone(DbXmlTask task)
+    private void CopyRouterRecDone(DbXmlTask task, DataRow selRow)
     {
       if (task != null)
       {
@@ -59,7 +59,7 @@ namespace AdminAPI.CC.Routers
         DbXmlDataRow rows = var as DbXmlDataRow;
         if (rows != null)
         {
-          DbCopy.CopyRow(m_SelRow, rows.GetRow(0), m_PreservedColumns1);
+          DbCopy.CopyRow(selRow, rows.GetRow(0), m_PreservedColumns1);
         }
       }
     }
