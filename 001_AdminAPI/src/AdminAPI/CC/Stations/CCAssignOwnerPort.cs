@@ -138,7 +138,7 @@ namespace AdminAPI.CC.Stations
 				// pair.
 				case "DSS1":
 					DataView tv = GetPar(m_DSS1TTerminals);
-					if (tv == null || tv.Count == 0) return;
+					if (tv == null || tv.Count == 0) break;
 					DataRow[] tr = tv.Table.Select("TermId_Port=" + Convert.ToString(owner_para));
 					LoadComboItems(tr, owner_terminal_id, "TermId_Term", "Name");
 					break;
