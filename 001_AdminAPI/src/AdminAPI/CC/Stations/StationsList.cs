@@ -362,7 +362,7 @@ namespace AdminAPI.CC.Stations
 					new DbAssignColumn("PropertiesId", typeof(decimal)),
 					new DbAssignColumn("StationClass", typeof(string)));
 
-			// Items are drawn in white when selected and in black otherwise.
+			// Items are drawn in white when selected and in their own colour otherwise.
 			m_ListBox.DrawMode = DrawMode.OwnerDrawFixed;
 			m_ListBox.DrawItem += new DrawItemEventHandler(m_ListBox_DrawItem);
 			m_ListBox.SelectedIndexChanged += new EventHandler(m_ListBox_SelectedIndexChanged);
@@ -394,7 +394,7 @@ namespace AdminAPI.CC.Stations
 				CCStationListBoxItem item = (CCStationListBoxItem)((ListBox)sender).Items[e.Index];
 
 				Brush color;
-				color = new SolidBrush( ((e.State & DrawItemState.Selected) == DrawItemState.Selected)? Color.White : Color.Black);
+				color = new SolidBrush( ((e.State & DrawItemState.Selected) == DrawItemState.Selected)? Color.White : Color.FromArgb(item.m_Color));
 				e.Graphics.DrawString(item.m_Text, e.Font, color, e.Bounds);
 				e.DrawFocusRectangle();
 			}
