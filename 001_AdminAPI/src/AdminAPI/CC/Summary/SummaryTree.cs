@@ -249,6 +249,7 @@ namespace AdminAPI.CC.Summary
 					row = m_TreeView.GetSelectedNode();
 					if (row == null)
 					{
+						DbBasicView.EndUpdate();
 						return;
 					}
 					Del.DeleteUser((decimal)row["Id"], DeleteDone);
@@ -257,16 +258,26 @@ namespace AdminAPI.CC.Summary
 				case SummaryType.Station:
 					row = m_TreeView.GetSelectedNode();
 					if (row == null)
+					{
+						DbBasicView.EndUpdate();
 						return;
+					}
 					Del.DeleteStation((decimal)row["Id"], DeleteDone);
 					break;
 
 				case SummaryType.Group:
 					row = m_TreeView.GetSelectedNode();
 					if (row == null)
+					{
+						DbBasicView.EndUpdate();
 						return;
+					}
 					// A group is deleted from its whole row rather than from its id alone.
 					Del.DeleteGroup(row, DeleteDone);
+					break;
+
+				default:
+					DbBasicView.EndUpdate();
 					break;
 			}
 		}
