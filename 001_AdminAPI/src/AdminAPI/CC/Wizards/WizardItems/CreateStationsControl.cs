@@ -178,9 +178,9 @@ namespace AdminAPI.CC.Wizards.WizardItems
             }
             if (m_Done != null)
             {
-	            // The result is COMMON_ERROR when the task reports an error, and COMMON_OK
-	            // otherwise.
-	            m_Done("WIZITEM_CSC_STATIONSCREATED", task.m_LastError != null ? "COMMON_ERROR" : "COMMON_OK",
+	            // The result is COMMON_ERROR when the task is missing or reports an error, and
+	            // COMMON_OK otherwise.
+	            m_Done("WIZITEM_CSC_STATIONSCREATED", (task == null || task.m_LastError != null) ? "COMMON_ERROR" : "COMMON_OK",
 	                   tbxGroupName.Text.Length > 0 ? tbxGroupName.Text : National.GetText("CC_WIZARD_DEFAULT_GROUP_NAME"));
             }
         }
