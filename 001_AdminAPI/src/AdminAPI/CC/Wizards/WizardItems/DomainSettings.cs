@@ -135,7 +135,7 @@ namespace AdminAPI.CC.Wizards.WizardItems
 
                     if (array.Length > 0)
                     {
-                        byte[] values = (byte[])array[0]["Address"];
+                        byte[] values = array[0]["Address"] as byte[];
 
                         // The first four bytes hold an address type, read with the machine's byte
                         // order; a null address gives 0 and keeps the default realm.
