@@ -169,6 +169,8 @@ namespace AdminAPI.CC.Wizards.WizardItems
 
                     if (csc.Filled)
                         csc.Save(new SaveDone(SaveDone));
+                    else
+                        SaveFloorStations();
                 }
             }
 
