@@ -177,7 +177,7 @@ namespace AdminAPI.CC.Wizards.WizardItems
                 comboBoxZone.SelectedItem = enm;
                 return;
             }
-            if (comboBoxZone.SelectedItem == null && comboBoxZone.Items.Count >= 25)
+            if (comboBoxZone.SelectedItem == null && comboBoxZone.Items.Count > 33)
             {
                 comboBoxZone.SelectedIndex = 33;
             }
@@ -207,11 +207,6 @@ namespace AdminAPI.CC.Wizards.WizardItems
             val = ((DbListEnumItem)comboBoxZone.SelectedItem).m_DbEnumItem.Value.ToString();
             elem2.SetAttribute("Id", val);
             ctiHelper.Request(setDateTime, OnSetDateTimeXmlResp);
-
-            if (m_ResultItem != null)
-            {
-                m_ResultItem.InsertLeftRightText("DATETIME_SET_DONE", "COMMON_OK", true);
-            }
         }
 
         void OnSetDateTimeXmlResp(CtiMessage resp)
