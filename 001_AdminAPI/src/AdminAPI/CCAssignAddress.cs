@@ -265,13 +265,13 @@ namespace AdminAPI
 
     public void checkBox_CheckedChagned(object sender, System.EventArgs e)
     {
-      m_ComboBoxScreen.Enabled = m_CheckAdvanced.Checked;
-      m_ComboBoxPres.Enabled = m_CheckAdvanced.Checked;
-      m_ComboBoxPlan.Enabled = m_CheckAdvanced.Checked;
+      if (m_ComboBoxScreen != null) m_ComboBoxScreen.Enabled = m_CheckAdvanced.Checked;
+      if (m_ComboBoxPres != null) m_ComboBoxPres.Enabled = m_CheckAdvanced.Checked;
+      if (m_ComboBoxPlan != null) m_ComboBoxPlan.Enabled = m_CheckAdvanced.Checked;
 
-      m_CaptionPres.Enabled = m_CheckAdvanced.Checked;
-      m_CaptionScreen.Enabled = m_CheckAdvanced.Checked;
-      m_CaptionPlan.Enabled = m_CheckAdvanced.Checked;
+      if (m_CaptionPres != null) m_CaptionPres.Enabled = m_CheckAdvanced.Checked;
+      if (m_CaptionScreen != null) m_CaptionScreen.Enabled = m_CheckAdvanced.Checked;
+      if (m_CaptionPlan != null) m_CaptionPlan.Enabled = m_CheckAdvanced.Checked;
 
       // m_Row is set only when SetData found exactly one row. The three resets are wrapped in a
       // single edit.
@@ -289,6 +289,11 @@ namespace AdminAPI
     {
       // Cleared first, so unchecking the box can never write to the previous record's row.
       m_Row = null;
+
+      if (m_CheckAdvanced == null)
+      {
+        return;
+      }
 
       System.Data.DataView view = this.GetPar(m_Par);
       string key_par = m_View.m_Accessor.FormatParam(m_Key);
