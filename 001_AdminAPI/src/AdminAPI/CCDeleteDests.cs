@@ -303,8 +303,8 @@ namespace AdminAPI
             }
 
             /// <summary>
-            /// Callback fires once with null when no rows match; when the query task itself comes
-            /// back null, the callback is never called and the chain in DoCheckDest halts.
+            /// Callback fires once with null when no rows match or when the query task itself comes
+            /// back null, so the chain in DoCheckDest continues.
             /// </summary>
             public void CheckDest(
                 string destType, 
@@ -333,7 +333,7 @@ namespace AdminAPI
                                             if (t != null)
                                                 res = t.GetVar("rows", true) as IDbXmlArray;
 
-                                            checkObjectDoneDel(GetObjects(res).ToArray());
+                                            checkObjectDoneDel(res != null ? GetObjects(res).ToArray() : null);
                                         }),
                                         rows);
                                 else
@@ -343,6 +343,8 @@ namespace AdminAPI
                             else
                                 checkObjectDoneDel(null);
                         }
+                        else
+                            checkObjectDoneDel(null);
                     }),
                     m_TableName,
                     GetColumnsAsExp(),
