@@ -78,7 +78,7 @@ namespace AdminAPI
                 m_NumPlan.HeaderText = address_numbering_plan;
                 m_NumPlan.ColumnName = column_numbering_plan;
                 m_NumPlan.BackColor = back_color;
-                grid.m_Grid.Items.Insert(pos + 3, m_NumPlan);
+                grid.m_Grid.Items.Insert(Math.Min(pos + 3, grid.m_Grid.Items.Count), m_NumPlan);
             }
             //Screen
             if (address_screening != null) {
@@ -86,7 +86,7 @@ namespace AdminAPI
                 m_Screen.HeaderText = address_screening;
                 m_Screen.ColumnName = column_screening;
                 m_Screen.BackColor = back_color;
-                grid.m_Grid.Items.Insert(pos + 4, m_Screen);
+                grid.m_Grid.Items.Insert(Math.Min(pos + 4, grid.m_Grid.Items.Count), m_Screen);
             }
             //Presentation
             if (address_presentation != null) {
@@ -94,7 +94,7 @@ namespace AdminAPI
                 m_Pres.HeaderText = address_presentation;
                 m_Pres.ColumnName = column_presentation;
                 m_Pres.BackColor = back_color;
-                grid.m_Grid.Items.Insert(pos + 5, m_Pres);
+                grid.m_Grid.Items.Insert(Math.Min(pos + 5, grid.m_Grid.Items.Count), m_Pres);
             }
         }
 
@@ -461,6 +461,9 @@ namespace AdminAPI
 
             CCAddressScheme type;
             CCAddressDef definition;
+            if (!(row[ColumnPos] is string) || !(row[m_Scheme] is string)) {
+                return false;
+            }
             string value = (string)row[ColumnPos];
 
             if (m_Address.m_Address.TryGetValue((string)row[m_Scheme], out definition)) {
