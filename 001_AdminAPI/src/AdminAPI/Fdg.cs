@@ -149,7 +149,7 @@ namespace AdminAPI
     {
       if (m_SidTypePos == -1 || m_SidIdPos == -1) return null;
       // An unrecognised type yields no item, so Get returns null and BeginEdit returns false.
-      switch ((string) row[m_SidTypePos]) {
+      switch (row.IsNull(m_SidTypePos) ? null : (string) row[m_SidTypePos]) {
         case "USER":
           return m_Users;
         case "GROUP":
