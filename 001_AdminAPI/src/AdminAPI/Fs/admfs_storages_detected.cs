@@ -231,7 +231,7 @@ namespace AdminAPI.Fs
 			// location for every other type. HostAddr supplies the location text of NETWORK
 			// storage.
 			AddTab(m_NameOfPhyStorageTable,
-				"PhysicalKey_Id", "PhysicalKey_Type", "PhysicalKey_Location", "HostAddr");
+				"PhysicalKey_Id", "PhysicalKey_Type", "PhysicalKey_Location", "HostAddr", "Name");
 
 			// These column names must equal the ColumnName values set in FsStorageDetected.Init,
 			// which bind the grid columns to this table.
@@ -315,7 +315,7 @@ namespace AdminAPI.Fs
 					else
 						new_row["Name"] = National.GetText("COMMON_NONE");
 					new_row["Type"] = row["PhysicalKey_Type"];
-					new_row["Media"] = string.Empty;
+					new_row["Media"] = row["MediaId"];
 					new_row["Root"] = row["RootPath"];
 					new_row["Status"] = row["Status"];
 					new_row["UseSize"] = row["UseSize"];
