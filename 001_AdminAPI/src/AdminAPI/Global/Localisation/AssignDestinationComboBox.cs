@@ -36,6 +36,7 @@ namespace AdminAPI.Global.Localisation
             if (view == null || view.Count <= 0) { return; }
 
             // Stores the derived Id, not LangId.
+            if (m_Combo.SelectedItem == null) { return; }
             view[0][m_Column] = ((CmbDestinaceItem)m_Combo.SelectedItem).Id;
             view[0].EndEdit();
         }
@@ -62,13 +63,13 @@ namespace AdminAPI.Global.Localisation
                 return;
             }
             
-            // The stored value must parse as an int. If no item has that Id, the combo keeps its
+            // A non-null stored value must parse as an int. If no item has that Id, the combo keeps its
             // current text, yet the binding still counts as accessible. Setting Text on this
             // drop-down list changes the selection, which raises WriteData and the page's own
             // handler.
             foreach (CmbDestinaceItem cmd in m_Combo.Items)
             {
-                if (cmd.Id ==  (decimal)int.Parse(view[0][m_Column].ToString()))
+                if (view[0][m_Column] != null && view[0][m_Column] != DBNull.Value && cmd.Id ==  (decimal)int.Parse(view[0][m_Column].ToString()))
                 {
                     m_Combo.Text = cmd.Name;
                     break;
