@@ -210,7 +210,7 @@ namespace AdminAPI.Misc.Scheduler
 
             // Format placeholders are {0} for the hour, {1} for the minute and {2} for the
             // localized ordinal of the day count.
-            return String.Format(National.GetText(fmt),
+            return type + String.Format(National.GetText(fmt),
                 (int)(decimal)m_Row["Hour"],
                 (int)(decimal)m_Row["Min"],
                 National.GetOrdinal(days));
@@ -251,7 +251,7 @@ namespace AdminAPI.Misc.Scheduler
 
             string type = FormatTaskTypeLabel(m_Row);
 
-            return String.Format(National.GetText(week_fmt),
+            return type + String.Format(National.GetText(week_fmt),
                 (int)(decimal)m_Row["Hour"],
                 (int)(decimal)m_Row["Min"],
                 National.GetOrdinal(weeks),
@@ -283,7 +283,7 @@ namespace AdminAPI.Misc.Scheduler
                     }
 
                     string type = FormatTaskTypeLabel(m_Row);
-                    return String.Format(National.GetText("SCHED_SUMMARY_MONTHLY_ORD"),
+                    return type + String.Format(National.GetText("SCHED_SUMMARY_MONTHLY_ORD"),
                         (int)(decimal)m_Row["Hour"],
                         (int)(decimal)m_Row["Min"],
                         National.GetText("SCHED_" + m_Row["Ordinal"].ToString()),
@@ -306,7 +306,7 @@ namespace AdminAPI.Misc.Scheduler
                     }
 
                     string type = FormatTaskTypeLabel(m_Row);
-                    return String.Format(National.GetText("SCHED_SUMMARY_MONTHLY"),
+                    return type + String.Format(National.GetText("SCHED_SUMMARY_MONTHLY"),
                         (int)(decimal)m_Row["Hour"],
                         (int)(decimal)m_Row["Min"],
                         National.GetOrdinal((int)(decimal)m_Row["DayOfMonth"]),
@@ -330,7 +330,7 @@ namespace AdminAPI.Misc.Scheduler
 
             string type = FormatTaskTypeLabel(m_Row);
 
-            return String.Format(National.GetText("SCHED_SUMMARY_ONCE"),
+            return type + String.Format(National.GetText("SCHED_SUMMARY_ONCE"),
                 (int)(decimal)m_Row["Hour"],
                 (int)(decimal)m_Row["Min"],
                 day_str);
