@@ -377,6 +377,42 @@ namespace Netstar.Tests.Pages.Users
 		}
 
 		[Fact]
+		public void AssistantWriteRightIsStoredForAUserWithOnlyAReadRow()
+		{
+			UserRightsMain page = Open<UserRightsMain>(null);
+			Insert(page, "SEC_LOGINS", new DbColFill("UserName_Login", "Admin"), new DbColFill("Role", "ADMIN"));
+			DataRow group = Insert(page, "CCT_GROUPS", new DbColFill("Name", "Sales"), new DbColFill("GroupId", -1m));
+			DataRow anna = Insert(page, "CCT_USERS", new DbColFill("Name", "Anna"), new DbColFill("GroupId", group["Id"]));
+			Insert(page, "SEC_LOGINS", new DbColFill("UserName_Login", "anna"), new DbColFill("Role", "USER"),
+				new DbColFill("ParentSid_Type", "USER"), new DbColFill("ParentSid_Id", anna["Id"]));
+			// the read row alone: object 0 of the assistant's window groups, phone book allowed
+			page.m_Accessor.Begin();
+			page.m_Accessor.Insert("SEC_RIGHTS", "USER," + anna["Id"] + ",ASSWINGRP,0",
+				new DbColFill("AccessMask_Allowed", 2m), new DbColFill("AccessMask_Denied", 4294967293m));
+			page.m_Accessor.End();
+			Assert.Null(page.m_Accessor.m_LastError);
+			page = Open<UserRightsMain>(null);
+			ListView list = Field<ListView>(Field<UserRightsList>(page, "userRightsList1"), "listView1");
+			list.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Anna")).Selected = true;
+			Pump(200);
+			DataGridView grid = Field<global::CommonUtils.DoubleHeaderDataGridView>(Field<UserRightsProp>(page, "userRightsProp1"), "gridRights").dataGridView2;
+			// the user ticks "write" of the phone book
+			grid.CurrentCell = grid.Rows[0].Cells["PB_WRITE"];
+			grid.CurrentCell.Value = true;
+			// what the grid's dirty-cell event runs
+			object rightsAssign = Field<System.Collections.IList>(Field<UserRightsProp>(page, "userRightsProp1"), "m_Items")
+				.Cast<object>().First(o => o is AssignAssistRights);
+			rightsAssign.GetType().GetMethod("dataGridView2_CurrentCellDirtyStateChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(rightsAssign, new object[] { grid, EventArgs.Empty });
+			Pump(300);
+
+			DataRow[] rights = page.m_Accessor.GetTable("SEC_RIGHTS").Select("AccessKey_Sid_Id=" + anna["Id"], "AccessKey_Oid_Id");
+			Assert.Equal(2, rights.Length);
+			Assert.Equal(2m, rights[0]["AccessMask_Allowed"]);
+			Assert.Equal(2m, rights[1]["AccessMask_Allowed"]);
+		}
+
+		[Fact]
 		public void UserIsAddedWithTheStationTickedInItsDialog()
 		{
 			SummaryMain sum = Open<SummaryMain>(null);

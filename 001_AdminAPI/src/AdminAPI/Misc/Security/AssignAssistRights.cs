@@ -159,10 +159,11 @@ namespace AdminAPI.Misc.Security
                 "' AND AccessKey_Oid_Type='" + row.Cells["W_OidType"].Value.ToString() +
                 "' AND AccessKey_Oid_Id=" + row.Cells["W_OidId"].Value.ToString());
 
-            // Both filters have to miss for this branch to run, which happens when the user has no
-            // stored read and write rows yet. The masks are then taken from the grid row and sent
-            // to the "InsertRights" task, and the grid stays inaccessible until Done runs.
-            if (rows_w.Length != 1 && rows_r.Length != 1)
+            // A miss in either filter is enough for this branch to run, which happens when the user
+            // lacks a stored read or write row. The masks are then taken from the grid row and sent
+            // to the "InsertRights" task, which keeps a row already stored, and the grid stays
+            // inaccessible until Done runs.
+            if (rows_w.Length != 1 || rows_r.Length != 1)
             {
                 Int32 col = m_Grid.dataGridView2.CurrentCell.ColumnIndex;
                 Boolean value = (Boolean)m_Grid.dataGridView2.CurrentCell.EditedFormattedValue;
