@@ -269,7 +269,8 @@ namespace AdminAPI.Misc.Security
 						// With no password row a new one is inserted for the login. With exactly
 						// one, the row is edited in place. With more than one match, nothing
 						// changes.
-						DataRow[] rows = table.Select ("Id=" + sub_item.m_Row["PasswId"].ToString());
+						DataRow[] rows = sub_item.m_Row.IsNull ("PasswId") ? new DataRow[0] :
+							table.Select ("Id=" + sub_item.m_Row["PasswId"].ToString());
 						if (rows.Length == 0)
 							DbXmlExecutor.Execute ("InsertPassword", null, pswd, login_id);
 						else if (rows.Length == 1)
