@@ -87,7 +87,7 @@ namespace AdminAPI.Misc.TimeConditions
 			foreach (DataRow cond_row in cond_data.Table.Select())
 			{
 				ConditionItem cond;
-				if ((string)cond_row["Owner_Type"] == "USER")
+				if (((string)cond_row["Owner_Type"] == "USER") && (user_data != null))
 				{
 					// If the owning user is not in the user data, the condition is shown without
 					// an owner name.
