@@ -106,7 +106,6 @@ namespace AdminAPI.Misc.TimeConditions
 					// This is the reset path: existing holidays are removed first, and the
 					// AddHoliday chain then fills the list from the file.
 					DbXmlExecutor.Execute("RemoveHolidays",new DbXmlTaskDone(AddHoliday),new object[]{} );
-					DbXmlExecutor.DeleteItems(m_Handle);
 				}
 				else
 				{
