@@ -40,7 +40,8 @@ namespace AdminAPI.Misc.TimeConditions
 		{
 			ctxMenuRemove.Enabled=(listBox.SelectedIndex>-1);
 			// Adding needs a condition to attach to, so a missing or negative CondId disables it.
-			ctxMenuAdd.Enabled=m_Accessor.FormatParam("Par(CondId)")!=null && decimal.Parse(m_Accessor.FormatParam("Par(CondId)"))>-1M;
+			decimal condId;
+			ctxMenuAdd.Enabled=decimal.TryParse(m_Accessor.FormatParam("Par(CondId)"),out condId) && condId>-1M;
 		}
 
 		private void ctxMenuAdd_Click(object sender, System.EventArgs e)
