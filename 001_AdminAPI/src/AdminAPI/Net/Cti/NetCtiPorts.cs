@@ -228,7 +228,13 @@ namespace AdminAPI.Net.Cti
                         }
                         else
                         {
-                            if (addNumericType.comboBox1.SelectedItem != null)
+                            if (addNumericType.comboBox1.SelectedItem != null && !CheckPort((int)addNumericType.numericUpDown1.Value))
+                            {
+                                MessageBox.Show(String.Format(CommonUtils.National.GetText("CTI_NET_ADD_CONFLICT"),
+                                    (int)addNumericType.numericUpDown1.Value),
+                                    CommonUtils.National.GetText("CTI_NET_ADD_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
+                            else if (addNumericType.comboBox1.SelectedItem != null)
                             {
                                 InsertPort((int)addNumericType.numericUpDown1.Value, 
                                     addNumericType.comboBox1.SelectedItem.ToString(),
