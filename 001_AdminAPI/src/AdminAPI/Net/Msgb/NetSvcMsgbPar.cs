@@ -57,6 +57,8 @@ namespace AdminAPI.Net.Msgb
                 // The source rows are written between DisposeEvents and SetEvents; keep every
                 // write-back inside this pair.
                 DisposeEvents();
+                try
+                {
                 DataRow[] chans = m_MsgbtChan.Select(String.Format("Id={0}", e.Row["Id"]), null, DataViewRowState.CurrentRows);
                 if (chans.Length > 0)
                 {
@@ -75,7 +77,11 @@ namespace AdminAPI.Net.Msgb
                         chan_row["Cfg_PollTout"] = e.Row["PollTout"];
                     }
                 }
-                SetEvents();
+                }
+                finally
+                {
+                    SetEvents();
+                }
             }
         }
 
