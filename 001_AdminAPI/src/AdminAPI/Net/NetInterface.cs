@@ -223,10 +223,11 @@ namespace AdminAPI.Net
   /// 
   private void DataViewListChanged(object sender, ListChangedEventArgs e)
     {
-    // Skips edits made while loading, changes outside row 0, and any change that is not an item
-    // edit when no interface row is bound.
+    // Skips edits made while loading, changes outside row 0, any change that is not a field edit,
+    // and any change when no interface row is bound.
     if (m_Lock ||
-        (m_MainView == null && e.ListChangedType != ListChangedType.ItemChanged) ||
+        m_MainView == null || e.ListChangedType != ListChangedType.ItemChanged ||
+        e.PropertyDescriptor == null ||
         e.OldIndex != 0)
       return;
 
@@ -563,6 +564,9 @@ namespace AdminAPI.Net
         m_Table.AcceptChanges();
         return;
         }
+
+      row[m_PosVirtAddr] = chEvent.Row[m_PosItfAddr];
+      row[m_PosRole    ] = chEvent.Row[m_PosItfRole];
 
       // Update result is ignored; a row stays even if FillRowDep now returns false.
       FillRowDep(row);
