@@ -99,9 +99,9 @@ namespace AdminAPI.Net
             switch (comboBox1.SelectedIndex)
             {
                 case 0://adress interval
-                    // The addresses are ordered by comparing their text; the one comparing lower
-                    // becomes m_StartIp.
-                    if (String.Compare(ipAddrEnd.Text, ipAddrStart.Text) > 0)
+                    // The addresses are ordered by comparing their octets numerically; the lower
+                    // one becomes m_StartIp.
+                    if (IpTextToNumber(ipAddrEnd.Text) > IpTextToNumber(ipAddrStart.Text))
                     {
                         m_StartIp = DbAssignIpAddress.Addr2Zenlavik(ipAddrStart);
                         m_EndIp = DbAssignIpAddress.Addr2Zenlavik(ipAddrEnd);
@@ -144,6 +144,18 @@ namespace AdminAPI.Net
             // TTL is taken in every mode.
             m_ttl = nudTTL.Value;
             this.DialogResult = DialogResult.OK;
+        }
+
+        private static long IpTextToNumber(string text)
+        {
+            long value = 0;
+            foreach (string part in text.Split('.'))
+            {
+                int octet;
+                int.TryParse(part.Trim(), out octet);
+                value = value * 256 + octet;
+            }
+            return value;
         }
 
         private void NetTcpAllocDlg_Shown(object sender, System.EventArgs e)
