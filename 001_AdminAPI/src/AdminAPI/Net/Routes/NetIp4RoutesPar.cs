@@ -67,6 +67,11 @@ namespace AdminAPI.Net.Routes
 		/// </summary>
 		public void Refill()
 		{
+			foreach (DataRow r in m_Table.Rows)
+			{
+				r["Ok"] = false;
+				r["Persistent"] = false;
+			}
 			if (m_Routes)
 			{
 				FillRoutes();
@@ -166,7 +171,7 @@ namespace AdminAPI.Net.Routes
 			{
 				DataRow row = m_Table.Rows[i];
 				bool remove = false;
-				DataRow[] persistentRows = m_NetIp4PersistentRoutes.Select($"Key_Destination={row["Key_Destination"]} AND Key_Mask={row["Key_Mask"]} AND Key_NextHop={row["Key_NextHop"]} AND Key_ItfAddr={row["Key_ItfAddr"]}", null, DataViewRowState.CurrentRows);
+				DataRow[] persistentRows = m_NetIp4PersistentRoutes == null ? new DataRow[0] : m_NetIp4PersistentRoutes.Select($"Key_Destination={row["Key_Destination"]} AND Key_Mask={row["Key_Mask"]} AND Key_NextHop={row["Key_NextHop"]} AND Key_ItfAddr={row["Key_ItfAddr"]}", null, DataViewRowState.CurrentRows);
 				remove = persistentRows.Length == 0;
 				if (remove)
 				{
