@@ -152,7 +152,7 @@ namespace AdminAPI.Net
                 {
                     if ((bool)row["NotTimed"])
                     {
-                        Grid.SetTextBox(((decimal)row["PollTout"] / 1000).ToString());
+                        Grid.SetTextBox(row["PollTout"] is decimal ? ((decimal)row["PollTout"] / 1000).ToString() : "0");
                     }
                     // Editing is allowed only while NotTimed is true. In that case the text box is
                     // prefilled with the stored value divided by 1000.
