@@ -337,7 +337,7 @@ namespace AdminAPI.PS.ASL
 			}
 			catch
 			{
-				this.Value = new byte[1];
+				this.Value = 0m;
 			}
 		}
 
