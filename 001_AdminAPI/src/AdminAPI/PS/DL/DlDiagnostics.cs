@@ -290,7 +290,7 @@ namespace AdminAPI.PS.DL
 		private class DbAssignDlBer : DbAssignDlMeasure
 		{
 			/// <summary>
-			/// Holds the divisor for a null interface until Itf is set.
+			/// Holds the divisor for the interface given at construction until Itf is set.
 			/// </summary>
 			private decimal					m_Divider;
 			public DbAssignDlBer(
@@ -299,7 +299,7 @@ namespace AdminAPI.PS.DL
 				base( view, control, caption, par, "Statistic_Ber",
 				"Properties_Flags_BER_MEASURE_AVAILABLE")
 			{
-				m_Divider = DlConfig.GetBerDivisor(null);
+				m_Divider = DlConfig.GetBerDivisor(Itf);
 			}
 
 // access
