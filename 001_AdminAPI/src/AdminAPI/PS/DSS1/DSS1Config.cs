@@ -104,7 +104,7 @@ namespace AdminAPI.PS.DSS1
             // anything.
             Inited = true;
 
-            SetL2Controls();
+            SetControls();
         }
 
         bool SetVariables()
