@@ -356,8 +356,8 @@ namespace AdminAPI.PS.RTP {
 		
 		/// <summary>
 		/// Static payload types from RTP_CODEC_PT are returned as they are, and codecs missing
-		/// there start at 96. A dynamic value is raised until no selected row uses it, e.g. with 96
-		/// and 97 taken it gives 98.
+		/// there start at 96. A dynamic value is raised until no selected row or DTMF row uses it,
+		/// e.g. with 96 and 97 taken it gives 98.
 		/// </summary>
 		private int GetPayloadType(string codec)
 		{
@@ -379,6 +379,12 @@ namespace AdminAPI.PS.RTP {
 							++pt;
 							break;
 						}
+					if (!conflict && m_RowDtmf != null &&
+							pt == Convert.ToInt32(m_RowDtmf["PayloadType"]))
+					{
+						conflict = true;
+						++pt;
+					}
 				}
 				while (conflict);
 			}
