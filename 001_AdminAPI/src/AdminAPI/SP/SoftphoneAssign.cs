@@ -214,7 +214,7 @@ namespace AdminAPI.SP
       {
         // SIEMENS_18 is dropped here because this path is used for Analog, Optipoint and Optiset
         // terminals.
-        if ((string)row["Extender" + i.ToString()] == "SIEMENS_18")
+        if ((row["Extender" + i.ToString()] as string) == "SIEMENS_18")
         {
           row["Extender" + i.ToString()] = "NONE";
         }
@@ -228,7 +228,7 @@ namespace AdminAPI.SP
       for (int i = 0; i < 4; i++)
       {
         // SIEMENS_16 and SIEMENS_90 are dropped; SIEMENS_18 is kept.
-        if ((string)row["Extender" + i.ToString()] == "SIEMENS_16" || (string)row["Extender" + i.ToString()] == "SIEMENS_90")
+        if ((row["Extender" + i.ToString()] as string) == "SIEMENS_16" || (row["Extender" + i.ToString()] as string) == "SIEMENS_90")
         {
           row["Extender" + i.ToString()] = "NONE";
         }
@@ -241,7 +241,7 @@ namespace AdminAPI.SP
     {
       for (int i = 0; i < 4; i++)
       {
-        if ((string)row["Extender" + i.ToString()] != "NONE")
+        if ((row["Extender" + i.ToString()] as string) != "NONE")
         {
           row["Extender" + i.ToString()] = "NONE";
         }
@@ -396,7 +396,7 @@ namespace AdminAPI.SP
       // Slot N can be edited only if the terminal allows more than N slots and slot N-1 is filled,
       // so modules are added without gaps.
       m_SoftPhoneButtons.comboEx0.Enabled = m_Extenders != null && m_Extenders.Length > 0;
-      string extender = (string)row_array[0]["Extender0"];
+      string extender = row_array[0]["Extender0"] as string;
       // A null value, or any value not listed, selects the last item, NONE, and clears the slot's
       // key layout.
       if (extender != null)
@@ -448,7 +448,7 @@ namespace AdminAPI.SP
       // pictureBox2 shows slot 0. It is lowered only for an OPENSTAGE_40T with SIEMENS_18 in
       // Extender0.
       SolveOpenstageExtenderPos(row_array, m_SoftPhoneButtons.pictureBox2, terminal_id, "Extender0");
-      extender = (string)row_array[0]["Extender1"];
+      extender = row_array[0]["Extender1"] as string;
       if (extender != null)
       {
         switch (extender)
@@ -512,7 +512,7 @@ namespace AdminAPI.SP
       }
 
       is_null = false;
-      extender = (string)row_array[0]["Extender2"];
+      extender = row_array[0]["Extender2"] as string;
       if (extender != null)
       {
         switch (extender)
@@ -576,7 +576,7 @@ namespace AdminAPI.SP
       
       // Slot 3 is the last, so its empty state is not tracked for a following combo.
       is_null = false;
-      extender = (string)row_array[0]["Extender3"];
+      extender = row_array[0]["Extender3"] as string;
       if (extender != null)
       {
           switch (extender)
@@ -617,7 +617,7 @@ namespace AdminAPI.SP
       SolveOpenstageExtenderPos(row_array, m_SoftPhoneButtons.pictureBox5, terminal_id, "Extender3");
       // Two SIEMENS_90 modules in slots 0 and 1 lock slots 2 and 3, whatever the code above
       // enabled.
-      if ((string)row_array[0]["Extender0"] == "SIEMENS_90" && (string)row_array[0]["Extender1"] == "SIEMENS_90")
+      if ((row_array[0]["Extender0"] as string) == "SIEMENS_90" && (row_array[0]["Extender1"] as string) == "SIEMENS_90")
       {
         m_SoftPhoneButtons.comboEx2.Enabled = false;
         m_SoftPhoneButtons.comboEx3.Enabled = false;
@@ -642,7 +642,7 @@ namespace AdminAPI.SP
       // with the -66 given for the keys in SolveOpenstageExtenderBitmap. Every other case resets
       // Top to 0, so a box never keeps an old offset.
       if (terminal_id == "SIEMENS_OPENSTAGE_40T" &&
-        (string)sp_row[0][col] == "SIEMENS_18")
+        (sp_row[0][col] as string) == "SIEMENS_18")
       {
         box.Top = 67;
       }
