@@ -136,7 +136,7 @@ namespace AdminAPI.SP
             m_Accessor.Begin(ReadSpDone);
             m_Accessor.ReadRows("SPT_STATIONS", "Par(SpStationId)");
             m_Accessor.ReadColumns("CCT_USERS", "Name,InternalNumber");
-            m_Accessor.ReadColumns("CCT_STATIONS", "Name,UserId");
+            m_Accessor.ReadColumns("CCT_STATIONS", "Name,UserId,Contact_pInfo");
             m_Accessor.ReadColumns("CCT_PORTS", "Name");
             m_Accessor.End();
         }
