@@ -277,6 +277,7 @@ namespace AdminAPI.SP {
 				}
 				SpExternal.Login(m_PortId, disp_size_x, disp_size_y);
 				m_Logged = true;
+				m_Panel.Enabled = true;
 			}
 			m_DispSizeX = disp_size_x;
 			// Re/allocate the display
