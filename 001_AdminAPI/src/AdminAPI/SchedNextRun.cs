@@ -60,7 +60,7 @@ namespace AdminAPI
 
                 public static string FormatNextSched(DataRow m_Row)
                 {
-                    if (m_Row != null)
+                    if (m_Row != null && !m_Row.IsNull("NextRun"))
                     {
                         DateTime utc = (DateTime)m_Row["NextRun"];
                         // NextRun is kept in UTC and shown in local time. Any year before 2010,
