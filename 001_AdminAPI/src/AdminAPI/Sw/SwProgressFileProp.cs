@@ -99,8 +99,8 @@ namespace AdminAPI.Sw
             if (FileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            // The picked file's name is what gets matched against Key_FullName.
-            m_FilePropAssign.AddProgressFile(m_Service, FileDialog.SafeFileName);
+            // The picked file's storage name is what gets matched against Key_FullName.
+            m_FilePropAssign.AddProgressFile(m_Service, FileDialog.FileName);
         }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
