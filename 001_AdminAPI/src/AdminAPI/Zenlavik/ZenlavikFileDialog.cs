@@ -418,13 +418,13 @@ namespace AdminAPI.Zenlavik
 
 
         /// <summary>
-        /// Result handler for the name checked from OkButton. It starts as Cancel, so every early
-        /// return below leaves a non-OK result. Only this path accepts a name that has passed an
-        /// existence check.
+        /// Result handler for the name checked from OkButton. It starts as None, so every early
+        /// return below leaves a non-OK result and keeps the dialog open. Only this path accepts a
+        /// name that has passed an existence check.
         /// </summary>
         private void OnPathInfo(object sender, ZenlavikFileViewEventArgs args)
         {
-            DialogResult = DialogResult.Cancel;
+            DialogResult = DialogResult.None;
             
             // Open mode accepts only a name that exists. A missing name is reported and the dialog
             // stays on it.
@@ -607,9 +607,9 @@ namespace AdminAPI.Zenlavik
                 return;
 
             string fullName = zenlavikFileView1.BuildFullName(Item);
-            // FindString matches a case-insensitive prefix, so an existing entry that starts with
-            // this name is reused. Add returns the sorted position because the box is Sorted.
-            int index = SelectionBox.FindString(fullName);
+            // FindStringExact matches the whole name case-insensitively, so only an existing entry
+            // with this name is reused. Add returns the sorted position because the box is Sorted.
+            int index = SelectionBox.FindStringExact(fullName);
 
             if (index < 0)
             {
