@@ -754,8 +754,8 @@ namespace AdminAPI.Zenlavik
 
 		/// <summary>
 		/// Accepts either a name relative to the current directory or a full "Name" +
-		/// VolumeSeparatorChar + PathSeparator path. The storage prefix and any leading
-		/// current-directory path are removed, and the rest is rebuilt with the storage root. Path
+		/// VolumeSeparatorChar + PathSeparator path, as BuildFullName makes it. A full path already
+		/// holds the storage root and the directories, so only the storage prefix is removed. Path
 		/// must be non-null once a storage is set.
 		/// </summary>
 		public String NormalizePath(String Path)
@@ -777,25 +777,6 @@ namespace AdminAPI.Zenlavik
 				return BuildFullStoragePath(Path);
 			}
 			Path = Path.Remove(0, 2);
-			if (Dirs.Count != 0)
-			{
-				ZenlavikFileViewDir dirInfo = Dirs.Last.Value;
-				if (dirInfo != null)
-				{
-					if (dirInfo.Path != null)
-					{
-						if (!Path.StartsWith(dirInfo.Path))
-						{
-							Path = BuildFullStoragePath(Path);
-						}
-						else
-						{
-							Path = Path.Remove(0, dirInfo.Path.Length);
-							Path = BuildFullStoragePath(Path);
-						}
-					}
-				}
-			}
 			return Path;
 		}
 
@@ -1295,9 +1276,22 @@ namespace AdminAPI.Zenlavik
 
 		private void ListViewEditBoxKeyDown(Object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Escape)
+			if (e.KeyCode == Keys.Return)
 			{
 				ListViewEditBoxEndEdit();
+				e.Handled = true;
+			}
+			else if (e.KeyCode == Keys.Escape)
+			{
+				if (m_EditLock)
+				{
+					m_EditLock = false;
+					listViewEditBox.Visible = false;
+					if (!m_TextBoxRename)
+					{
+						RefreshDir();
+					}
+				}
 				e.Handled = true;
 			}
 		}
