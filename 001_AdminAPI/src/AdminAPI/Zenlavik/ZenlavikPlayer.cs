@@ -54,6 +54,7 @@ namespace AdminAPI.Zenlavik
         bool m_StreamActive;
         bool m_Play;
         bool m_SoundBuffered;
+        bool m_Paused;
         /// <summary>
         /// Stream bytes per sound segment, and sound bytes produced per stream byte.
         /// </summary>
@@ -210,6 +211,7 @@ namespace AdminAPI.Zenlavik
             m_Sound.Stop();
             m_Sound.Flush();
             m_Play = false;
+            m_Paused = false;
         }
 
         public void Pause()
@@ -219,6 +221,8 @@ namespace AdminAPI.Zenlavik
 
             // Only the sound stops. m_Play stays true, so the next Play resumes instead of
             // restarting.
+            m_Paused = true;
+            State = ZenlavikPlayerState.Pause;
             m_Sound.Stop();
         }
 
@@ -345,12 +349,15 @@ namespace AdminAPI.Zenlavik
                 case AudioState.Stop:
                     // Stop runs before the state change, so StateChanged listeners see a closed
                     // stream.
+                    if (m_Paused)
+                        break;
                     Stop();
                     State = ZenlavikPlayerState.Stop;
                     break;
                 case AudioState.Play:
                     // Audio playing maps to Load. Play is reported from WriteSound once buffered
                     // data flows.
+                    m_Paused = false;
                     State = ZenlavikPlayerState.Load;
                     break;
             }
