@@ -32,8 +32,7 @@ namespace BraviLor
                 );
 
             // The connection state is read once here to decide which tables and columns are
-            // registered. SetData reads it again, so a change between construction and SetData
-            // makes the two disagree.
+            // registered. SetData relies on m_BoardDet rather than reading the state again.
             if (WrapperMain.IsConnected)
             {
                 m_BoardDet = AddPar(b.m_BoardDet, true,
@@ -89,17 +88,17 @@ namespace BraviLor
             System.Data.DataView viewBoardDet;
             System.Data.DataView viewPorts = GetPar(m_Ports);
 
-            // Must follow the same IsConnected branch as the constructor, because m_BoardDet only
-            // holds a valid index when connected.
-            if (WrapperMain.IsConnected)
+            // Follows the branch taken by the constructor, because m_BoardDet only
+            // holds a valid index when it was registered there.
+            if (m_BoardDet >= 0)
                 viewBoardDet = GetPar(m_BoardDet);
             else
                 viewBoardDet = null;
 
-            // When connected, all three views must exist before forwarding; when not connected,
-            // the board detail view is expected to be null and only the other two are checked. Any
+            // When the board detail table is registered, all three views must exist before forwarding;
+            // otherwise the board detail view is expected to be null and only the other two are checked. Any
             // missing view skips the update silently.
-            if (viewBoardCfg == null || (WrapperMain.IsConnected && viewBoardDet == null) || viewPorts == null)
+            if (viewBoardCfg == null || (m_BoardDet >= 0 && viewBoardDet == null) || viewPorts == null)
                 return;
 
             m_BoardPar.SetData(viewBoardCfg, viewBoardDet, viewPorts);
