@@ -171,12 +171,12 @@ namespace BraviLor
                     }
                 }
 
-                // This drops any item whose id no longer exists in the ports table.
+                // This drops any item, other than the "none" entry, whose id no longer exists in the ports table.
                 for (int p = this._box.Items.Count - 1; p >= 0; p--)
                 {
                     PortItem pi = (PortItem)this._box.Items[p];
                     var ps1 = ps.Table.Select("Id=" + pi._id.ToString());
-                    if (ps1.Length == 0)
+                    if (ps1.Length == 0 && pi._id != 4294967295m)
                     {
                         this._box.Items.RemoveAt(p);
                     }
