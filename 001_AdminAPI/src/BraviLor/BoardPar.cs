@@ -184,7 +184,7 @@ namespace BraviLor
         return;
       }
       DataRow r = grid.GetSelectedRow();
-      if (r == null)
+      if (r == null || r["Unit"] is DBNull)
       {
         return;
       }      
@@ -346,7 +346,7 @@ namespace BraviLor
       {
         foreach (DataRowView r in ports)
         {
-          // Rows without a Unit are skipped and do not advance the row counter.
+          // Rows without a Unit are not compared, but they still advance the row counter.
           if (r["Unit"] != null &&
             r["Unit"].GetType() != typeof(DBNull))
           {
@@ -363,8 +363,8 @@ namespace BraviLor
               bioMain1.Visible = (stack == 8);                
               break;
             }
-            row++;
           }
+          row++;
         }        
       }
       m_Change = false;
