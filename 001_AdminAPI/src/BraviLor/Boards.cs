@@ -733,7 +733,7 @@ namespace BraviLor
 					// This returns on the first AutoSelect unit. If none has AutoSelect,
 					// m_SelectedUnit is left unchanged, and it may still point into the previous
 					// board's ports.
-					if( ports[j].AutoSelect )
+					if( ports[j] != null && ports[j].AutoSelect )
 					{
 						m_SelectedUnit = j;
 						return;
@@ -810,7 +810,7 @@ namespace BraviLor
 						do
 						{
 							m_SelectedUnit = m_SelectedUnit - 1;
-							if( m_SelectedUnit < 0 )
+							if( m_SelectedUnit < 0 || m_SelectedUnit >= ports.Length )
 							{
 								m_SelectedUnit = ports.Length - 1;
 							}
