@@ -343,11 +343,11 @@ namespace BraviLor
 						count = (cases[i][j] != null) ? count + 1 : count;
 					}
 					// Two table columns are used per case, so the non-empty boards are split into
-					// two halves. With 9 boards this gives 4 rows per half, and the ninth board
-					// wraps back to row 0 of the second half.
-					count /= 2;
-					// Divides by zero when fewer than two boards are present, because the halved
-					// count is then 0. Example: 7 boards give count 3 and width 33.
+					// two halves. With 9 boards this gives 5 rows in the first half and 4 in the
+					// second.
+					count = (count + 1) / 2;
+					// The halved count is at least 1 for a filled case. Example: 7 boards give
+					// count 4 and width 25.
 					int width = 100 / count;
 					for(Int32 j = 0; j < count; j++)
 					{
