@@ -78,8 +78,8 @@ namespace CommonUtils {
     /// </summary>
     void FastDataGrid_RowsChanged(object sender, EventArgs e) {
       int row, col;
-      for (col = 0; col < _Items.Count; col++) {
-        if (_Items[col]._MarkSameRows) {
+      for (col = 0; col < VisItems.Count; col++) {
+        if (VisItems[col]._MarkSameRows) {
           List<string> rows = GetRowsInColumn(col);
           if (rows == null) {
             return;
@@ -439,6 +439,9 @@ namespace CommonUtils {
       // Same hit test as the mouse handlers. With header 21 and pitch 22, y = 60 gives (60 - 2 -
       // 21) / 22 = 1, so the second visible row. An index equal to DisplayCount is accepted, which
       // covers the partly visible last row.
+      if (_DataView == null) {
+        return null;
+      }
       int idx = (y - 2 - m_HeaderHeight) / (textBoxSize.Height + 2);
       if (idx < 0 || idx > DisplayCount) {
         return null;
