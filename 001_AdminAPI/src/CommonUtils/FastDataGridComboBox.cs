@@ -85,7 +85,7 @@ namespace CommonUtils
 			// "__invalid" marker.
 			if (!m_Strict)
 			{
-				return row[ColumnPos].ToString();
+				return ColumnPos != -1 ? row[ColumnPos].ToString() : "";
 			}
 
 			return "__invalid";
