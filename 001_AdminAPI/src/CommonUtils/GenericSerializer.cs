@@ -161,7 +161,7 @@ namespace CommonUtils
 				File.Delete(FileName);
 			}
 			// create directory if doesnt exist
-			DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(FileName));
+			DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(Path.GetFullPath(FileName)));
 			if (!di.Exists)
 			{
 				di.Create();
