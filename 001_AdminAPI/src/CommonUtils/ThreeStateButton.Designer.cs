@@ -282,7 +282,10 @@ namespace CommonUtils
             else
             {
                 //if abort after select we need to manually set this button's value back to false 
-                Checked = false;
+                if (CheckState == CheckState.Unchecked)
+                    m_Abort = false;
+                else
+                    Checked = false;
             }
             RefreshSmallImage();
             RefreshImage();
