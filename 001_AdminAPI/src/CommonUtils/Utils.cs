@@ -62,8 +62,12 @@ namespace CommonUtils {
             }
             else {
                 // Results of 26 or more into April are pulled back to 19 April.
+                // 25 April with c == 28 and i > 10 is pulled back to 18 April.
                 if ((day - 31) >= 26) {
                     day = 19;
+                }
+                else if ((day - 31) == 25 && c == 28 && i > 10) {
+                    day = 18;
                 }
                 else {
                     day = day - 31;
