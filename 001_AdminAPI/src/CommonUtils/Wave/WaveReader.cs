@@ -267,7 +267,7 @@ namespace CommonUtils.Wave
             Channels = new WaveChannel[Fmt.Channels];
             for (int i = 0; i < Channels.Length; i++)
             {
-                Channels[i].Base = i * Fmt.BlockAlignment;
+                Channels[i].Base = i * Fmt.SampleSize;
                 if (Info.Wave)
                     Channels[i].Base += DataPosition + 8;
                 // The data is split evenly between channels; a remainder byte belongs to no
