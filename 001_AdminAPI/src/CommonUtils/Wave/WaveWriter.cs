@@ -121,7 +121,7 @@ namespace CommonUtils.Wave
             // stepping by BlockAlignment.
             int count = data.Length / Fmt.SampleSize;
             
-            for (offset = 0; offset < count; offset += Fmt.SampleSize)
+            for (offset = 0; offset < count * Fmt.SampleSize; offset += Fmt.SampleSize)
             {
                 BaseStream.Position = Channels[channel].Position;
                 for (i = 0; i < Fmt.SampleSize; i++)
@@ -132,10 +132,10 @@ namespace CommonUtils.Wave
             
             // A trailing partial sample is padded with zero bytes up to a full SampleSize so the
             // frame stays aligned.
-            if (count < data.Length)
+            if (count * Fmt.SampleSize < data.Length)
             {
                 BaseStream.Position = Channels[channel].Position;
-                for (i = count; i < count + Fmt.SampleSize; i++)
+                for (i = count * Fmt.SampleSize; i < (count + 1) * Fmt.SampleSize; i++)
                     if (i < data.Length)
                         Write(data[i]);
                     else
