@@ -28,8 +28,11 @@ namespace Wrapper
 			CtiHook hook;
 			// A fresh key object finds an entry only if CtiObject compares by value; with default
 			// reference equality this lookup returns null.
-			if (m_Hooks.TryGetValue(new CtiObject( objType, objId ), out hook ))
-				return hook;
+			lock (m_Hooks)
+			{
+				if (m_Hooks.TryGetValue(new CtiObject( objType, objId ), out hook ))
+					return hook;
+			}
 			return null;
 		}
 
@@ -65,7 +68,10 @@ namespace Wrapper
 		 */
 		private void Cache()
 		{
-			m_Hooks[Obj] = this;
+			lock (m_Hooks)
+			{
+				m_Hooks[Obj] = this;
+			}
 		}
 
 		/**
@@ -73,7 +79,12 @@ namespace Wrapper
 		 */
 		private void Decache()
 		{
-			m_Hooks.Remove(Obj);
+			lock (m_Hooks)
+			{
+				CtiHook current;
+				if (m_Hooks.TryGetValue(Obj, out current) && ReferenceEquals(current, this))
+					m_Hooks.Remove(Obj);
+			}
 		}
 
 		/**
