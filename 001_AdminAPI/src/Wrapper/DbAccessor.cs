@@ -165,10 +165,8 @@ namespace Wrapper
                 WrapperMain.Activate(false);
             }
 
-            // This also fires before End while m_Update is still true, so if the first request
-            // finishes before the next one is issued, done runs early, and it can run once more
-            // from End.
-            if (m_ReqCount <= 0 && m_Done != null)
+            // While m_Update is still true the batch is open, so End completes it instead.
+            if (m_ReqCount <= 0 && !m_Update && m_Done != null)
             {
                 m_Done();
             }
