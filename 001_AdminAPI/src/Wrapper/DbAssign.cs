@@ -80,7 +80,7 @@ namespace Wrapper
         }
         public override void EndEdit(DataRow row)
         {
-            if (ColumnPos != -1 && Grid != null)
+            if (ColumnPos != -1 && Grid != null && (m_Str == null || Grid.GetTextBox().Text != m_Str))
                 row[ColumnPos] = (DbSecuredColumn)Grid.GetTextBox().Text;
         }
     }
@@ -316,7 +316,7 @@ namespace Wrapper
             // Setting the control under m_Change stops FieldChanged from writing the value
             // straight back to the record.
             m_Change = true;
-            byte[] bytes = (byte[])view[0].Row[index];
+            byte[] bytes = view[0].Row[index] as byte[];
             // In the stored layout, the first four bytes hold a type read with BitConverter, and
             // type 4 means an address is present. A null column is treated as type 0.
             UInt32 iptype = bytes == null ? 0 : BitConverter.ToUInt32(bytes, 0);
@@ -682,6 +682,8 @@ namespace Wrapper
 
         private void OidChanged(object sender, System.EventArgs e)
         {
+            if (m_SetData)
+                return;
             DataView view = GetPar(m_ColumnIndex);
             if (view == null || view.Count == 0)
                 return;
