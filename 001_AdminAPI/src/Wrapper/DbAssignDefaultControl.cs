@@ -23,8 +23,8 @@ namespace Wrapper
 		protected override void EnableMain (bool value)
 		{
 			m_Control.Enabled = value;
-			// The text is cleared when disabled; the TextChanged handler then writes an empty
-			// string over the default value.
+			// The text is cleared when disabled; callers hold m_Change meanwhile, so the
+			// TextChanged handler does not write the empty text over the stored value.
 			if (!value)
 				m_Control.Text = "";
 		}
