@@ -444,7 +444,7 @@ namespace Wrapper
 				if (p.ShowDialog (correct, s) != System.Windows.Forms.DialogResult.OK)
 					return;
 				correct = false;
-				par = GetPar (m_Par);
+				par = GetFirstParItemPar ();
 				if (par == null)
 					return;
 				foreach (DataRowView r in par)
@@ -520,7 +520,7 @@ namespace Wrapper
 		private DbAssignEnumItem SelectValueInt ()
 		{
             foreach (DbAssignEnumItem item in m_Collection)
-                if (item.m_Value.Equals (m_SelectedValue))
+                if (m_SelectedValue.Equals (item.m_Value))
                 {
                     // The pending value is used once and cleared whether or not it matched.
                     m_SelectedValue = null;
