@@ -198,7 +198,10 @@ namespace Wrapper
 
             // The filler data is looked up as an item name. For prefixed items it holds prefix
             // plus name, so the lookup has to match that form.
-            DbEnumItem ItemFound = e.GetItem(item.m_FillerData.ToString());
+            string data = item.m_FillerData.ToString();
+            DbEnumItem ItemFound = e.GetItem(data);
+            if (ItemFound == null && m_Prefix != null && data.StartsWith(m_Prefix, StringComparison.Ordinal))
+                ItemFound = e.GetItem(data.Substring(m_Prefix.Length));
 
             if (ItemFound == null)
                 return false;
