@@ -42,6 +42,7 @@ namespace Wrapper
         private string m_Order;
         private DataRow m_MoveRow;
         private bool m_Moving;
+        private Cursor m_DragCursor;
 
         public DbAssignFastDataGrid(DbBasicView view, FastDataGrid grid, Label caption, int par)
             : base(view)
@@ -125,7 +126,7 @@ namespace Wrapper
 
         private void ReadDone()
         {
-            if (m_ValCol != null)
+            if (!string.IsNullOrEmpty(m_ValCol))
             {
                 // A non-decimal value in the selected row stops the insert without any change.
                 if (m_SelRow[m_ValCol] is decimal)
@@ -179,9 +180,9 @@ namespace Wrapper
                     foreach (DbColFill c in m_Defs)
                         m_View.m_Accessor.m_LastInserted[c.m_Column] = c.m_Value;
                 }
-                // Runs even for Add with an empty val_col, where this indexes the row by an empty
-                // column name.
-                m_View.m_Accessor.m_LastInserted[m_ValCol] = m_Val;
+                // Skipped for Add with an empty val_col, which has no order column to set.
+                if (!string.IsNullOrEmpty(m_ValCol))
+                    m_View.m_Accessor.m_LastInserted[m_ValCol] = m_Val;
                 m_View.m_Accessor.m_LastInserted.EndEdit();
 
                 m_Grid.SortBy(m_SortIdx, true);
@@ -696,13 +697,18 @@ namespace Wrapper
             if (e.Button == MouseButtons.Left && m_MoveRow != null)
             {
 
-                Cursor cursor;
-                Bitmap b = Resources.drag.ToBitmap();
-                IntPtr ptr;
+                Cursor cursor = m_DragCursor;
+                if (cursor == null)
+                {
+                    Bitmap b = Resources.drag.ToBitmap();
+                    IntPtr ptr;
 
-                // A new cursor is built from the resource on every move event while dragging.
-                ptr = b.GetHicon();
-                cursor = new Cursor(ptr);
+                    // The drag cursor is built from the resource once and reused on later moves.
+                    ptr = b.GetHicon();
+                    cursor = new Cursor(ptr);
+                    b.Dispose();
+                    m_DragCursor = cursor;
+                }
                 m_Grid.Cursor = cursor;
                 
                 m_Moving = true;
