@@ -668,7 +668,8 @@ namespace Wrapper
 
         protected override void FillControl()
         {
-            m_BitEdit.Value = (long)((decimal)Value);
+            if (Value is decimal)
+                m_BitEdit.Value = (long)((decimal)Value);
         }
 
     }
