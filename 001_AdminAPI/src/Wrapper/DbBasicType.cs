@@ -151,15 +151,16 @@ namespace Wrapper
                 n = 0;
                 for (i = 0; i < s.Length; i++)
                 {
-                    // Each UTF-16 unit is measured on its own, so half of a surrogate pair is
-                    // counted separately from its partner.
-                    ch[0] = s[i];
+                    // A surrogate pair is measured together so that it is kept or cut as a whole.
+                    int step = (char.IsHighSurrogate(s[i]) && i + 1 < s.Length && char.IsLowSurrogate(s[i + 1])) ? 2 : 1;
+                    ch = s.ToCharArray(i, step);
                     len = cp.GetByteCount(ch);
                     if (n + len > max_len)
                     {
                         break;
                     }
                     n += len;
+                    i += step - 1;
                 }
                 writer.Write(bytes, 0, n);
             }
@@ -506,7 +507,7 @@ namespace Wrapper
                 writer.Write((Int32)writer.BaseStream.Length);
                 if (!m_IsString)
                 {
-                    writer.Write(col.Value.Length);
+                    writer.Write(col.Value == null ? (Int32)0 : col.Value.Length);
                 }
                 // The stream position is set back to the end after patching the fixed field, so
                 // that the block is appended and does not overwrite record bytes.
