@@ -38,7 +38,6 @@ namespace Wrapper
                 // The child is removed from the parent before being disposed, and the parent link
                 // is cleared as well.
                 m_View.RemoveChildView(m_ActView);
-                ((IDbCommonViewInternal)m_ActView).DisposeView();
                 ((IDbCommonViewInternal)m_ActView).ParentView = null;
                 ((IDbCommonViewInternal)m_ActView).DisposeView();
 
