@@ -101,6 +101,9 @@ namespace Wrapper
             else
                 m_Row.Delete();
 
+            if (first.m_Relations == null)
+                return;
+
             // Each relation builds a filter from its Select items: a fixed value when Index is -1,
             // otherwise the value of this row.
             foreach (var t in first.m_Relations)
