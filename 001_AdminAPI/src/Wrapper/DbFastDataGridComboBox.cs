@@ -202,9 +202,8 @@ namespace Wrapper
                         return false;
                     foreach (DataRowView drv in dat)
                     {
-                        // The text column is cast to string, so a null or non-string value in it
-                        // throws here.
-                        Item item2 = new Item((string)drv.Row[i1], drv.Row[i], false);
+                        // The text column is converted to its string form, as Get shows it.
+                        Item item2 = new Item(drv.Row[i1].ToString(), drv.Row[i], false);
                         boxItem.Items.Add(item2);
                         if (drv.Row[i].Equals(o))
                             selItem = item2;
