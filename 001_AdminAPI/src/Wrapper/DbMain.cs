@@ -2656,7 +2656,7 @@ namespace Wrapper
 
                 if (!nav.MoveToChild("Database", ""))
                     throw new SystemException("Cannot find 'Database' keyword");
-                if (!nav.MoveToNext("Scheme", ""))
+                if (!nav.MoveToChild("Scheme", ""))
                     throw new SystemException("Cannot find 'Scheme' keyword");
                 LoadDbScheme(nav, ref Scheme, ref Db);
                 if (!nav.MoveToNext("Data", ""))
