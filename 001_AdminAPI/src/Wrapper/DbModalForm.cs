@@ -119,16 +119,17 @@ namespace Wrapper
         {
             // The list is copied first because Close raises FormClosed, which removes the form
             // from m_Forms during enumeration.
-            List<DbModalForm> list = new List<DbModalForm>();
-            foreach (DbModalForm form in m_Forms)
+            List<Form> list = new List<Form>();
+            foreach (Form form in m_Forms)
             {
                 list.Add(form);
             }
-            foreach (DbModalForm form in list)
+            foreach (Form form in list)
             {
-                if (form != null)
+                DbModalForm modal = form as DbModalForm;
+                if (modal != null)
                 {
-                    form.m_ForceClose = true;
+                    modal.m_ForceClose = true;
                 }
                 form.Close();
             }
