@@ -343,6 +343,9 @@ namespace Wrapper
                     }
                     break;
 
+                case DbSaveState.Finished:
+                    break;
+
                 // Send state: each reply frees its slot and refills it with the next row. An error
                 // finishes at once even with requests still outstanding.
                 default:
