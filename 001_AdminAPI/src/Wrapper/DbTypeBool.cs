@@ -32,7 +32,7 @@ namespace Wrapper
             Boolean b = false;
             for (i = 0; i < m_DbColumn.Size; i++)
             {
-                b = b || (reader.ReadByte() != 0);
+                b = (reader.ReadByte() != 0) || b;
             }
             row[m_StartIndex] = b;
         }
