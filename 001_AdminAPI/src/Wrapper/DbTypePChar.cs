@@ -27,7 +27,7 @@ namespace Wrapper {
                 base.Deserialize(reader, row, offset, true);
             } else {
                 // A zero pointer reads back as a null cell.
-                row[m_StartIndex] = null;
+                row[m_StartIndex] = DBNull.Value;
             }
         }
 
