@@ -213,7 +213,7 @@ namespace Wrapper
         {
             if (m_DbColumn.AutoFill)
             {
-                row[m_StartIndex] = DateTime.Now;
+                row[m_StartIndex] = DateTime.UtcNow;
             }
             else
             {
