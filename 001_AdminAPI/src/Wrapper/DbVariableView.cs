@@ -174,15 +174,15 @@ namespace Wrapper
             view = m_DefaultView;
             param = m_DefaultParam;
             // The first matching item wins, so AddView order sets priority. A null-valued item
-            // only matches a null value. Reaching one with a non-null value ends the search, so
-            // later items are never checked and the default is used.
+            // only matches a null value. With a non-null value it is skipped and the search goes on
+            // to later items.
             foreach (Item item in m_Views)
             {
                 if (item.m_Value == null)
                 {
                     if (val != null)
                     {
-                        break;
+                        continue;
                     }
                     view = item.m_View;
                     param = item.m_Param;
