@@ -75,7 +75,7 @@ namespace Wrapper
 
 		public void SetTableVisibilityAllNone()
 		{
-			m_ActTables = null;
+			m_ActTables = new List<string>();
 		}
 	}
 }
