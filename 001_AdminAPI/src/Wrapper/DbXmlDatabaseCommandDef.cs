@@ -24,8 +24,8 @@ namespace Wrapper
 		/// </summary>
 		public DbXmlCmdDefInsert()
 		{
-			m_Command = new string[] { "Table" };
-			m_CompAttr = new string[] { "Var" };
+			m_Command = new string[] { "insert" };
+			m_CompAttr = new string[] { "Table", "Var" };
 			m_AnyAttrs = false;
 		}
 
