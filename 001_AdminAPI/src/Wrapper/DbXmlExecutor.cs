@@ -214,7 +214,7 @@ namespace Wrapper
 				}
 
 				// remove profile item
-				if( !pair.Value.m_Profile )
+				if( !pair.Value.m_Profile || pair.Value.m_Nodes == null )
 					continue;
 
 				// The same scratch list is reused for each profile. Matching nodes are removed
@@ -462,9 +462,14 @@ namespace Wrapper
 					}
 
 					List< DbXmlNode > nodes = AddNodes( source, nav, load_id );
-					foreach( DbXmlNode node in nodes )
+					if( nodes != null )
 					{
-						func.m_Nodes.Add( node );
+						if( func.m_Nodes == null )
+							func.m_Nodes = new List< DbXmlNode >();
+						foreach( DbXmlNode node in nodes )
+						{
+							func.m_Nodes.Add( node );
+						}
 					}
 					continue;
 				}
@@ -502,6 +507,8 @@ namespace Wrapper
 				DbXmlFromFile obj = new DbXmlFromFile( done, load_id );
 				Execute( func_name, new DbXmlTaskDone( obj.Done ), pars );
 			}
+			else if( done != null )
+				done( null );
 		}
 
 		public static void Execute( string func_name, DbXmlTaskDone done, params object[] pars )
