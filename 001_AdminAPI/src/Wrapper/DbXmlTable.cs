@@ -44,10 +44,11 @@ namespace Wrapper
 			if(index < 0 || index >= Rows.Count)
 				DbXmlExc.Throw("Index out of bounds");
 			
-			// Row wrappers are created lazily and reused, sized to the row count at the first
-			// indexed read, so rows added later lie beyond the cache.
+			// Row wrappers are created lazily and reused; the cache grows when rows are added.
 			if(m_Cache == null)
 				m_Cache = new DbXmlDataRow[Rows.Count];
+			else if(m_Cache.Length < Rows.Count)
+				System.Array.Resize(ref m_Cache, Rows.Count);
 			
 			// The cast truncates, so an index of 1.7 reads row 1.
 			int idx = (int) index;

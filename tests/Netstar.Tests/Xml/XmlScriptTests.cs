@@ -310,5 +310,30 @@ namespace Netstar.Tests.Xml
 			Assert.Null(Run("<root><func Name='Bad' Pars='X'><error Exp='X &gt; 0' Msg=\"'X must be positive'\"/><set Var='Y' Exp='1'/></func></root>", "Bad", -1m));
 			Assert.Equal(-1, DbXmlExecutor.AddResource("test", "<script/>"));
 		}
+
+		[Fact]
+		public void TableRowAddedByALaterLoadIsReadByIndex()
+		{
+			int id = DbXmlExecutor.AddResource("test", "<root><table Name='Fruit' Fields='Id,Name' Default=\"0,''\">" +
+				"<fields Id='1' Name=\"'apple'\"/></table><func Name='Nth' Pars='I'><set Var='Res' Exp='Fruit[I].Name'/></func></root>");
+			Assert.NotEqual(-1, id);
+			int more = -1;
+			try
+			{
+				DbXmlTask t = null;
+				DbXmlExecutor.Execute("Nth", delegate(DbXmlTask d) { t = d; }, 0m);
+				Assert.Equal("apple", t.GetVar("Res"));
+				more = DbXmlExecutor.AddResource("more", "<root><table_data Name='Fruit'><fields Id='2' Name=\"'pear'\"/></table_data></root>");
+				Assert.NotEqual(-1, more);
+				t = null;
+				DbXmlExecutor.Execute("Nth", delegate(DbXmlTask d) { t = d; }, 1m);
+				Assert.Equal("pear", t.GetVar("Res"));
+			}
+			finally
+			{
+				DbXmlExecutor.DeleteItems(more);
+				DbXmlExecutor.DeleteItems(id);
+			}
+		}
 	}
 }
