@@ -53,10 +53,12 @@ namespace Wrapper
                             if (level == 0)
                                 break;
                             level--;
+                            tmp.Append(orig[i]);
                         }
                         else if (orig[i] == '(')
                         {
                             level++;
+                            tmp.Append(orig[i]);
                         }
                         else
                         {
@@ -99,6 +101,7 @@ namespace Wrapper
                 case EOperator.Less:
                 case EOperator.EGreater:
                 case EOperator.ELess:
+                case EOperator.Has:
                     return 2;
 
                 case EOperator.Plus:
@@ -789,7 +792,7 @@ namespace Wrapper
                 // (o1) is the key name.
                 case EOperator.Has:
                     bool ok = true;
-                    if (!(o2 is IDbXmlArray))
+                    if (!(o2 is IDbXmlStruct))
                         ok = false;
                     if (!(o1 is string))
                         ok = false;

@@ -335,5 +335,13 @@ namespace Netstar.Tests.Xml
 				DbXmlExecutor.DeleteItems(id);
 			}
 		}
+
+		[Fact]
+		public void HasBindsTighterThanAnd()
+		{
+			DbXmlTask t = Run("<root><table Name='Veg' Fields='Id,Name' Default=\"0,''\"><fields Id='1' Name=\"'leek'\"/></table>" +
+				"<func Name='Main'><set Var='Res' Exp=\"Veg[0] HAS 'Name' AND 1 = 1\"/></func></root>", "Main");
+			Assert.Equal(true, t.GetVar("Res"));
+		}
 	}
 }
