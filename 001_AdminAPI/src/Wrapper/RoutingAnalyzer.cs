@@ -305,7 +305,7 @@ namespace Wrapper
 
         if (StpE == null)
         {
-          return Ids;
+          continue;
         }
 
         foreach (Stp Stpr in StpE)
@@ -448,7 +448,7 @@ namespace Wrapper
           }
         }
 
-        nodes = CreateTree(Tree, Rd[z], Nodei, ids, nodes, SelNode);
+        nodes = CreateTree(Tree, Rd[z], Nodei, ids, nodes, SelNode) ?? nodes;
       }
 
       return nodes;
@@ -522,8 +522,8 @@ namespace Wrapper
                     StationCcr = GetAddress(typeof(CCRDest), Rec, Stp.GetValue(Rec.Time).Value, St, "STATION", 0) as CCRDest;
                     StationCcr.SetEndTime(m_Tar.GetTime());
                     // StationCcr hangs under FirstCcr, and UserCcr below under StationCcr, so the
-                    // chain is port -> station -> user; the later links assume the earlier ones
-                    // were created in this same message.
+                    // chain is port -> station -> user; the station link assumes the port one was
+                    // created in this same message, and a user without a station hangs under the port.
                     FirstCcr.Link(StationCcr);
                     LastLink = StationCcr.Id;
 
@@ -545,7 +545,14 @@ namespace Wrapper
                   {
                     UserCcr = GetAddress(typeof(CCRDest), Rec, Stp.GetValue(Rec.Time).Value, Usr, "USER", 0) as CCRDest;
                     UserCcr.SetEndTime(m_Tar.GetTime());
-                    StationCcr.Link(UserCcr);
+                    if (StationCcr != null)
+                    {
+                      StationCcr.Link(UserCcr);
+                    }
+                    else if (FirstCcr != null)
+                    {
+                      FirstCcr.Link(UserCcr);
+                    }
                     LastLink = UserCcr.Id;
                     
                   }
@@ -600,14 +607,13 @@ namespace Wrapper
                     // give all extra info for this cr
                     if (m_LastStpRouterExtra.ContainsKey(Stp.GetValue(Rec.Time).Value))
                     {
-                      // The extra text is stored under the call value while the presence check
-                      // uses the call value at this record's time; a later router destination
-                      // reads and then nulls this entry.
-                      m_LastStpRouterExtra[IntV.Value] = ss;
+                      // The extra text is stored under the call value at this record's time; a
+                      // later router destination reads and then nulls this entry.
+                      m_LastStpRouterExtra[Stp.GetValue(Rec.Time).Value] = ss;
                     }
                     else
                     {
-                      m_LastStpRouterExtra.Add(IntV.Value, ss);
+                      m_LastStpRouterExtra.Add(Stp.GetValue(Rec.Time).Value, ss);
                     }
                   }
                 }
@@ -712,7 +718,14 @@ namespace Wrapper
                         // Every new destination for a call takes the next sequence number from
                         // m_LastTo, so repeated routes to the same target under one call stay
                         // distinct addresses.
-                        Dest = GetAddress(typeof(CCRDest), Rec, Id.Value, DstId.Value, Type, m_LastTo[Id.Value]++) as CCRDest;
+                        if (DstId == null)
+                        {
+                          Dest = GetAddress(typeof(CCRDest), Rec, Id.Value, ServiceName, Type, m_LastTo[Id.Value]++) as CCRDest;
+                        }
+                        else
+                        {
+                          Dest = GetAddress(typeof(CCRDest), Rec, Id.Value, DstId.Value, Type, m_LastTo[Id.Value]++) as CCRDest;
+                        }
                         Dest.SetEndTime(m_Tar.GetTime());
                         if (Stp.m_LastLink == -1)
                         {
@@ -995,10 +1008,10 @@ namespace Wrapper
             m_Tar.ParseMessage(out From);
             Stp.m_From = From;
 
-            // Add throws when the same CR gets a second setup indication in one run.
-            m_LastBinded.Add(Cr.Value, new List<int>());
+            // A second setup indication for the same CR in one run starts its routing state afresh.
+            m_LastBinded[Cr.Value] = new List<int>();
             m_LastTo[Cr.Value] = 0;
-            m_LastRouting.Add(Cr.Value, 0);
+            m_LastRouting[Cr.Value] = 0;
           }
         }
       }

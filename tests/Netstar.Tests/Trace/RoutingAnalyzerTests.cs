@@ -63,9 +63,9 @@ namespace Netstar.Tests.Trace
 		const int Cr = 0x1a;
 		const int Port = 5, Router = 8, Bundle = 7, Service = 12;
 
-		static byte[] Setup()
+		static byte[] Setup(uint Time = 100)
 		{
-			return Msg(100, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_SETUP_IND,
+			return Msg(Time, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_SETUP_IND,
 				Ie(KerDefinesIEs.CP_IE_CR, Cr), Ie(KerDefinesIEs.IE_PS_VIRT_ADDR, 0x1234));
 		}
 
@@ -170,6 +170,37 @@ namespace Netstar.Tests.Trace
 			Assert.Equal(new[] { "PORT[2] <- CR:26", "  STATION[7]", "    USER[4]",
 				"      BUNDLE[3]", "        Bundle rec, Id : 31,32", "        PORT[11]", "        PORT[12]",
 				"      SERVICE[ACD_LOGIN]" }, Tree(D));
+		}
+
+		/// <summary>
+		/// A call reference used again by a later call in the same trace: the analysis goes on
+		/// past the second setup and still shows the call.
+		/// </summary>
+		[Fact]
+		public void SetupOfACallReferenceUsedAgainKeepsTheAnalysisGoing()
+		{
+			RoutingDisplay D = Analyze(Setup(), Accept(),
+				Route(130, Router, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, Port, 5)),
+				Msg(150, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_RELEASE_CONF,
+					Ie(KerDefinesIEs.CP_IE_CR, Cr)),
+				Setup(200));
+
+			Assert.Equal(1, D.m_List.Items.Count);
+			Assert.Equal("PORT[2] <- CR:26", Tree(D)[0]);
+		}
+
+		/// <summary>
+		/// A call accepted for a user without a station: the user hangs under the port.
+		/// </summary>
+		[Fact]
+		public void UserAcceptedWithoutAStationHangsUnderThePort()
+		{
+			RoutingDisplay D = Analyze(Setup(),
+				Msg(110, KerDefinesTraceIds.CCR_MESS, KerDefinesMessGroups.CCR, (int)KER_MESS_ENUM_CCR.CCR_PORT_IN_CALL_ACCEPT_CONF,
+					Ie(KerDefinesIEs.CCR_IE_ADR, Cr, 3, Port, 2),
+					Ie(KerDefinesIEs.CC_IE_DEST_INFO, 2, 1, -1, 1, 4)));
+
+			Assert.Equal(new[] { "PORT[2] <- CR:26", "  USER[4]" }, Tree(D));
 		}
 
 		/// <summary>
