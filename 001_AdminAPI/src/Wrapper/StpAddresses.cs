@@ -341,13 +341,13 @@ namespace Wrapper
             StpJoin Join;
 
             // While a join is registered for this Stp's Value[0] and started at or before the
-            // given time, the join key stands in for the Stp's own value. Only the join's start
-            // time is compared here.
+            // given time, the join key stands in for the Stp's own value. Once an end time is
+            // marked, it applies only up to that end time.
             if (m_StpJoins.ContainsKey((int)this.Value[0]))
             {
 
                 Join = m_StpJoins[(int)this.Value[0]];
-                if (Join.m_FromTime <= time)
+                if (Join.m_FromTime <= time && (Join.m_ToTime == null || time <= Join.m_ToTime.Value))
                 {
                     return Join.m_StpJoin;
                 }
