@@ -289,7 +289,7 @@ namespace Wrapper.Zenlavik
           break;
       } // switch
       
-      if (m_Stream.IsRxEmpty)
+      if (m_StreamActive == false && m_Stream.IsRxEmpty)
         m_Sound.Finish();
     } // void WriteSound(Int32 FillCount)
 
