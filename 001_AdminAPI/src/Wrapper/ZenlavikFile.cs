@@ -142,6 +142,9 @@ namespace Wrapper
             ZenlavikAsyncResult result = (ZenlavikAsyncResult)r;
 
             // extend ZenlavikFileStream Read
+            if (ZenlavikStream == null || FileStream == null) {
+                return;     // already closed
+            }
             int bytesRead = ZenlavikStream.EndRead(result);
 
             ReadBytes += bytesRead;
@@ -302,6 +305,9 @@ namespace Wrapper
             ZenlavikAsyncResult result = (ZenlavikAsyncResult)r;
 
             // extended zenlavik function
+            if (ZenlavikStream == null || FileStream == null) {
+                return;     // already closed
+            }
             ZenlavikStream.EndWrite(result);
 
             // Counts the bytes reported by the result, which may differ from what was requested.
