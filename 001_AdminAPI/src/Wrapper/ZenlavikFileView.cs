@@ -563,14 +563,14 @@ public class ZenlavikFileView:System.Windows.Forms.Control
                   {
                   // If the path already begins with the current directory, that prefix is stripped
                   // and the rest is rebuilt from it. For example, with Path "a/b" and input
-                  // "a/b/x.txt", the result is RootDirectory + "a/b/" + "/x.txt".
-                  if (!path.StartsWith(curDir.Path))
+                  // "a/b/x.txt", the result is RootDirectory + "a/b/" + "x.txt".
+                  if (!path.StartsWith(curDir.Path+"/"))
                      {
                      path=BuildFullStoragePath(path);
                      }
                   else
                      {
-                     path=path.Remove(0,curDir.Path.Length); // /file
+                     path=path.Remove(0,curDir.Path.Length+1); // file
                      path=BuildFullStoragePath(path);
                      }
                   }
@@ -1206,7 +1206,7 @@ public class ZenlavikFileView:System.Windows.Forms.Control
    private int SelectedColumn;
    private bool TextBoxRename;
    private bool Lock;
-   private bool EnableDirOperations;
+   private bool EnableDirOperations=true;
    private bool EnableEditFilesOperations;
    private bool EnableFileAddSaveOperations;
    private bool CheckFileOverwrite;
