@@ -14,7 +14,7 @@ namespace Wrapper
 		{
 			get
 			{
-				return (SelectionRules.Moveable | SelectionRules.Visible | SelectionRules.Locked |
+				return (SelectionRules.Moveable | SelectionRules.Visible |
 					SelectionRules.TopSizeable | SelectionRules.BottomSizeable |
 					SelectionRules.LeftSizeable | SelectionRules.RightSizeable);
 			}
