@@ -243,8 +243,10 @@ namespace Wrapper
 		public override void Flush()
 		{
 			FlushResource();
-			CleanResults(RxResults);
-			CleanResults(TxResults);
+			ZenlavikAsyncResult[] RxList = CleanResults(RxResults);
+			ZenlavikAsyncResult[] TxList = CleanResults(TxResults);
+			CompleteResults(RxList, ZenlavikResult.Cancel);
+			CompleteResults(TxList, ZenlavikResult.Cancel);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -575,6 +577,7 @@ namespace Wrapper
 				State = ZenlavikState.Ready;
 				// Marks the end of receive data so partly filled reads can complete short.
 				RxEmpty = true;
+				ReadCache();
 				if (m_ForceActive)
 				{
 					ExternalEntryPoints.WZenlavikResourceActivate(Handle);
@@ -817,12 +820,12 @@ namespace Wrapper
 		public override int ReadByte()
 		{
 			byte[] x = new byte[1];
-			// Returns the byte, or 0 when no byte is cached.
+			// Returns the byte, or -1 when no byte is cached.
 			if (ReadCache(x, 0, 1) == 1)
 			{
 				return x[0];
 			}
-			return 0;
+			return -1;
 		}
 
 		//
