@@ -3,6 +3,7 @@ namespace Wrapper
     using System;
     using System.Xml;
     using System.Text;
+    using System.Globalization;
     using System.Data;
     using System.Data.SqlClient;
 
@@ -902,7 +903,7 @@ namespace Wrapper
                                 }
                                 else if (row.Table.Columns[f].DataType == typeof(DateTime))
                                 {
-                                    str = str + ",#" + Convert.ToString(row[f]) + "#";
+                                    str = str + ",#d" + string.Format(CultureInfo.InvariantCulture, "{0:d/M/yyyy H:mm:ss}", row[f]) + "#";
                                 }
                                 else if (row.Table.Columns[f].DataType == typeof(byte[]))
                                 {
