@@ -98,6 +98,8 @@ namespace CommonUtils.Components
 
         void m_slaveControls_SlaveAdded(SlaveControl slave)
         {
+            if (slave.Slave == null)
+                return;
             slave.Slave.Enter += new EventHandler(slave_Enter);
             slave.Slave.Leave += new EventHandler(slave_Leave);
             slave.Slave.BackColor = UnfocusedBackColor; 
