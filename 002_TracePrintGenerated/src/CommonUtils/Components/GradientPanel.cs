@@ -76,12 +76,18 @@ namespace CommonUtils.Components
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0),
+            if (Width <= 0)
+            {
+                return;
+            }
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0),
                                                                 new Point(Width, 0),
                                                                 m_Left,
-                                                                m_Right);
-            Rectangle rectangle = new Rectangle(0, 0, Width, Height);
-            e.Graphics.FillRectangle(brush, rectangle);
+                                                                m_Right))
+            {
+                Rectangle rectangle = new Rectangle(0, 0, Width, Height);
+                e.Graphics.FillRectangle(brush, rectangle);
+            }
             if (m_PaintBorder)
             {
                 ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, m_BorderColor, ButtonBorderStyle.Solid);
