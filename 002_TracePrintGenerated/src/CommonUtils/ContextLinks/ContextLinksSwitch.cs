@@ -206,8 +206,7 @@ namespace CommonUtils.ContextLinks
         }
 
         /// <summary>
-        /// Removes every piece of state for the view. The two dictionaries below are cleared for
-        /// all views, not only this one, whenever this view has an entry.
+        /// Removes every piece of state for the view.
         /// </summary>
         public override void ClearLinks(Object view)
         {
@@ -239,11 +238,11 @@ namespace CommonUtils.ContextLinks
             }
             if (m_ToolStripDelegates.ContainsKey(view))
             {
-                m_ToolStripDelegates.Clear();
+                m_ToolStripDelegates.Remove(view);
             }
             if (m_ActToolStripMenuItems.ContainsKey(view))
             {
-                m_ActToolStripMenuItems.Clear();
+                m_ActToolStripMenuItems.Remove(view);
             }
 
             base.ClearLinks(view);
@@ -286,15 +285,15 @@ namespace CommonUtils.ContextLinks
             List<ToolStripLinkItem> items = new List<ToolStripLinkItem>();
             m_ActToolStripMenuItems.Add(view, items);
 
-            // The delegate map of the view is reused and never emptied here. Items from earlier
-            // calls stay in it as keys, and each Add uses a freshly created item, so keys never
-            // collide.
+            // The delegate map of the view is reused and emptied here, since the items from
+            // earlier calls are replaced by freshly created ones.
             Dictionary<ToolStripMenuItem, LinkVoidDelegate> toolStripDelegates = null;
             if (!m_ToolStripDelegates.TryGetValue(view, out toolStripDelegates))
             {
                 toolStripDelegates = new Dictionary<ToolStripMenuItem, LinkVoidDelegate>();
                 m_ToolStripDelegates.Add(view, toolStripDelegates);
             }
+            toolStripDelegates.Clear();
 
             if (par == null)
             {
@@ -392,9 +391,8 @@ namespace CommonUtils.ContextLinks
         }
 
         /// <summary>
-        /// Searches every view's delegate map for the clicked item. The count check stops the loop
-        /// when a delegate adds or removes a view, because the enumerator would throw on such a
-        /// change.
+        /// Searches every view's delegate map for the clicked item. The loop runs over a copy of
+        /// the maps, and the count check stops it when a delegate adds or removes a view.
         /// </summary>
         private void tool_Click(Object sender, EventArgs e)
         {
@@ -405,7 +403,7 @@ namespace CommonUtils.ContextLinks
                 Dictionary<Object, Dictionary<ToolStripMenuItem, LinkVoidDelegate>>.ValueCollection valLoop = m_ToolStripDelegates.Values;
                 // container modification garder
                 int storedCount = m_ToolStripDelegates.Count;
-                var valLoope = valLoop.GetEnumerator();
+                var valLoope = new List<Dictionary<ToolStripMenuItem, LinkVoidDelegate>>(valLoop).GetEnumerator();
                 while (DictIntegrityCheck<object, Dictionary<ToolStripMenuItem, LinkVoidDelegate>>(m_ToolStripDelegates, storedCount) && valLoope.MoveNext())
                 {
                     Dictionary<ToolStripMenuItem, LinkVoidDelegate> collapseddict = valLoope.Current;
