@@ -234,9 +234,9 @@ namespace CommonUtils
 			/// </summary>
 			public void RemoveAt(int idx)
 			{
-			if (idx < m_Parent.panel1.Controls.Count)
+			if (m_Parent.panel1.Controls.Contains(m_Items[idx]))
 			{
-				 m_Parent.panel1.Controls[idx].Dispose();
+				 m_Items[idx].Dispose();
 			}
 			m_Items.RemoveAt(idx);
 
@@ -295,6 +295,7 @@ namespace CommonUtils
 			if (idx < m_Parent.m_StartIdx)
 			{
 				m_Parent.m_StartIdx += 1;
+				m_Parent.SolveScrollBar();
 				if (m_Parent.m_SkinnedScrollBar)
 				 m_Parent.vScrollBar1.Value += 1;
 				else
