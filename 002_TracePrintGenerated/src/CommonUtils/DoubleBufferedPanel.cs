@@ -75,7 +75,9 @@ namespace CommonUtils
 
         private void DoubleBufferedPanel_Resize(object sender, EventArgs e)
         {
-            // The previous BufferedGraphics is replaced without being disposed.
+            // The previous BufferedGraphics is disposed before it is replaced.
+            if (m_BufPanel != null)
+                m_BufPanel.Dispose();
             SetBuffer();
         }
 
@@ -95,9 +97,8 @@ namespace CommonUtils
         private void DoubleBufferedPanel_Paint(object sender, PaintEventArgs e)
         {
             PaintPanel();
-            // Draws through a new Graphics from CreateGraphics rather than e.Graphics, and neither
-            // Graphics is disposed.
-            m_BufPanel.Render(CreateGraphics());
+            // Draws through e.Graphics, which the Paint event owns and disposes.
+            m_BufPanel.Render(e.Graphics);
         }
 
         private void PaintPanel()
