@@ -174,9 +174,10 @@ namespace CommonUtils
         private void control_MouseDown(object sender, MouseEventArgs e)
         {
             m_actualArgs = new DragArg(null, e, sender as Control);
-            // The point is mapped through the parent, so the sender must have a Parent or this
-            // throws.
-            Point p = (sender as Control).Parent.PointToClient(e.Location);
+            // The point is mapped through the parent when the sender has one; otherwise it is
+            // used as is.
+            Control parent = (sender as Control).Parent;
+            Point p = parent != null ? parent.PointToClient(e.Location) : e.Location;
             // Square of side 2 * DragTreshold centred on the press point. With the default 5, a
             // press at (100,100) gives the box (95,95)-(105,105).
             boundaries = new Rectangle(p.X - DragTreshold, p.Y - DragTreshold, 2 * DragTreshold, 2 * DragTreshold);
@@ -195,7 +196,8 @@ namespace CommonUtils
 
             if (e.Button == MouseButtons.Left && preDrag)
             {
-                Point p = (sender as Control).Parent.PointToClient(e.Location);
+                Control parent = (sender as Control).Parent;
+                Point p = parent != null ? parent.PointToClient(e.Location) : e.Location;
                 if (!boundaries.Contains(p))
                 {
                     // Pre-drag ends before Drag fires, so further mouse moves cannot start a
