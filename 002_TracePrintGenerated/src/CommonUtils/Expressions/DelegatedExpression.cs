@@ -79,7 +79,6 @@ namespace CommonUtils.Expressions
         {
             get
             {
-                m_refreshFlag = true;
                 bool newValue = m_delegate();
                 if (newValue != m_value)
                 {
