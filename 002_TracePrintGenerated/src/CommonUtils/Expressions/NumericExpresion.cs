@@ -126,9 +126,13 @@ namespace CommonUtils.Expressions
         IType iType = null;
         EvaluateInt(ref iType);
         // The "as" cast yields null for any other result type, such as a BoolType from a
-        // comparison. That null is then dereferenced, so the failure is a NullReferenceException,
-        // which the catch below does not handle.
-        Value = (iType as LongType).Value;
+        // comparison. Such a result is reported as a TypeError.
+        LongType longVal = iType as LongType;
+        if (longVal == null)
+        {
+          NumericExpresionException.Throw(NumericExpresionError.TypeError);
+        }
+        Value = longVal.Value;
       }
       catch (NumericExpresionException ex)
       {
@@ -626,10 +630,12 @@ namespace CommonUtils.Expressions
 
                 String num = HexaNum.ToString();
 
-                // The value is parsed as Int32 hex, so "0xffffffff" gives -1 and more than eight
-                // digits throws OverflowException. That exception is not a
-                // NumericExpresionException and escapes Parse.
-                int numRes = Int32.Parse(num, System.Globalization.NumberStyles.AllowHexSpecifier);
+                // The value is parsed as Int64 hex. A value too large for it is reported as
+                // InvalidHexNumberFormat.
+                if (!Int64.TryParse(num, System.Globalization.NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out long numRes))
+                {
+                  NumericExpresionException.Throw(NumericExpresionError.InvalidHexNumberFormat, num);
+                }
 
                 obj = new NumericExpresionObj();
                 obj.m_Val = numRes;
@@ -665,6 +671,7 @@ namespace CommonUtils.Expressions
                   obj = new NumericExpresionObj();
                   obj.OriginalValue = ip;
                   obj.m_Oper = NumericExpesionOperator.IPv4;
+                  Finished = true;
                 }
                 else if ((!EOF) && (CurrentChar == ':'))
                 {
@@ -822,6 +829,7 @@ namespace CommonUtils.Expressions
                   obj = new NumericExpresionObj();
                   obj.m_Val = num;
                   obj.m_Oper = NumericExpesionOperator.Numeric;
+                  Finished = true;
                 }
               }
               else
