@@ -167,7 +167,7 @@ namespace CommonUtils
                 }
             }
             m_UnderlyingTNode = node;
-            e.Effect = DragDropEffects.Move;
+            e.Effect = m_AllowDragDrop ? DragDropEffects.Move : DragDropEffects.None;
         }
 
         /// <summary>
@@ -178,6 +178,9 @@ namespace CommonUtils
         {
             m_DragMoveTimer.Stop();
             TreeNode node_target = this.GetNodeAt(this.PointToClient(new Point(e.X, e.Y)));
+            TreeNode [] dragged = e.Data.GetData(typeof(TreeNode[])) as TreeNode[];
+            if (dragged == null || dragged != m_StartNodes)
+                return;
             if (m_StartNodes.Length == 1)
                 this.SelectedNode = m_StartNodes[0];
             if (DragDropDone != null)
