@@ -112,12 +112,17 @@ namespace CommonUtils
                 // array can shrink but never grow.
                 int bytes = dat.Length / 2;
 
-                if( bytes > toW.Length )
+                // Bytes past the edit limit are not in the edit text and are kept as they were.
+                int tail = Math.Max( 0, toW.Length - _MaxEditBytes );
+
+                if( bytes > toW.Length - tail )
                 {
-                    bytes = toW.Length;
+                    bytes = toW.Length - tail;
                 }
 
-                toW = new byte[bytes];
+                byte[] old = toW;
+                toW = new byte[bytes + tail];
+                Array.Copy( old, old.Length - tail, toW, bytes, tail );
 
                 for( i = 0; i < bytes; i++ )
                 {
