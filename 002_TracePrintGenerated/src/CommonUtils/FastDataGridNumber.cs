@@ -252,6 +252,12 @@ namespace CommonUtils
                     return "0";
                 }
 
+                bool negative = val < 0;
+                if( negative )
+                {
+                    val = -val;
+                }
+
                 sb = new StringBuilder();
         
                 // Groups are built from the right; inner groups are padded to three digits, e.g.
@@ -276,7 +282,7 @@ namespace CommonUtils
                     }
                 }
                 
-                return sb.ToString();
+                return negative ? "-" + sb.ToString() : sb.ToString();
             }
             else
             {
@@ -309,13 +315,13 @@ namespace CommonUtils
                 // check 
                 if( _MaskInvalidValues )
                 {
-                    if( _MinNumber != null && val < _MinNumber )
+                    if( _MinNumber != null && val < _MinNumber * _Divider )
                     {
-                        val = (long)_MinNumber;
+                        val = (long)_MinNumber * _Divider;
                     }
-                    else if( _MaxNumber != null && val > _MaxNumber )
+                    else if( _MaxNumber != null && val > _MaxNumber * _Divider )
                     {
-                        val = (long)_MaxNumber;
+                        val = (long)_MaxNumber * _Divider;
                     }
                 }
 
@@ -359,13 +365,13 @@ namespace CommonUtils
             // check 
             if( _MaskInvalidValues )
             {
-                if( _MinNumber != null && val < _MinNumber )
+                if( _MinNumber != null && val < _MinNumber * _Divider )
                 {
-                    val = (long)_MinNumber;
+                    val = (long)_MinNumber * _Divider;
                 }
-                else if( _MaxNumber != null && val > _MaxNumber )
+                else if( _MaxNumber != null && val > _MaxNumber * _Divider )
                 {
-                    val = (long)_MaxNumber;
+                    val = (long)_MaxNumber * _Divider;
                 }
             }
 
