@@ -49,6 +49,7 @@ namespace CommonUtils
         {
             if( ColumnPos != -1 )
             {
+                object old = row[ColumnPos];
                 try
                 {
                     string val = UInt64.Parse( Grid.textBox1.Text, NumberStyles.AllowHexSpecifier ).ToString();
@@ -58,7 +59,7 @@ namespace CommonUtils
                 }
                 catch
                 {
-                    row[ColumnPos] = 0;
+                    row[ColumnPos] = old;
                 }
             }
         }
