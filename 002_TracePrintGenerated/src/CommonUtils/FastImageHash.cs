@@ -82,13 +82,14 @@ namespace CommonUtils
 		{
 			Rectangle rect = new Rectangle(0, 0, m_bitmap.Width, m_bitmap.Height);
 			BitmapData bmp = m_bitmap.LockBits(rect, ImageLockMode.ReadOnly, m_bitmap.PixelFormat);
-			// Bytes per pixel come from the row stride, e.g. stride 300 for width 100 gives 3.
-			// Formats below one byte per pixel give 0, e.g. 1-bit with width 64 has stride 8.
-			int bpp = bmp.Stride / bmp.Width;
+			// Bytes per pixel come from the pixel format, e.g. 24 bits per pixel gives 3.
+			// Formats below one byte per pixel give 0, e.g. 1-bit.
+			int bpp = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			CopyBytesDelegate copy_delegate = null;
 			switch(bpp)
 			{
 				case 0:
+					m_bitmap.UnlockBits(bmp);
 					throw new NullReferenceException("Bits per Pixel coudn't be 0!");
 				case 1:
 					copy_delegate = CopyBytesBPP8;
@@ -100,6 +101,7 @@ namespace CommonUtils
 					copy_delegate = CopyBytesBPP32;
 					break;
 				default:
+					m_bitmap.UnlockBits(bmp);
 					throw new Exception("Unsupported bitmap BPP!");
 			}
 			// Samples the diagonal only: x and y step together and wrap independently, giving
