@@ -256,7 +256,9 @@ namespace CommonUtils
 				if (!m_checkRegisteredControlsOnly)
 				{
 					// GetChildAtPoint only returns direct children of the form.
-					receiver = form.GetChildAtPoint(dropPoint);
+					receiver = form.GetChildAtPoint(m_grabbedControl.Parent != null
+						? form.PointToClient(m_grabbedControl.Parent.PointToScreen(dropPoint))
+						: dropPoint);
 				}
 				else
 				{
