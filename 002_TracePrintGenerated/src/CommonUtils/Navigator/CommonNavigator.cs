@@ -129,7 +129,7 @@ namespace CommonUtils.Navigator
             public bool IsEnd()
             {
                 // A full collection counts as the end whatever the index is.
-                return (m_History.Count == 0 || m_History.Count == m_MaxHistoryItems || m_Idx == m_History.Count - 1);
+                return (m_History.Count == 0 || m_History.Count == m_MaxHistoryItems || m_Idx >= m_History.Count - 1);
             }
 
             public bool IsStart()
