@@ -80,7 +80,7 @@ namespace CommonUtils.Navigator
                 if (left + width > panel1.Width)
                 {
                     m_Starts.Add(i);
-                    left = 10 + width;
+                    left = 10 + width + 10;
                 }
                 else left += width + 10;
             }
