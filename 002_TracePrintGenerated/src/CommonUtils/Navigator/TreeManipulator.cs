@@ -174,7 +174,9 @@ namespace CommonUtils.Navigator
         public void SetActControl(Type type)
         {
             m_Navigator.SetActControl(type);
+            m_TreeView.AfterSelect -= new TreeViewEventHandler(treeView_AfterSelect);
             SelectTreeNode(m_TreeView.Nodes, type);
+            m_TreeView.AfterSelect += new TreeViewEventHandler(treeView_AfterSelect);
         }
 
         public void SelectTreeNode(Type type)
