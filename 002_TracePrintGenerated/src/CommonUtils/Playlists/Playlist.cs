@@ -58,8 +58,8 @@ namespace CommonUtils.Playlists
         }
       }
 
-      // result is still null here if FileInfo rejected the name, so ToArray throws.
-      return result.ToArray();
+      // result is still null here if FileInfo rejected the name, so null is returned.
+      return result == null ? null : result.ToArray();
     }
 
     public static bool SavePlaylist(string playListFileName, string[] items)
