@@ -16,9 +16,11 @@ namespace CommonUtils.Radio
       // Missing attributes become empty strings instead of null.
       this.Name = node.Attributes["text"] != null ? node.Attributes["text"].Value : string.Empty;
       this.Url = node.Attributes["URL"] != null ? node.Attributes["URL"].Value : string.Empty;
-      // A missing or non-numeric bitrate attribute throws here, since an empty string cannot be
+      // A missing or non-numeric bitrate attribute leaves the bitrate at 0, since an empty string cannot be
       // parsed as an int.
-      this.BitRate = int.Parse(node.Attributes["bitrate"] != null ? node.Attributes["bitrate"].Value : string.Empty);
+      int bitRate;
+      int.TryParse(node.Attributes["bitrate"] != null ? node.Attributes["bitrate"].Value : string.Empty, out bitRate);
+      this.BitRate = bitRate;
       this.Id = node.Attributes["guide_id"] != null ? node.Attributes["guide_id"].Value : string.Empty;
       this.Description = node.Attributes["subtext"] != null ? node.Attributes["subtext"].Value : string.Empty;
       this.ImageUri = node.Attributes["image"] != null ? node.Attributes["image"].Value : string.Empty;
