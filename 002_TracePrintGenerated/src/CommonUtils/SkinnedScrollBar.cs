@@ -279,6 +279,7 @@ namespace CommonUtils
 
         private void pBar_MouseDown(object sender, MouseEventArgs e)
         {
+            m_Oper = Operation.BarDragging;
             m_DraggingBarOldY = e.Y;
         }
 
@@ -305,7 +306,7 @@ namespace CommonUtils
 
                 if (value != Value)
                 {
-                    m_Value = value;
+                    Value = value;
                 }
             }
         }
@@ -365,8 +366,9 @@ namespace CommonUtils
             {
                 return 0;
             }
-            int divider = (height + m_HeightOffset + pUp.Top + pUp.Height);
-            return (divider == 0) ? 0 : p.Y / (height + m_HeightOffset + pUp.Top + pUp.Height + offset);
+            // A pointer dragged past either end of the track gives 0 or Maximum.
+            int value = (pBar.Top + p.Y - (m_HeightOffset + pUp.Top + pUp.Height + offset)) / height;
+            return Math.Max(0, Math.Min(m_Maximum, value));
         }
 
         bool MouseIsOverBar(int x, int y)
