@@ -127,7 +127,7 @@ namespace CommonUtils
         {
             // Without a checked hover image this is always slot 3. With one, Unchecked gives 3 + 0
             // and Checked gives 3 + 1.
-            get { return m_buttonImages[3 + (m_buttonImages[4] == null ? 0 : (int) CheckState)]; }
+            get { return m_buttonImages[3 + (m_buttonImages[4] == null || CheckState == CheckState.Unchecked ? 0 : 1)]; }
             set
             {
                 // Hover is switched off only when null is assigned while the slot already holds
@@ -230,6 +230,7 @@ namespace CommonUtils
             {
                 // A vetoed change always ends unchecked, whatever state the button had before.
                 Checked = false;
+                m_Abort = false;
             }
 
 
