@@ -1,8 +1,8 @@
 namespace TracePrintGenerated
 {
     /// <summary>
-    /// Values are counted from 0, and NO_SUCH_USER is set explicitly to 6. MAX follows it and so is
-    /// 7.
+    /// Values are counted from 0, and NO_SUCH_USER is set explicitly to 7. MAX follows it and so is
+    /// 8.
     /// </summary>
     public enum E_TFTP_MESSAGE_ERROR
     {
@@ -13,7 +13,7 @@ namespace TracePrintGenerated
         ILLEGAL_OPERATION,
         UNKNOWN_TID,
         FILE_ALREADY_EXISTS,
-        NO_SUCH_USER = 6,
+        NO_SUCH_USER = 7,
         MAX
     }
 }
