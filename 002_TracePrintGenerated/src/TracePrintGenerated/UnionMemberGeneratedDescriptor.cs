@@ -125,8 +125,8 @@ namespace TracePrintGenerated
         /// with a cast to UnionMemberGeneratedDescriptor. That cast yields a copy, so writing to it
         /// does not change the stored row. The field is public, static and not readonly, so any
         /// code can replace the whole array. Row order matters to a first-match scan. Within one
-        /// union, two rows can carry the same SelectorValue; in SW_U_PORT_INFO, both TdmBus and
-        /// TdmEndpoint carry "TDM_BUS", so such a scan returns the earlier row.
+        /// union, if two rows carried the same SelectorValue, such a scan would return the earlier
+        /// row.
         /// </summary>
         public static System.ValueType[] Desc = new System.ValueType[]
         {
@@ -326,7 +326,7 @@ namespace TracePrintGenerated
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_TDM_CHANNEL_STATE_INFO, "Downstream", KerDefinesGeneratedTypes.SW_S_TDM_CHANNEL, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_TDM_CHANNEL_STATE, "ATTACHED"),
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_TDM_CHANNEL_STATE_INFO, "Message", KerDefinesGeneratedTypes.KER_T_U32, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.SingleLine, KerDefinesGeneratedTypes.SW_E_TDM_CHANNEL_STATE, "MESSAGE"),
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "TdmBus", KerDefinesGeneratedTypes.SW_S_PORT_TDM_BUS_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "TDM_BUS"),
-            new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "TdmEndpoint", KerDefinesGeneratedTypes.SW_S_PORT_TDM_ENDPOINT_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "TDM_BUS"),
+            new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "TdmEndpoint", KerDefinesGeneratedTypes.SW_S_PORT_TDM_ENDPOINT_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "TDM_ENDPOINT"),
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "TdmEndpointShared", KerDefinesGeneratedTypes.SW_S_PORT_TDM_ENDPOINT_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "TDM_ENDPOINT_SHARED"),
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "TdmEndpointDigital", KerDefinesGeneratedTypes.SW_S_PORT_TDM_ENDPOINT_DIGITAL_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "TDM_ENDPOINT_DIGITAL"),
             new UnionMemberGeneratedDescriptor(KerDefinesGeneratedTypes.SW_U_PORT_INFO, "Conf", KerDefinesGeneratedTypes.SW_S_PORT_CONF_INFO, 0, -1, null, null, -1, null, null, KerDefinesTraceAddresses.MAX, false, CommonUtils.DefsGen.TracePrintTypeFormatMode.MultiLine, KerDefinesGeneratedTypes.SW_E_PORT_TYPE, "CONF"),
