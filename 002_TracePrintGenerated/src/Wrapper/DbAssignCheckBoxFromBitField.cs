@@ -85,10 +85,10 @@ namespace Wrapper
             }
             Int64 val = Convert.ToInt64((Decimal)row[m_ValCol]);
             // Bit 3 gives mask 8, so a value of 12 (binary 1100) shows as checked.
-            Int64 mask = 1 << m_Bit;
+            Int64 mask = 1L << m_Bit;
             // Setting Checked here raises CheckedChanged, which writes the same bit back to the
             // row.
-            m_CheckBox.Checked = (val & mask) > 0;
+            m_CheckBox.Checked = (val & mask) != 0;
             SolveControls(true);
         }
 
@@ -103,9 +103,9 @@ namespace Wrapper
                 return;
             // Load old field-bits
             Int64 val = Convert.ToInt64((Decimal)row[m_ValCol]);
-            Int64 mask = 1 << m_Bit;
+            Int64 mask = 1L << m_Bit;
             // Clears only the selected bit; bit 1 gives a mask that turns 7 into 5.
-            Int64 maskInv = ~(1 << m_Bit);
+            Int64 maskInv = ~(1L << m_Bit);
             // Without a complement column this stays 0 and is never written.
             Int64 compl = 0;
             if (!String.IsNullOrEmpty(m_ComplCol))
