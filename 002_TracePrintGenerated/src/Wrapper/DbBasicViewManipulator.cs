@@ -54,7 +54,7 @@ namespace Wrapper
         }
         public void SelectTreeNode(Type type, Object parameter)
         {
-            SelectTreeNode(m_TreeView.Nodes, type);
+            SelectTreeNode(m_TreeView.Nodes, type, parameter);
         }
         /// <summary>
         /// Depth-first search for the node with the given view type and an equal parameter; two
@@ -87,7 +87,9 @@ namespace Wrapper
             DbBasicViewDef dbDef = def as DbBasicViewDef;
             if (dbDef != null)
             {
+                m_CallTreeAfterSelect = false;
                 SetActControl(dbDef.m_Type, dbDef.m_Parameter);
+                m_CallTreeAfterSelect = true;
             }
         }
     }
