@@ -99,9 +99,9 @@ namespace Wrapper
                     if(DataRowState.Deleted == row.RowState ||
                        DataRowState.Detached == row.RowState)
                     {
-                        if(null != (item = (DbWpfCollectionRowItem)GetItem(row[columnValue])))
+                        if(null != (item = (DbWpfCollectionRowItem)GetItem(row[columnValue, DataRowState.Deleted == row.RowState ? DataRowVersion.Original : DataRowVersion.Default])))
                         {
-                            m_Items.Remove(item);
+                            Remove(item);
                         }
                     }
                     else
@@ -194,7 +194,7 @@ namespace Wrapper
         {
             foreach (DataRow row in rows)
             {
-                if (row[columnValue].Equals(value))
+                if (DataRowState.Deleted != row.RowState && row[columnValue].Equals(value))
                 {
                     return true;
                 }
