@@ -24,6 +24,7 @@ namespace Wrapper
 
         protected sealed override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
+            base.OnPropertyChanged(e);
             // Changes that arrive while the source is applying database data, or before a source
             // is set, are only forwarded as database-driven and never reported as user edits.
             if (m_Source == null || m_Source.m_ChangeFromDb)
