@@ -27,7 +27,8 @@ namespace Wrapper {
 			IDbXmlArray _src = _sourceArray as IDbXmlArray;
 			DbXmlArray _dest = _destArrayObj as DbXmlArray;
 			// The index is decimal because IDbXmlArray is indexed by decimal.
-			for (decimal i = 0; i < _src.Length; i++) {
+			var _srcLength = _src.Length;
+			for (decimal i = 0; i < _srcLength; i++) {
 				_dest.Add(_src.Get(i));
 			}
 
