@@ -37,6 +37,11 @@ namespace Wrapper
 			m_List[(int)index] = val;
 		}
 
+		public void Clear()
+		{
+			m_List.Clear();
+		}
+
 		public decimal Length
 		{
 			get { return m_List.Count; }

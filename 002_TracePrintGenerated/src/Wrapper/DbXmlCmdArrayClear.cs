@@ -15,6 +15,7 @@ namespace Wrapper {
 			if (osVariable == null || !(osVariable is DbXmlArray)) {
 				DbXmlExc.Throw("Var must be DbXmlArray, but is '{0}'", osVariable == null ? "null" : osVariable.GetType().ToString());
 			}
+			((DbXmlArray)osVariable).Clear();
 
 			//Debug
 			if (m_Task.m_Debug) {
