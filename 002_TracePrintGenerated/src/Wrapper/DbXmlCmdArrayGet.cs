@@ -36,7 +36,7 @@ namespace Wrapper {
 			//Debug
 			if (m_Task.m_Debug) {
 				// The item is read again here only to build the debug text.
-				object ooVar = _arrObj.Get(_id).ToString();
+				object ooVar = _arrObj.Get(_id);
 				String st1 = string.Format("array_get Var={0}.get({1})={2}", _arrayname, _id, ooVar == null ? "null" : ooVar.ToString());
 				m_Task.OutputText(WrapperOutputType.Debug, st1);
 			}
