@@ -406,13 +406,12 @@ namespace Wrapper
 
             foreach (DeviceGroupPref xsubgroup in imported.m_DeviceGroups)
             {
+                bool sub_force_insert = force_insert;
                 if (!current.m_DeviceGroups.Contains(xsubgroup))
                 {
                     current.m_DeviceGroups.Add(xsubgroup);
-                    // Once a new subgroup has been added, every device below it is imported. The
-                    // flag also stays set for the subgroups of this group that are visited after
-                    // it.
-                    force_insert = true;
+                    // Once a new subgroup has been added, every device below it is imported.
+                    sub_force_insert = true;
                 }
 
                 // IndexOf uses the same equality as Contains. The existing group is looked up
@@ -421,7 +420,7 @@ namespace Wrapper
                 // pattern that ExportDBs wrote.
                 Merge(xsubgroup, current.m_DeviceGroups[current.m_DeviceGroups.IndexOf(xsubgroup)],
                     directory, nameprefix + "_" + current.m_DeviceGroups[current.m_DeviceGroups.IndexOf(xsubgroup)].m_Name,
-                    ask_to_create, force_insert);
+                    ask_to_create, sub_force_insert);
             }
         }
 
