@@ -72,7 +72,7 @@ namespace Wrapper.Trace.Viewer
             // index on that member.
             if( addr.ToString().ToLower() == IPAddressName.ToLower())
             {
-               if (symbol.Subnames.Count > 2)
+               if (symbol.Subnames.Count != 2)
                {
                   Value = new UnknownType();
                   UnknownSymbolsAvailable = true;
