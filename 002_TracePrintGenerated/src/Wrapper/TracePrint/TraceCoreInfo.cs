@@ -99,6 +99,9 @@ namespace Wrapper.TracePrint
 			if(Format == 0)
 			{
 				Alignment = CoreTypeSizes[1];
+				PointerAlignment = PointerWidth;
+				if(Alignment < PointerAlignment)
+					PointerAlignment = Alignment;
 				CoreTypesSizeValid = true;
 			}
 			if(!(CoreTypesSizeValid))
@@ -1063,7 +1066,7 @@ namespace Wrapper.TracePrint
 			CoreMapInfo CoreMap = SearchCoreMapInfo(Map.RemoteId, Map.StartValidityIndex);
 			if(CoreMap != null)
 			{
-				CoreMap.TopologyCore = Map.TopologyCore;
+				Map.TopologyCore = CoreMap.TopologyCore;
 			}
 		}
 
