@@ -16,12 +16,6 @@ namespace AdminAPI.CC.Routers
     DbAssignFastDataGrid m_Grid;
     string m_TableName, m_RecTableName;
     string m_PriorityCol;
-    /// <summary>
-    /// These two fields are static, so every static call shares them. The most recent static call
-    /// decides which row and columns a pending static copy uses.
-    /// </summary>
-    static DataRow m_SelRow;
-    static string[] m_PreservedColumns;
     public CopyRouterRecs(DbBasicView view,
       DbAssignFastDataGrid grid, string tableName,
       string recTableName,
@@ -71,24 +65,18 @@ namespace AdminAPI.CC.Routers
 
     internal static void CopyRouterRec(string routerId, DbAssignFastDataGrid grid, string[] preservedColumns)
     {
-      m_SelRow = grid.m_Grid.GetSelectedRow();
-      m_PreservedColumns = preservedColumns;
-      if (m_SelRow == null)
+      DataRow selRow = grid.m_Grid.GetSelectedRow();
+      if (selRow == null)
         return;
 
-      // The key passes the router parameter and the source TimeCond, joined by a comma. CopyRow
-      // then fills the inserted row.
-      grid.InsertInTheEnd(routerId.ToString() + "," + m_SelRow["TimeCond"].ToString(), null,
-        CopyRow);
+      // The key passes the router parameter and the source TimeCond, joined by a comma. The row
+      // selected now then fills the inserted row.
+      grid.InsertInTheEnd(routerId.ToString() + "," + selRow["TimeCond"].ToString(), null,
+        dest => DbCopy.CopyRow(selRow, dest, preservedColumns));
     }
     internal static void CopyRouterRec(DbAssignFastDataGrid grid, string[] preservedColumns)
     {
       CopyRouterRec("Par(RouterId)", grid, preservedColumns);
-    }
-
-    private static void CopyRow(DataRow dest)
-    {
-      DbCopy.CopyRow(m_SelRow, dest, m_PreservedColumns);
     }
 
     private class CopyRouterDestItem : ToolStripMenuItem
