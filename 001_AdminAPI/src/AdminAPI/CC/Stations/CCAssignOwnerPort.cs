@@ -156,7 +156,7 @@ namespace AdminAPI.CC.Stations
 					break;
 				case "SIP":
 					DataView sv = GetPar(m_SIPTerminals);
-					if (sv == null) return;
+					if (sv == null) break;
 					DataRow[] sr = sv.Table.Select("Aor_VirtAddr=" + Convert.ToString(owner_para));
 					LoadComboItems(sr, owner_terminal_id, "Id", "Aor_User");
 					break;
