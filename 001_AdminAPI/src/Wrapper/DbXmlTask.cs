@@ -1658,7 +1658,7 @@ namespace Wrapper
         public string FormatObject(object obj)
         {
             if (obj is string)
-                return "'" + obj.ToString() + "'";
+                return "'" + obj.ToString().Replace("'", "''") + "'";
             else
                 return obj.ToString();
         }
