@@ -201,6 +201,20 @@ namespace Netstar.Tests.Extras
 		}
 
 		[Fact]
+		public void NamesWithAQuoteOrAnAmpersandAreImportedWhole()
+		{
+			Assert.Equal("Import done: 1 records.", Import(true, Csv("quote.csv", "Company,Group,GroupNumber," + Header,
+				"Acme,Sales & Support,,Ann O'Brien,ann,,,,,101,,,,,,,,")));
+			Restart();
+			DataRow ann = Table("CCT_USERS").Select("Name='Ann O''Brien'")[0];
+			Assert.Equal("Sales & Support", Table("CCT_GROUPS").Select("Id=" + ann["GroupId"])[0]["Name"]);
+
+			string xml = Path.Combine(m_Dir, "quote.profile");
+			new CompanyProfileImport(null, new TextBox()).Export(xml, CompanyProfileImport.Format.XML);
+			Assert.Equal("Import done: 1 records.Existing users: 1 1Existing groups: 1 1Deleted: 0 groups, 0 users.", Import(false, xml));
+		}
+
+		[Fact]
 		public void PhoneBookCsvIsImportedAndExportedAgain()
 		{
 			m_View.m_Accessor.Begin();
