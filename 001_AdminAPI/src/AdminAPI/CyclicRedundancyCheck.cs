@@ -417,14 +417,14 @@ namespace AdminAPI
                     }
                 }
                 CCAddressDef def;
-                // This casts the scheme cell straight to string, so a DBNull scheme throws here,
-                // unlike in the info column.
-                if (m_Address.m_Address.TryGetValue((string)row[m_Scheme], out def)) {
+                // A DBNull scheme shows as empty text, as in the info column.
+                if (row[m_Scheme] is string && m_Address.m_Address.TryGetValue((string)row[m_Scheme], out def)) {
                     switch (def.Type) {
                         case CCAddressScheme.Type:
-                            string type;
-                            // A type not in the table leaves type null and shows none.
-                            m_AddressType.m_Type.TryGetValue((string)row[ColumnPos], out type);
+                            string type = null;
+                            // A DBNull type or a type not in the table leaves type null and shows none.
+                            if (row[ColumnPos] is string)
+                                m_AddressType.m_Type.TryGetValue((string)row[ColumnPos], out type);
                             if (type == null) {
                                 return CommonUtils.National.GetText("COMMON_NONE");
                             }
