@@ -1010,7 +1010,7 @@ public class ZenlavikFileView:System.Windows.Forms.Control
          }
 
       ListInfoItem listInfoItem=(ListInfoItem)(listView.SelectedItems[0]);
-      // Both Enter and Escape commit the text. Escape does not cancel.
+      // Enter or leaving the box commits the text; Escape cancels in ListViewEditBoxKeyDown.
       if (TextBoxRename)
          {
          // A name that matches an existing item asks the user before going on. Answering No drops
@@ -1045,9 +1045,23 @@ public class ZenlavikFileView:System.Windows.Forms.Control
 
    private void ListViewEditBoxKeyDown(object sender, KeyEventArgs e)
       {
-      if (e.KeyCode==Keys.Enter || e.KeyCode==Keys.Escape)
+      if (e.KeyCode==Keys.Enter)
          {
          ListViewEditBoxEndEdit();
+         e.Handled=true;
+         }
+      else if (e.KeyCode==Keys.Escape)
+         {
+         // Escape drops the edit; a new folder's placeholder goes with the relist.
+         if (Lock)
+            {
+            Lock=false;
+            listViewEditBox.Visible=false;
+            if (!TextBoxRename)
+               {
+               RefreshDir();
+               }
+            }
          e.Handled=true;
          }
       }
