@@ -30,6 +30,7 @@ namespace Wrapper.Zenlavik
     ZenlavikPlayerState m_State;
     Boolean m_StreamActive = false;
     Boolean m_Play = false;
+    Boolean m_Paused = false;
     Boolean m_SoundBuffered = false;
     Int32 m_StreamSegmentSize;
     Int32 m_StreamSoundSizeRatio;
@@ -171,6 +172,7 @@ namespace Wrapper.Zenlavik
       m_Sound.Stop();
       m_Sound.Flush();
       m_Play = false;
+      m_Paused = false;
     } // public void Stop()
 
 
@@ -182,7 +184,9 @@ namespace Wrapper.Zenlavik
       if (m_Play != true)
         return;
 
+      m_Paused = true;
       m_Sound.Stop();
+      State = ZenlavikPlayerState.Pause;
     } // public void Pause()
 
 
@@ -301,10 +305,14 @@ namespace Wrapper.Zenlavik
         // Stop runs before the state is set, so StateChanged handlers already see playback torn
         // down.
         case AudioState.Stop:
+          // A pause stops only the sound; the stream stays for the resume.
+          if (m_Paused)
+            break;
           Stop();
           State = ZenlavikPlayerState.Stop;
           break;
         case AudioState.Play:
+          m_Paused = false;
           State = ZenlavikPlayerState.Load;
           break;
       } // switch (Sound.State)
