@@ -524,16 +524,16 @@ namespace AdminAPI.SP
                 {
                     // Only the first matching rule applies. Example: with 16,16,90,NONE, picking
                     // SIEMENS_90 here matches the second rule and gives 90,16,16,NONE.
-                    if((string)m_Row["Extender0"] == "SIEMENS_90" && (string)m_Row["Extender1"] == "SIEMENS_90")
+                    if((m_Row["Extender0"] as string) == "SIEMENS_90" && (m_Row["Extender1"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender2"] = "NONE";
                         m_Row["Extender3"] = "NONE";
                     }
-                    else if((string)m_Row["Extender0"] == "SIEMENS_90" && (string)m_Row["Extender2"] == "SIEMENS_90")
+                    else if((m_Row["Extender0"] as string) == "SIEMENS_90" && (m_Row["Extender2"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender2"] = "SIEMENS_16";
                     }
-                    else if((string)m_Row["Extender0"] == "SIEMENS_90" && (string)m_Row["Extender3"] == "SIEMENS_90")
+                    else if((m_Row["Extender0"] as string) == "SIEMENS_90" && (m_Row["Extender3"] as string) == "SIEMENS_90")
                     {
 
                         m_Row["Extender3"] = "SIEMENS_16";
@@ -561,16 +561,16 @@ namespace AdminAPI.SP
                 }
                 else
                 {
-                    if((string)m_Row["Extender0"] == "SIEMENS_90" && (string)m_Row["Extender1"] == "SIEMENS_90")
+                    if((m_Row["Extender0"] as string) == "SIEMENS_90" && (m_Row["Extender1"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender2"] = "NONE";
                         m_Row["Extender3"] = "NONE";
                     }
-                    else if((string)m_Row["Extender1"] == "SIEMENS_90" && (string)m_Row["Extender2"] == "SIEMENS_90")
+                    else if((m_Row["Extender1"] as string) == "SIEMENS_90" && (m_Row["Extender2"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender2"] = "SIEMENS_16";
                     }
-                    else if((string)m_Row["Extender1"] == "SIEMENS_90" && (string)m_Row["Extender3"] == "SIEMENS_90")
+                    else if((m_Row["Extender1"] as string) == "SIEMENS_90" && (m_Row["Extender3"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender3"] = "SIEMENS_16";
                     }
@@ -597,7 +597,7 @@ namespace AdminAPI.SP
                 {
                     // Two SIEMENS_90 modules side by side in slots 2 and 3 end with slot 3 set to
                     // SIEMENS_16.
-                    if((string)m_Row["Extender2"] == "SIEMENS_90" && (string)m_Row["Extender3"] == "SIEMENS_90")
+                    if((m_Row["Extender2"] as string) == "SIEMENS_90" && (m_Row["Extender3"] as string) == "SIEMENS_90")
                     {
                         m_Row["Extender3"] = "SIEMENS_16";
                     }
