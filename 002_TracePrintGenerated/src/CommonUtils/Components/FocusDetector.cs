@@ -90,6 +90,8 @@ namespace CommonUtils.Components
 
         void m_slaveControls_SlaveRemoved(SlaveControl slave)
         {
+            if (slave.Slave == null)
+                return;
             slave.Slave.Enter -= new EventHandler(slave_Enter);
             slave.Slave.Leave -= new EventHandler(slave_Leave);
             // Removed controls are left in the unfocused colour, not their original BackColor.
