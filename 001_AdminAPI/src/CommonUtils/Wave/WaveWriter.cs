@@ -215,9 +215,9 @@ namespace CommonUtils.Wave
             Channels = new WaveChannel[Fmt.Channels];
             for (int i = 0; i < Channels.Length; i++)
             {
-                // Channel i starts i * BlockAlignment bytes into the first frame; with headers it
+                // Channel i starts i * SampleSize bytes into the first frame; with headers it
                 // also skips the 8-byte data chunk head, at DataPosition + 8 = 44.
-                Channels[i].Base = i * Fmt.BlockAlignment;
+                Channels[i].Base = i * Fmt.SampleSize;
                 if (Info.Wave)   
                     Channels[i].Base += DataPosition + 8;
                 
