@@ -51,6 +51,7 @@ namespace CommonUtils
       this.Name = "UniversalProgressBar";
       this.Size = new System.Drawing.Size(51, 103);
       this.ResumeLayout(false);
+      this.Resize += new System.EventHandler(this.panel1_Resize);
     }
 
     #endregion
