@@ -2665,9 +2665,11 @@ namespace CommonUtils
 
                     StringBuilder sb = new StringBuilder();
 
-                    // Only positive values are grouped. A negative value, which MaskInvalidValues
-                    // can leave when MinNumber is negative, skips the loop and returns an empty
-                    // string.
+                    // The digits of a negative value are grouped and the sign put in front.
+                    bool negative = val < 0;
+                    if (negative)
+                        val = -val;
+
                     while (val > 0)
                     {
                         Int64 s = val % 1000;
@@ -2684,7 +2686,7 @@ namespace CommonUtils
                             sb.Insert(0, String.Format("{0:D3}",s));
                     }
 
-                    return sb.ToString();
+                    return negative ? "-" + sb.ToString() : sb.ToString();
                 }
                 else
                 {
@@ -2714,12 +2716,13 @@ namespace CommonUtils
                         val = 0;
                     }
 
+                    // The bounds are in display units, so they are scaled to the stored value.
                     if (_MaskInvalidValues)
                     {
-                        if (_MinNumber.HasValue && val < _MinNumber.Value)
-                            val = _MinNumber.Value;
-                        else if (_MaxNumber.HasValue && val > _MaxNumber.Value)
-                            val = _MaxNumber.Value;
+                        if (_MinNumber.HasValue && val < _MinNumber.Value * _Divider)
+                            val = _MinNumber.Value * _Divider;
+                        else if (_MaxNumber.HasValue && val > _MaxNumber.Value * _Divider)
+                            val = _MaxNumber.Value * _Divider;
                     }
 
                     // The default text is compared against the raw stored value before Divider is
@@ -2729,10 +2732,7 @@ namespace CommonUtils
                         return _DefaultNumberText;
                     }
 
-                    // Edit mode and the unseparated display both end here. The minimum and maximum
-                    // masking above is applied to the undivided value, so these bounds are in
-                    // stored units here. In EndEdit they are checked against the typed value,
-                    // which is in display units.
+                    // Edit mode and the unseparated display both end here.
                     return (val / _Divider).ToString();
                 }
             }
@@ -2763,10 +2763,10 @@ namespace CommonUtils
 
             if (_MaskInvalidValues)
             {
-                if (_MinNumber.HasValue && val < _MinNumber.Value)
-                    val = _MinNumber.Value;
-                else if (_MaxNumber.HasValue && val > _MaxNumber.Value)
-                    val = _MaxNumber.Value;
+                if (_MinNumber.HasValue && val < _MinNumber.Value * _Divider)
+                    val = _MinNumber.Value * _Divider;
+                else if (_MaxNumber.HasValue && val > _MaxNumber.Value * _Divider)
+                    val = _MaxNumber.Value * _Divider;
             }
 
             Grid.SetTextBox((val / _Divider).ToString());
