@@ -2885,9 +2885,7 @@ namespace CommonUtils
                 }
                 catch
                 {
-                    // Any parse or store failure writes 0 into the cell, rather than leaving the
-                    // old value.
-                    row[ColumnPos] = 0;
+                    // Any parse or store failure leaves the old value in the cell.
                 }
             }
         }

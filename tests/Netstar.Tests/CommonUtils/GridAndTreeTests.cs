@@ -58,6 +58,25 @@ namespace Netstar.Tests.CommonUtils
 		}
 
 		[Fact]
+		public void HexCellKeepsItsValueWhenTheEntryIsNotHex()
+		{
+			DataTable table;
+			FastDataGridNumberHex hex = new FastDataGridNumberHex { ColumnName = "Count" };
+			using (FastDataGrid grid = Grid(out table, new FastDataGridItem { ColumnName = "Name" }, hex))
+			{
+				DataRow row = table.Rows[2];
+				Assert.True(hex.BeginEdit(row));
+				Assert.Equal("A410", grid.GetTextBox().Text);
+				grid.GetTextBox().Text = "A4G0";
+				hex.EndEdit(row);
+				Assert.Equal(42000L, row["Count"]);
+				grid.GetTextBox().Text = "FF";
+				hex.EndEdit(row);
+				Assert.Equal(255L, row["Count"]);
+			}
+		}
+
+		[Fact]
 		public void SelectionFollowsViewAndFind()
 		{
 			DataTable table;
