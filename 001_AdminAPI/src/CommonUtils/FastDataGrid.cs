@@ -3147,10 +3147,15 @@ namespace CommonUtils
                     // with 4 stored bytes, typing "AABBCCDDEE" keeps 4 bytes.
                     int len = text.Length / 2;
 
-                    if (len > array.Length)
-                        len = array.Length;
+                    // Bytes past MaxEditBytes are not in the edit text and are kept as they were.
+                    int tail = Math.Max(0, array.Length - _MaxEditBytes);
 
-                    array = new byte[len];
+                    if (len > array.Length - tail)
+                        len = array.Length - tail;
+
+                    byte[] old = array;
+                    array = new byte[len + tail];
+                    Array.Copy(old, old.Length - tail, array, len, tail);
 
                     for (int i = 0; i < len; i++)
                     {

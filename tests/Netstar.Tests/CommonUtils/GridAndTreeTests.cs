@@ -58,6 +58,31 @@ namespace Netstar.Tests.CommonUtils
 		}
 
 		[Fact]
+		public void ByteArrayEditKeepsBytesPastTheEditLimit()
+		{
+			DataTable table;
+			FastDataGridBArray data = new FastDataGridBArray { ColumnName = "Data" };
+			using (FastDataGrid grid = Grid(out table, new FastDataGridItem { ColumnName = "Name" }, data))
+			{
+				table.Columns.Add("Data", typeof(byte[]));
+				grid.DataView = new DataView(table);
+				DataRow row = table.Rows[0];
+				byte[] stored = new byte[20];
+				for (int i = 0; i < stored.Length; i++)
+					stored[i] = (byte)i;
+				row["Data"] = stored;
+
+				Assert.True(data.BeginEdit(row));
+				Assert.Equal(32, grid.GetTextBox().Text.Length);
+				grid.GetTextBox().Text = "FF" + grid.GetTextBox().Text.Substring(2);
+				data.EndEdit(row);
+				byte[] expected = (byte[])stored.Clone();
+				expected[0] = 0xFF;
+				Assert.Equal(expected, (byte[])row["Data"]);
+			}
+		}
+
+		[Fact]
 		public void HexCellKeepsItsValueWhenTheEntryIsNotHex()
 		{
 			DataTable table;
