@@ -147,8 +147,8 @@ namespace Wrapper
         {
             if (m_DbColumn.AutoFill)
             {
-                // AutoFill stamps the local time, which is turned into UTC when it is written.
-                row[m_StartIndex] = DateTime.Now;
+                // AutoFill stamps the current time in UTC, as the row holds every time stamp.
+                row[m_StartIndex] = DateTime.UtcNow;
             }
             else
             {
