@@ -70,8 +70,8 @@ namespace Wrapper
             System.Type new_view_type = m_DefaultView;
             object new_param = m_DefaultParam;
 
-            // Items are checked in order and the first match wins. A null-valued item stops the
-            // search whether or not val is null, so items added after it are never reached.
+            // Items are checked in order and the first match wins. A null-valued item only matches
+            // a null value; with a non-null value the search goes on to later items.
             foreach (Item item in m_Views)
             {
                 if (item.m_Value == null)
@@ -80,8 +80,8 @@ namespace Wrapper
                     {
                         new_view_type = item.m_View;
                         new_param = item.m_Param;
+                        break;
                     }
-                    break;
                 }
                 else if (item.m_Value.Equals(val))
                 {
