@@ -1222,7 +1222,7 @@ public class ZenlavikFileView:System.Windows.Forms.Control
    private bool Lock;
    private bool EnableDirOperations=true;
    private bool EnableEditFilesOperations;
-   private bool EnableFileAddSaveOperations;
+   private bool EnableFileAddSaveOperations=true;
    private bool CheckFileOverwrite;
    private bool CheckFileExist;
 
