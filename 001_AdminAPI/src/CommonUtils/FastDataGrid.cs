@@ -78,8 +78,8 @@ namespace CommonUtils {
     /// </summary>
     void FastDataGrid_RowsChanged(object sender, EventArgs e) {
       int row, col;
-      for (col = 0; col < _Items.Count; col++) {
-        if (_Items[col]._MarkSameRows) {
+      for (col = 0; col < VisItems.Count; col++) {
+        if (VisItems[col]._MarkSameRows) {
           List<string> rows = GetRowsInColumn(col);
           if (rows == null) {
             return;
@@ -439,6 +439,9 @@ namespace CommonUtils {
       // Same hit test as the mouse handlers. With header 21 and pitch 22, y = 60 gives (60 - 2 -
       // 21) / 22 = 1, so the second visible row. An index equal to DisplayCount is accepted, which
       // covers the partly visible last row.
+      if (_DataView == null) {
+        return null;
+      }
       int idx = (y - 2 - m_HeaderHeight) / (textBoxSize.Height + 2);
       if (idx < 0 || idx > DisplayCount) {
         return null;
@@ -2662,9 +2665,11 @@ namespace CommonUtils
 
                     StringBuilder sb = new StringBuilder();
 
-                    // Only positive values are grouped. A negative value, which MaskInvalidValues
-                    // can leave when MinNumber is negative, skips the loop and returns an empty
-                    // string.
+                    // The digits of a negative value are grouped and the sign put in front.
+                    bool negative = val < 0;
+                    if (negative)
+                        val = -val;
+
                     while (val > 0)
                     {
                         Int64 s = val % 1000;
@@ -2681,7 +2686,7 @@ namespace CommonUtils
                             sb.Insert(0, String.Format("{0:D3}",s));
                     }
 
-                    return sb.ToString();
+                    return negative ? "-" + sb.ToString() : sb.ToString();
                 }
                 else
                 {
@@ -2711,12 +2716,13 @@ namespace CommonUtils
                         val = 0;
                     }
 
+                    // The bounds are in display units, so they are scaled to the stored value.
                     if (_MaskInvalidValues)
                     {
-                        if (_MinNumber.HasValue && val < _MinNumber.Value)
-                            val = _MinNumber.Value;
-                        else if (_MaxNumber.HasValue && val > _MaxNumber.Value)
-                            val = _MaxNumber.Value;
+                        if (_MinNumber.HasValue && val < _MinNumber.Value * _Divider)
+                            val = _MinNumber.Value * _Divider;
+                        else if (_MaxNumber.HasValue && val > _MaxNumber.Value * _Divider)
+                            val = _MaxNumber.Value * _Divider;
                     }
 
                     // The default text is compared against the raw stored value before Divider is
@@ -2726,10 +2732,7 @@ namespace CommonUtils
                         return _DefaultNumberText;
                     }
 
-                    // Edit mode and the unseparated display both end here. The minimum and maximum
-                    // masking above is applied to the undivided value, so these bounds are in
-                    // stored units here. In EndEdit they are checked against the typed value,
-                    // which is in display units.
+                    // Edit mode and the unseparated display both end here.
                     return (val / _Divider).ToString();
                 }
             }
@@ -2760,10 +2763,10 @@ namespace CommonUtils
 
             if (_MaskInvalidValues)
             {
-                if (_MinNumber.HasValue && val < _MinNumber.Value)
-                    val = _MinNumber.Value;
-                else if (_MaxNumber.HasValue && val > _MaxNumber.Value)
-                    val = _MaxNumber.Value;
+                if (_MinNumber.HasValue && val < _MinNumber.Value * _Divider)
+                    val = _MinNumber.Value * _Divider;
+                else if (_MaxNumber.HasValue && val > _MaxNumber.Value * _Divider)
+                    val = _MaxNumber.Value * _Divider;
             }
 
             Grid.SetTextBox((val / _Divider).ToString());
@@ -2882,9 +2885,7 @@ namespace CommonUtils
                 }
                 catch
                 {
-                    // Any parse or store failure writes 0 into the cell, rather than leaving the
-                    // old value.
-                    row[ColumnPos] = 0;
+                    // Any parse or store failure leaves the old value in the cell.
                 }
             }
         }
@@ -3146,10 +3147,15 @@ namespace CommonUtils
                     // with 4 stored bytes, typing "AABBCCDDEE" keeps 4 bytes.
                     int len = text.Length / 2;
 
-                    if (len > array.Length)
-                        len = array.Length;
+                    // Bytes past MaxEditBytes are not in the edit text and are kept as they were.
+                    int tail = Math.Max(0, array.Length - _MaxEditBytes);
 
-                    array = new byte[len];
+                    if (len > array.Length - tail)
+                        len = array.Length - tail;
+
+                    byte[] old = array;
+                    array = new byte[len + tail];
+                    Array.Copy(old, old.Length - tail, array, len, tail);
 
                     for (int i = 0; i < len; i++)
                     {

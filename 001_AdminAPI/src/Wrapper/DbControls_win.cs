@@ -38,7 +38,6 @@ namespace Wrapper
                 // The child is removed from the parent before being disposed, and the parent link
                 // is cleared as well.
                 m_View.RemoveChildView(m_ActView);
-                ((IDbCommonViewInternal)m_ActView).DisposeView();
                 ((IDbCommonViewInternal)m_ActView).ParentView = null;
                 ((IDbCommonViewInternal)m_ActView).DisposeView();
 
@@ -71,8 +70,8 @@ namespace Wrapper
             System.Type new_view_type = m_DefaultView;
             object new_param = m_DefaultParam;
 
-            // Items are checked in order and the first match wins. A null-valued item stops the
-            // search whether or not val is null, so items added after it are never reached.
+            // Items are checked in order and the first match wins. A null-valued item only matches
+            // a null value; with a non-null value the search goes on to later items.
             foreach (Item item in m_Views)
             {
                 if (item.m_Value == null)
@@ -81,8 +80,8 @@ namespace Wrapper
                     {
                         new_view_type = item.m_View;
                         new_param = item.m_Param;
+                        break;
                     }
-                    break;
                 }
                 else if (item.m_Value.Equals(val))
                 {

@@ -563,14 +563,14 @@ public class ZenlavikFileView:System.Windows.Forms.Control
                   {
                   // If the path already begins with the current directory, that prefix is stripped
                   // and the rest is rebuilt from it. For example, with Path "a/b" and input
-                  // "a/b/x.txt", the result is RootDirectory + "a/b/" + "/x.txt".
-                  if (!path.StartsWith(curDir.Path))
+                  // "a/b/x.txt", the result is RootDirectory + "a/b/" + "x.txt".
+                  if (!path.StartsWith(curDir.Path+"/"))
                      {
                      path=BuildFullStoragePath(path);
                      }
                   else
                      {
-                     path=path.Remove(0,curDir.Path.Length); // /file
+                     path=path.Remove(0,curDir.Path.Length+1); // file
                      path=BuildFullStoragePath(path);
                      }
                   }
@@ -1010,7 +1010,7 @@ public class ZenlavikFileView:System.Windows.Forms.Control
          }
 
       ListInfoItem listInfoItem=(ListInfoItem)(listView.SelectedItems[0]);
-      // Both Enter and Escape commit the text. Escape does not cancel.
+      // Enter or leaving the box commits the text; Escape cancels in ListViewEditBoxKeyDown.
       if (TextBoxRename)
          {
          // A name that matches an existing item asks the user before going on. Answering No drops
@@ -1045,9 +1045,23 @@ public class ZenlavikFileView:System.Windows.Forms.Control
 
    private void ListViewEditBoxKeyDown(object sender, KeyEventArgs e)
       {
-      if (e.KeyCode==Keys.Enter || e.KeyCode==Keys.Escape)
+      if (e.KeyCode==Keys.Enter)
          {
          ListViewEditBoxEndEdit();
+         e.Handled=true;
+         }
+      else if (e.KeyCode==Keys.Escape)
+         {
+         // Escape drops the edit; a new folder's placeholder goes with the relist.
+         if (Lock)
+            {
+            Lock=false;
+            listViewEditBox.Visible=false;
+            if (!TextBoxRename)
+               {
+               RefreshDir();
+               }
+            }
          e.Handled=true;
          }
       }
@@ -1206,9 +1220,9 @@ public class ZenlavikFileView:System.Windows.Forms.Control
    private int SelectedColumn;
    private bool TextBoxRename;
    private bool Lock;
-   private bool EnableDirOperations;
+   private bool EnableDirOperations=true;
    private bool EnableEditFilesOperations;
-   private bool EnableFileAddSaveOperations;
+   private bool EnableFileAddSaveOperations=true;
    private bool CheckFileOverwrite;
    private bool CheckFileExist;
 

@@ -16,12 +16,6 @@ namespace AdminAPI.CC.Routers
     DbAssignFastDataGrid m_Grid;
     string m_TableName, m_RecTableName;
     string m_PriorityCol;
-    /// <summary>
-    /// These two fields are static, so every instance and every static call share them. The most
-    /// recent call decides which row and columns a pending copy uses.
-    /// </summary>
-    static DataRow m_SelRow;
-    static string[] m_PreservedColumns;
     public CopyRouterRecs(DbBasicView view,
       DbAssignFastDataGrid grid, string tableName,
       string recTableName,
@@ -41,17 +35,17 @@ namespace AdminAPI.CC.Routers
     }
     void CopyRouterRec(decimal id)
     {
-      m_SelRow = m_Grid.m_Grid.GetSelectedRow();
-      if (m_SelRow == null)
+      DataRow selRow = m_Grid.m_Grid.GetSelectedRow();
+      if (selRow == null)
         return;
 
       // The last argument is true only when a priority column was given.
-      DbXmlExecutor.Execute("CCInsertRouterRec", new DbXmlTaskDone(CopyRouterRecDone), m_RecTableName, id, m_SelRow["TimeCond"], !string.IsNullOrEmpty(m_PriorityCol));
+      DbXmlExecutor.Execute("CCInsertRouterRec", new DbXmlTaskDone(task => CopyRouterRecDone(task, selRow)), m_RecTableName, id, selRow["TimeCond"], !string.IsNullOrEmpty(m_PriorityCol));
     }
     /// <summary>
-    /// Reads m_SelRow when the task completes, not when it was started.
+    /// Copies from the row that was selected when the task was started.
     /// </summary>
-    private void CopyRouterRecDone(DbXmlTask task)
+    private void CopyRouterRecDone(DbXmlTask task, DataRow selRow)
     {
       if (task != null)
       {
@@ -59,7 +53,7 @@ namespace AdminAPI.CC.Routers
         DbXmlDataRow rows = var as DbXmlDataRow;
         if (rows != null)
         {
-          DbCopy.CopyRow(m_SelRow, rows.GetRow(0), m_PreservedColumns1);
+          DbCopy.CopyRow(selRow, rows.GetRow(0), m_PreservedColumns1);
         }
       }
     }
@@ -71,24 +65,18 @@ namespace AdminAPI.CC.Routers
 
     internal static void CopyRouterRec(string routerId, DbAssignFastDataGrid grid, string[] preservedColumns)
     {
-      m_SelRow = grid.m_Grid.GetSelectedRow();
-      m_PreservedColumns = preservedColumns;
-      if (m_SelRow == null)
+      DataRow selRow = grid.m_Grid.GetSelectedRow();
+      if (selRow == null)
         return;
 
-      // The key passes the router parameter and the source TimeCond, joined by a comma. CopyRow
-      // then fills the inserted row.
-      grid.InsertInTheEnd(routerId.ToString() + "," + m_SelRow["TimeCond"].ToString(), null,
-        CopyRow);
+      // The key passes the router parameter and the source TimeCond, joined by a comma. The row
+      // selected now then fills the inserted row.
+      grid.InsertInTheEnd(routerId.ToString() + "," + selRow["TimeCond"].ToString(), null,
+        dest => DbCopy.CopyRow(selRow, dest, preservedColumns));
     }
     internal static void CopyRouterRec(DbAssignFastDataGrid grid, string[] preservedColumns)
     {
       CopyRouterRec("Par(RouterId)", grid, preservedColumns);
-    }
-
-    private static void CopyRow(DataRow dest)
-    {
-      DbCopy.CopyRow(m_SelRow, dest, m_PreservedColumns);
     }
 
     private class CopyRouterDestItem : ToolStripMenuItem

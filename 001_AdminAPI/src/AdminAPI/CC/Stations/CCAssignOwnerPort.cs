@@ -138,7 +138,7 @@ namespace AdminAPI.CC.Stations
 				// pair.
 				case "DSS1":
 					DataView tv = GetPar(m_DSS1TTerminals);
-					if (tv == null || tv.Count == 0) return;
+					if (tv == null || tv.Count == 0) break;
 					DataRow[] tr = tv.Table.Select("TermId_Port=" + Convert.ToString(owner_para));
 					LoadComboItems(tr, owner_terminal_id, "TermId_Term", "Name");
 					break;
@@ -156,7 +156,7 @@ namespace AdminAPI.CC.Stations
 					break;
 				case "SIP":
 					DataView sv = GetPar(m_SIPTerminals);
-					if (sv == null) return;
+					if (sv == null) break;
 					DataRow[] sr = sv.Table.Select("Aor_VirtAddr=" + Convert.ToString(owner_para));
 					LoadComboItems(sr, owner_terminal_id, "Id", "Aor_User");
 					break;
