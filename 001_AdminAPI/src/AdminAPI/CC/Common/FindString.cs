@@ -131,8 +131,7 @@ namespace AdminAPI.CC.Common
         /// </summary>
         public void FindFirst()
         {
-            // Despite its name, this is true when a match was found.
-            bool is_error = false;
+            bool found = false;
             
             FindDialog dlg = new FindDialog
                                  {
@@ -156,7 +155,7 @@ namespace AdminAPI.CC.Common
                     {
                         if (m_Source is ListBox)
                             ((ListBox) m_Source).SelectedIndex = m_FindIndex;
-                        is_error = true;
+                        found = true;
                     }
                 }
 
@@ -174,7 +173,7 @@ namespace AdminAPI.CC.Common
                         m_CaseSensitive, m_WholeWord, m_LocalChars
                     ))
                     {
-                        is_error = true;
+                        found = true;
                         // For grids the index is only a marker that a search is active; the
                         // position is in Cell.
                         m_FindIndex = 0;
@@ -190,13 +189,13 @@ namespace AdminAPI.CC.Common
 
                     if (m_FoundNodes.Count > 0)
                     {
-                        is_error = true;
+                        found = true;
                         ((TreeView) m_Source).SelectedNode = m_FoundNodes[0];
                         m_FindIndex = 0;
                     }
                 }
 
-                if (!is_error)
+                if (!found)
                 {
                     DbMessageBox errorMssgBox =
                         new DbMessageBox("COMMON_NOT_FOUND", Caption, true);
