@@ -389,9 +389,8 @@ namespace AdminAPI.CC.Add
 				{
 					DataRow dataRow = m_ExportedData.NewRow();
 
-					// Despite its name, the flag ends up false when any column has data. Rows
-					// where every column is DBNull are dropped.
-					bool bAnyDataInRow = true;
+					// Rows where every column is DBNull are dropped.
+					bool bRowEmpty = true;
                     foreach(ColumnMapping mapping in m_ColumnMappings)
                     {
                         if (!mapping.m_NoTransferBack)
@@ -405,11 +404,11 @@ namespace AdminAPI.CC.Add
                                     mapping.m_DbColumnName);
 
                             if (dataRow[mapping.m_FileColumnName] != System.DBNull.Value)
-                                bAnyDataInRow = false;
+                                bRowEmpty = false;
                         }
                     }
 		
-					if (bAnyDataInRow == false)					
+					if (bRowEmpty == false)					
 						m_ExportedData.Rows.Add(dataRow);
 				}
 			}
