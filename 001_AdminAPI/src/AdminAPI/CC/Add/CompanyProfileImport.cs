@@ -1131,8 +1131,7 @@ namespace AdminAPI.CC.Add
 
         /// <summary>
         /// Finds the stored groups whose full path matches a path from the imported file, keeps
-        /// every group on those paths, and queues all other groups for deletion. Despite its name,
-        /// groupsNotInList holds the paths to keep.
+        /// every group on those paths, and queues all other groups for deletion.
         /// </summary>
         private void DeleteGroupItemsNotInList(DbXmlTask task)
         {
@@ -1142,7 +1141,7 @@ namespace AdminAPI.CC.Add
                 return;
             }
 
-            ArrayList groupsNotInList = new ArrayList();
+            ArrayList groupsToKeep = new ArrayList();
             m_DeleteGroups = new ArrayList();
             DbXmlDataRow rows = (DbXmlDataRow)task.GetVar("groupList", false);
 
@@ -1156,18 +1155,18 @@ namespace AdminAPI.CC.Add
                 {
                     if (tableCompStructures[i].Equals((CompStructure)m_AffectedGroups[j])) b = true;
                 }
-                if (b) groupsNotInList.Add(tableCompStructures[i]);
+                if (b) groupsToKeep.Add(tableCompStructures[i]);
             }
 
             for (int i = 0; i < rows.Length; i++)
             {
                 DataRow groupRow = rows.GetRow(i);
                 bool delete = true;
-                for (int j = 0; j < groupsNotInList.Count; j++)
+                for (int j = 0; j < groupsToKeep.Count; j++)
                 {
-                    for (int k = 0; k < ((CompStructure)groupsNotInList[j]).Count; k++)
+                    for (int k = 0; k < ((CompStructure)groupsToKeep[j]).Count; k++)
                     {
-                        if ((decimal)groupRow["Id"] == ((StructureItem)((CompStructure)groupsNotInList[j])[k]).Id) delete = false;
+                        if ((decimal)groupRow["Id"] == ((StructureItem)((CompStructure)groupsToKeep[j])[k]).Id) delete = false;
                     }
                 }
 
