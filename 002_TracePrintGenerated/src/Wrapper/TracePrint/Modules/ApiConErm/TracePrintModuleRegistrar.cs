@@ -11,15 +11,14 @@ namespace Wrapper.TracePrint.Modules.ApiConErm
             TraceRecordElementMultiLineString eMultiLine = Parser.Elements[0] as TraceRecordElementMultiLineString;
             if (eMultiLine != null)
             {
-                // Despite its name, this flag becomes true after the first line. It puts " [cr] "
-                // only between lines, so no separator leads or trails.
-                bool IsFirstLine = false;
+                // " [cr] " goes only between lines, so no separator leads or trails.
+                bool AfterFirstLine = false;
 
                 foreach (string Line in eMultiLine.Lines)
                 {
-                    if (IsFirstLine)
+                    if (AfterFirstLine)
                         Node.Contents.AppendFormat(Printer, " [cr] ");
-                    IsFirstLine = true;
+                    AfterFirstLine = true;
                     Node.Contents.AppendFormat(Printer, "{0}", Line);
                 }
                 return;
