@@ -33,7 +33,7 @@ namespace CommonAppAPI.WinForms {
     private bool m_TabPagesLock;
     private bool m_WizardCheckerEnabled;
     private List<CommonCreator.Def> m_CreatorDefs;
-    private bool m_MrdejJezky;
+    private bool m_FocusTraceViewerPending;
     private AppSeparateForms m_SeparateForms;
     private Dictionary<string, AppLanguageDef> m_Languages;
     private UserControl m_Login;
@@ -1020,7 +1020,7 @@ namespace CommonAppAPI.WinForms {
           m_WizardCheckerEnabled = true;
         }
         // The timer reads this to give the trace viewer focus once after a mode change.
-        m_MrdejJezky = true;
+        m_FocusTraceViewerPending = true;
       }
       if(mode != DbMode.Login) {
         SetViewers(m_AppComponents);
@@ -1165,7 +1165,7 @@ namespace CommonAppAPI.WinForms {
     }
     /// <summary>
     /// With a 1 ms interval this polls constantly. It focuses the trace viewer once after each
-    /// SetMode that sets m_MrdejJezky.
+    /// SetMode that sets m_FocusTraceViewerPending.
     /// </summary>
     private void timer1_Tick(object sender, EventArgs e) {
       if(this.tabControl1.Visible) {
@@ -1174,9 +1174,9 @@ namespace CommonAppAPI.WinForms {
         // The index is positional. It is the Trace page only while both the App and Database pages
         // come before it.
         case 2:
-          if(m_MrdejJezky) {
+          if(m_FocusTraceViewerPending) {
             traceTab.traceViewer1.Focus();
-            m_MrdejJezky = false;
+            m_FocusTraceViewerPending = false;
           }
           break;
         }
