@@ -14,11 +14,11 @@ namespace Wrapper {
         public override void Deserialize(BinaryReader reader, DataRow row, int offset, bool map) {
             if(map) {
                 // In map mode the layout is a length prefix followed by the bytes in-line.
-                int muh_size = reader.ReadInt32();
-                if(muh_size == 0) {
+                int mapSize = reader.ReadInt32();
+                if(mapSize == 0) {
                     row[m_StartIndex] = new byte[0];
                 } else {
-                    row[m_StartIndex] = reader.ReadBytes(muh_size);
+                    row[m_StartIndex] = reader.ReadBytes(mapSize);
                 }
                 return;
             }
