@@ -273,7 +273,7 @@ namespace AdminAPI.Net
     byte[][] ns = new byte[2][];
     ns[0] = (byte[])(m_DataView[0][m_PosNs1]);
     ns[1] = (byte[])(m_DataView[0][m_PosNs2]);
-    int nnns = 2;
+    int nsCount = 2;
     int np = 0;
     int id = 0;
     // An empty first server is filled from the second, so the stored list never has a gap at the
@@ -282,11 +282,11 @@ namespace AdminAPI.Net
       {
       ns[0] = ns[1];
       ns[1] = new byte[20];
-      // ns[1] was just replaced by zeros, so this test is always true and nnns is 1 here.
-      nnns = ns[1][0] == 0 ? 1 : 2;
+      // ns[1] was just replaced by zeros, so this test is always true and nsCount is 1 here.
+      nsCount = ns[1][0] == 0 ? 1 : 2;
       }
     else if (ns[1][0] == 0)
-      nnns = 1;
+      nsCount = 1;
 
     // Existing rows are reused in Id order, so the lowest Ids hold the kept servers.
     DataView vNs = new DataView(m_Table_DNS_NS,
@@ -295,7 +295,7 @@ namespace AdminAPI.Net
                   DataViewRowState.CurrentRows);
     foreach(DataRowView row in vNs)
       {
-      if (np < nnns)
+      if (np < nsCount)
         {
         // Remembers the next free Id after the last reused row, so new rows continue from it; with
         // no rows at all it starts at 0.
@@ -311,7 +311,7 @@ namespace AdminAPI.Net
       }
 
     // Servers that did not fit into existing rows are inserted in one accessor batch.
-    if (np < nnns)
+    if (np < nsCount)
       {
       m_View.m_Accessor.Begin(null);
       do
@@ -319,7 +319,7 @@ namespace AdminAPI.Net
         m_View.m_Accessor.Insert(m_Table_DNS_NS.TableName, id.ToString(), new DbColFill("Addr", ns[np++]));
         id++;
         }
-    while (np < nnns);
+    while (np < nsCount);
       m_View.m_Accessor.End();
       }
     }
