@@ -2962,9 +2962,9 @@ namespace CommonUtils
                 dy = 0;
 
             if (Checked(row))
-                Grid.imageList1.Draw(g, rect.X + dx, rect.Y + dy, (int)0);
+                Grid.imageList1.Draw(g, rect.X + dx, rect.Y + dy, 0);
             else
-                Grid.imageList1.Draw(g, rect.X + dx, rect.Y + dy, (int)1);
+                Grid.imageList1.Draw(g, rect.X + dx, rect.Y + dy, 1);
         }
         
         /**

@@ -228,7 +228,7 @@ namespace AdminAPI.CC.Common
 					if(rows != null && rows.Length > 0)
 						row[m_ActVirtNamePos] = rows[0]["Name"];
 					else
-						row[m_ActVirtNamePos] = (string)"";
+						row[m_ActVirtNamePos] = "";
 				}
 			}
 			else
@@ -242,7 +242,7 @@ namespace AdminAPI.CC.Common
 					// Uses the same no-address value that ParPortsActName turns into the "none"
 					// text.
 					row[m_ActVirtIdPos] = 4294967295m;
-					row[m_ActVirtNamePos] = (string)"";
+					row[m_ActVirtNamePos] = "";
 				}
 			}
 		}
