@@ -49,10 +49,10 @@ namespace AdminAPI.CC.Common
             {
                 // ListBox.FindString matches item prefixes, case-insensitively, from the start of
                 // the list.
-                this.m_FindIndex = Box.FindString(dlg.textBox1.Text.ToString());
+                this.m_FindIndex = Box.FindString(dlg.textBox1.Text);
                 if (this.m_FindIndex != -1)
                 {
-                    this._FindString = dlg.textBox1.Text.ToString();
+                    this._FindString = dlg.textBox1.Text;
                     if (this.Box != null)
                         this.Box.SelectedIndex = this.m_FindIndex;
                 }

@@ -146,7 +146,7 @@ namespace AdminAPI.CC.Common
                 m_CaseSensitive = dlg.m_CaseSensitive;
                 m_WholeWord = dlg.m_WholeWord;
                 m_LocalChars = dlg.m_LocalChars;
-                _FindString = dlg.textBox1.Text.ToString();
+                _FindString = dlg.textBox1.Text;
 
                 if (m_Source is ListBox)
                 {
@@ -163,7 +163,7 @@ namespace AdminAPI.CC.Common
                 {
                     // Grid position lives in a static class, shared by all instances searching
                     // grids.
-                    FindString.Cell.m_Text = dlg.textBox1.Text.ToString();
+                    FindString.Cell.m_Text = dlg.textBox1.Text;
                     FindString.Cell.m_Col = 0;
                     FindString.Cell.m_Row = 0;
 
