@@ -99,8 +99,7 @@ namespace CommonUtils.Expressions
         {
             get
             {
-                ExpressionManager V = new ExpressionManager(); 
-                return V;
+                return new ExpressionManager();
             }
         }
 

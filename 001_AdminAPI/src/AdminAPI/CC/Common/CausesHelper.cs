@@ -50,8 +50,7 @@ public static class CausesHelper
 	    if (value.StartsWith("USER_") == true)
 	    {
 	        try {
-		    int tmp = Int32.Parse(value.Substring(5, 2));
-	            return tmp;
+		    return Int32.Parse(value.Substring(5, 2));
 	        } catch {}
         }
 	    

@@ -184,8 +184,7 @@ namespace AdminAPI.CC.Groups
             if (!added)
                 return ids;
 
-            ArrayList res = getsubsubids(table, ids);
-            return res;
+            return getsubsubids(table, ids);
         }
 
         /// <summary>

@@ -64,8 +64,7 @@ namespace AdminAPI.PS.SIP
             private string PrintText (DataRow row)
             {
                 string stringHexMac = CommonUtils.HexTextBox.IsNullOrEmpty((byte[])(row["MacAddr"]), 6) ? "" : CommonUtils.HexTextBox.ByteArrayToStrHex((byte[])(row["MacAddr"]), 6, ':');
-                string res = string.Format("{0}, {3} : {1}, MacAddr : ({2})", (string)(row[m_PosAorUser]), CommonUtils.National.GetText("SIP_TERM_TYPE_" + (string)(row["Type"])), stringHexMac, CommonUtils.National.GetText("COMMON_TYPE"));
-                return res;
+                return string.Format("{0}, {3} : {1}, MacAddr : ({2})", (string)(row[m_PosAorUser]), CommonUtils.National.GetText("SIP_TERM_TYPE_" + (string)(row["Type"])), stringHexMac, CommonUtils.National.GetText("COMMON_TYPE"));
             }
 
             /// <summary>
