@@ -61,7 +61,6 @@ namespace Netstar.Tests.Trace
 		}
 
 		const int Cr = 0x1a;
-		const int Port = 5, Router = 8, Bundle = 7, Service = 12;
 
 		static byte[] Setup(uint Time = 100)
 		{
@@ -72,7 +71,7 @@ namespace Netstar.Tests.Trace
 		static byte[] Accept()
 		{
 			return Msg(110, KerDefinesTraceIds.CCR_MESS, KerDefinesMessGroups.CCR, (int)KER_MESS_ENUM_CCR.CCR_PORT_IN_CALL_ACCEPT_CONF,
-				Ie(KerDefinesIEs.CCR_IE_ADR, Cr, 3, Port, 2),
+				Ie(KerDefinesIEs.CCR_IE_ADR, Cr, 3, (int)CC_E_DEST_TYPE.PORT, 2),
 				Number(KerDefinesIEs.CP_IE_CALLING_ADDRESS, "5551234"),
 				Ie(KerDefinesIEs.CC_IE_DEST_INFO, 2, 1, 7, 1, 4));
 		}
@@ -143,7 +142,7 @@ namespace Netstar.Tests.Trace
 			RoutingDisplay D = Analyze(Setup(), Accept(),
 				Msg(120, KerDefinesTraceIds.CC_MESS, KerDefinesMessGroups.CC, (int)KER_MESS_ENUM_CC.CC_INFO_IND,
 					Ie(KerDefinesIEs.CC_IE_ADR, Cr), Number(KerDefinesIEs.CP_IE_CALLED_ADDRESS, "200")),
-				Route(130, Router, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, Port, 5)),
+				Route(130, (int)CC_E_DEST_TYPE.ROUTER, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, (int)CC_E_DEST_TYPE.PORT, 5)),
 				Msg(150, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_RELEASE_CONF,
 					Ie(KerDefinesIEs.CP_IE_CR, Cr)));
 
@@ -164,8 +163,8 @@ namespace Netstar.Tests.Trace
 		public void DestinationListsServicesAndParametersAreReadFromThePrintedIes()
 		{
 			RoutingDisplay D = Analyze(Setup(), Accept(),
-				Route(130, Router, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, Bundle, 3, Service, (int)SS_E_SERVICE.ACD_LOGIN)),
-				Route(140, Bundle, 3, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID_EX, Port, 11, 0x1f, Port, 12, 0x20)));
+				Route(130, (int)CC_E_DEST_TYPE.ROUTER, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, (int)CC_E_DEST_TYPE.BUNDLE, 3, (int)CC_E_DEST_TYPE.SERVICE, (int)SS_E_SERVICE.ACD_LOGIN)),
+				Route(140, (int)CC_E_DEST_TYPE.BUNDLE, 3, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID_EX, (int)CC_E_DEST_TYPE.PORT, 11, 0x1f, (int)CC_E_DEST_TYPE.PORT, 12, 0x20)));
 
 			Assert.Equal(new[] { "PORT[2] <- CR:26", "  STATION[7]", "    USER[4]",
 				"      BUNDLE[3]", "        Bundle rec, Id : 31,32", "        PORT[11]", "        PORT[12]",
@@ -180,7 +179,7 @@ namespace Netstar.Tests.Trace
 		public void SetupOfACallReferenceUsedAgainKeepsTheAnalysisGoing()
 		{
 			RoutingDisplay D = Analyze(Setup(), Accept(),
-				Route(130, Router, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, Port, 5)),
+				Route(130, (int)CC_E_DEST_TYPE.ROUTER, 9, Ie(KerDefinesIEs.CC_IE_DESTINATION_ID, (int)CC_E_DEST_TYPE.PORT, 5)),
 				Msg(150, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_RELEASE_CONF,
 					Ie(KerDefinesIEs.CP_IE_CR, Cr)),
 				Setup(200));
@@ -197,7 +196,7 @@ namespace Netstar.Tests.Trace
 		{
 			RoutingDisplay D = Analyze(Setup(),
 				Msg(110, KerDefinesTraceIds.CCR_MESS, KerDefinesMessGroups.CCR, (int)KER_MESS_ENUM_CCR.CCR_PORT_IN_CALL_ACCEPT_CONF,
-					Ie(KerDefinesIEs.CCR_IE_ADR, Cr, 3, Port, 2),
+					Ie(KerDefinesIEs.CCR_IE_ADR, Cr, 3, (int)CC_E_DEST_TYPE.PORT, 2),
 					Ie(KerDefinesIEs.CC_IE_DEST_INFO, 2, 1, -1, 1, 4)));
 
 			Assert.Equal(new[] { "PORT[2] <- CR:26", "  USER[4]" }, Tree(D));
