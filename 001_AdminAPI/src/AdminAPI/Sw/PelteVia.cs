@@ -95,7 +95,8 @@ namespace AdminAPI.Sw
         m_Command, "Repeat", true, 1, 1, 1);
       this.AddAssign(m_ActionRepeat);
 
-      // The upper limit here is UInt32.MaxValue (4294967295).
+      // UInt32.MaxValue (4294967295) is the Duration stored while checkBoxDuration is in its
+      // default, checked state; leaving that state stores 0 and enables the field.
       m_ActionDuration = new DbAssignDefaultNumericUpDown(this, checkBoxDuration, numericUpDownDuration, labelDurationLimit,
         m_Command, "Duration", true, UInt32.MaxValue, 0, 1);
       this.AddAssign(m_ActionDuration);
