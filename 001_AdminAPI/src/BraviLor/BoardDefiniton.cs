@@ -228,10 +228,10 @@ namespace BraviLor
 		}
 
 		/// <summary>
-		/// Board indices are zero-based and are shifted to one-based numbers. On cabinet 0, numbers
-		/// 10 and 11 become 9 and 10, and numbers from 13 up drop by two, so on that cabinet 9 and
-		/// 12 are never produced. For example, board 12 gives 13, which becomes 11. Other cabinets
-		/// only add one.
+		/// Turns a zero-based board position into the one-based number shown to the user. On the main
+		/// cabinet (0), positions 8 and 12 are empty (CaseDef.Main), so positions 9 to 11 move down by
+		/// one and 13 to 15 by two, and the 14 fitted slots are numbered 1 to 14; the empty positions
+		/// themselves give 9 and 11. Other cabinets only add one.
 		/// </summary>
 		public static int RemapBoard(int cas, int board)
 		{
