@@ -2933,8 +2933,8 @@ namespace CommonUtils
         {
             if (ColumnPos != -1)
             {
-                // The cast throws on DBNull, so a null cell cannot be toggled.
-                row[ColumnPos] = !((bool)row[ColumnPos]);
+                // Anything that is not true, DBNull included, becomes true.
+                row[ColumnPos] = !(row[ColumnPos] is bool && (bool)row[ColumnPos]);
             }
         }
 

@@ -102,6 +102,22 @@ namespace Netstar.Tests.CommonUtils
 		}
 
 		[Fact]
+		public void CheckCellWithoutValueShowsUncheckedAndTurnsOn()
+		{
+			DataTable table;
+			FastDataGridCheck on = new FastDataGridCheck { ColumnName = "On" };
+			using (FastDataGrid grid = Grid(out table, new FastDataGridItem { ColumnName = "Name" }, on))
+			{
+				table.Columns.Add("On", typeof(bool));
+				grid.DataView = new DataView(table);
+				DataRow row = table.Rows[0];
+				Assert.False(on.Checked(row));
+				Assert.False(on.BeginEdit(row));
+				Assert.Equal(true, row["On"]);
+			}
+		}
+
+		[Fact]
 		public void SelectionFollowsViewAndFind()
 		{
 			DataTable table;
