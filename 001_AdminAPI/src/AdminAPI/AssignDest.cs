@@ -704,11 +704,11 @@ namespace AdminAPI
                                 {
                                     if (dest_def.Text == "DEST_STATION")
                                     {
-                                        name = string.Format("{0} ({1})", (string)rows[0]["Name"], (string)rows[0]["Contact_pInfo"]);
+                                        name = string.Format("{0} ({1})", (string)rows[0]["Name"], rows[0]["Contact_pInfo"]);
                                     }
                                     else if (dest_def.Text == "DEST_USER")
                                     {
-                                        name = string.Format("{0} ({1})", (string)rows[0]["Name"], (string)rows[0]["InternalNumber"]);
+                                        name = string.Format("{0} ({1})", (string)rows[0]["Name"], rows[0]["InternalNumber"]);
                                     }
                                     else
                                     {
@@ -801,11 +801,11 @@ namespace AdminAPI
                             {
                                 if (dest_def.Text == "DEST_STATION")
                                 {
-                                    item = new Item(string.Format("{0} ({1})", (string)row_item.Row["Name"], (string)row_item.Row["Contact_pInfo"]), (Decimal)row_item.Row[dest_def.IdName], false);
+                                    item = new Item(string.Format("{0} ({1})", (string)row_item.Row["Name"], row_item.Row["Contact_pInfo"]), (Decimal)row_item.Row[dest_def.IdName], false);
                                 }
                                 else if (dest_def.Text == "DEST_USER")
                                 {
-                                    item = new Item(string.Format("{0} ({1})", (string)row_item.Row["Name"], (string)row_item.Row["InternalNumber"]), (Decimal)row_item.Row[dest_def.IdName], false);
+                                    item = new Item(string.Format("{0} ({1})", (string)row_item.Row["Name"], row_item.Row["InternalNumber"]), (Decimal)row_item.Row[dest_def.IdName], false);
                                 }
                                 else
                                 {

@@ -209,6 +209,23 @@ namespace Netstar.Tests.Pages.Routing
 		}
 
 		[Fact]
+		public void RingGroupMemberWithoutInternalNumberCanBeChosenInTheIdColumn()
+		{
+			RingGroupsMain page = Open<RingGroupsMain>(null);
+			decimal sales = AddObject(page, "CCT_USERS", "", "Sales");
+			AddObject(page, "CCT_RING_GROUPS", "", "A");
+			RoutingRecordsProp prop = Field<RoutingRecordsProp>(page, "m_Prop");
+			SelectObject(page, 0);
+			AddRecord(prop, "USER", sales);
+			DataRow rec = prop.m_Grid.m_Grid.GetRow(0);
+			FastDataGridDestId id = prop.m_Grid.m_Grid.Items.OfType<FastDataGridDestId>().Single();
+
+			Assert.Equal("Sales ()", id.Get(rec, false));
+			Assert.True(id.BeginEdit(rec));
+			Assert.Equal("Sales ()", prop.m_Grid.m_Grid.GetComboBox().SelectedItem.ToString());
+		}
+
+		[Fact]
 		public void BundleOfPortsKeepsItsHuntOrderAfterRestart()
 		{
 			BundlesMain page = Open<BundlesMain>(null);
