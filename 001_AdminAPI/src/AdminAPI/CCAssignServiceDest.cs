@@ -67,6 +67,7 @@ public class CCAssignServiceDest : DbAssignCommon
 		    return;
     
         m_Updating = true;
+        m_Row = null;
         
 	DataView view = GetPar(m_Services);
 	if (view == null)

@@ -56,6 +56,7 @@ namespace AdminAPI
       if (m_Updating) return;
 
       m_Updating = true;
+      m_Row = null;
       DataView servs = GetPar(m_Services);
       if (servs == null)
       {
