@@ -19,6 +19,7 @@ namespace AdminAPI.PS.DSS1
 
         public override void Init()
         {
+            AddProvidedParFromParent("PortId");
             string ParPortId = "PortId";
             // Visibility is set once from the connection state when Init runs; nothing in this
             // class updates it later.
