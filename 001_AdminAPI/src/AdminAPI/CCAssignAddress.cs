@@ -136,13 +136,13 @@ namespace AdminAPI
       if (scheme_text == "ADDRESS_PRESERVE")
       {
         m_ComboBoxType.Enabled = false;
-        m_TextBoxInfo.Enabled = !m_DisablePInfo;
+        m_TextBoxInfo.Enabled = m_Enabled && !m_DisablePInfo;
         return;
       }
 
-      // For every other scheme the type stays disabled, and info depends only on m_DisablePInfo.
+      // For every other scheme the type stays disabled; info follows Enabled and m_DisablePInfo.
       m_ComboBoxType.Enabled = false;
-      m_TextBoxInfo.Enabled = !m_DisablePInfo;
+      m_TextBoxInfo.Enabled = m_Enabled && !m_DisablePInfo;
     }
 
     private void SchemeUserValueChange(object val)
