@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.Globalization;
@@ -56,12 +57,16 @@ namespace Netstar.Tests.Extras
 		{
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			DataTable table = new DataTable("TELNUMS");
-			foreach (string col in new[] { "Prezdivka", "Jmeno", "Schema", "PrefixID", "CisloURL", "RingTon" })
+			foreach (string col in new[] { "Prezdivka", "Jmeno", "Schema", "PrefixID", "CisloURL", "RingTon", "Photo", "Since" })
 				table.Columns.Add(col, typeof(object));
-			table.Rows.Add("jan", "Jan Novak", "TEL", 2m, "123456", true);
+			table.Rows.Add("jan", "Jan Novak", "TEL", 2m, "123456", true, new byte[] { 10, 255 }, new DateTime(2024, 1, 31, 10, 0, 0));
 			string file = Path.Combine(Path.GetTempPath(), "netstar_import_" + Path.GetRandomFileName() + ".xml");
 			Assert.True(CSVXMLExport.WriteDataTableToXMLFile(table, file));
-			Assert.Contains("Default=\"'','','',0,'',false\"", File.ReadAllText(file));
+			Assert.Contains("Default=\"'','','',0,'',false,#b#,#d1/1/1601 0:00:00#\"", File.ReadAllText(file));
+			Assert.Contains("true,#b0AFF#,#d31/1/2024 10:00:00#\"", File.ReadAllText(file));
+			// the CSV form keeps the bytes the same way
+			Assert.True(CSVXMLExport.WriteDataTableToCSVFile(table, file + ".csv"));
+			Assert.Contains(",#b0AFF#,", File.ReadAllText(file + ".csv"));
 
 			ColumnMappingCollection cmc = PreparedColumnMappingCollections.GetColumnMappingCollection(PreparedColumnMappingCollections.PreparedCollections.TELNUMS);
 			DataTransferParam row = (DataTransferParam)new Probe(cmc, file).Rows()[0];

@@ -84,7 +84,7 @@ namespace AdminAPI.CC.Add
 						else if(data.Rows[0][dc.ColumnName] is DateTime)
 							def = "#d1/1/1601 0:00:00#";
 						else if(data.Rows[0][dc.ColumnName] is byte[])
-							def = "#b0#";
+							def = "#b#";
 						field = field + "," + dc.ColumnName;
 						defRow = defRow + "," + def;
 					}
@@ -123,8 +123,8 @@ namespace AdminAPI.CC.Add
 						if( dc.ColumnName == "__pp" )	// skipping primary keys
 							continue;
 						// Decimals are written plain, strings in single quotes, bools in lower
-						// case, dates between # signs and byte arrays as #b...#. DBNull or any
-						// other type adds nothing to the row.
+						// case, dates as #d...# (day first) and byte arrays as #b...# in hex.
+						// DBNull or any other type adds nothing to the row.
 						if(dr[dc.ColumnName] is decimal)
 							row = row + "," + Convert.ToString(dr[dc.ColumnName], CultureInfo.InvariantCulture);
 						else if(dr[dc.ColumnName] is string)
@@ -132,9 +132,9 @@ namespace AdminAPI.CC.Add
 						else if(dr[dc.ColumnName] is bool)
 							row = row + "," + Convert.ToString(dr[dc.ColumnName]).ToLower();
 						else if(dr[dc.ColumnName] is DateTime)
-							row = row + ",#" + Convert.ToString(dr[dc.ColumnName])+"#";
+							row = row + ",#d" + string.Format(CultureInfo.InvariantCulture, "{0:d/M/yyyy H:mm:ss}", dr[dc.ColumnName])+"#";
 						else if(dr[dc.ColumnName] is byte[])
-							row = row + ",#b" + Convert.ToString(dr[dc.ColumnName])+"#";
+							row = row + ",#b" + BitConverter.ToString((byte[])dr[dc.ColumnName]).Replace("-", "")+"#";
 					}
 
 					if( row.Length > 0 )
@@ -163,7 +163,8 @@ namespace AdminAPI.CC.Add
 
 		/// <summary>
 		/// Writes a header line of column names, then one line per live row with the same value
-		/// encoding as the XML rec values. Any exception makes it return false.
+		/// encoding as the XML rec values, except dates, written as #...# in the current culture
+		/// as ReadCSV reads them. Any exception makes it return false.
 		/// </summary>
 		public static bool WriteDataTableToCSVFile( DataTable data, string filename )
 		{
@@ -204,7 +205,7 @@ namespace AdminAPI.CC.Add
 						else if(dr[dc.ColumnName] is DateTime)
 							row = row + delimiter + "#" + Convert.ToString(dr[dc.ColumnName]) + "#";
 						else if(dr[dc.ColumnName] is byte[])
-							row = row + delimiter + "#b" + Convert.ToString(dr[dc.ColumnName]) + "#";
+							row = row + delimiter + "#b" + BitConverter.ToString((byte[])dr[dc.ColumnName]).Replace("-", "") + "#";
 					}
 
 					if( row.Length > 0 )
