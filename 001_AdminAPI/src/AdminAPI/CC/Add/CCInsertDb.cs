@@ -78,8 +78,8 @@ namespace AdminAPI.CC.Add
         }
 
         /// <summary>
-        /// All rows from the selected one onward are deleted in one batch, and the re-insert starts
-        /// only when that batch has completed.
+        /// All rows behind the selected one are deleted in one batch, and the re-insert starts only
+        /// when that batch has completed.
         /// </summary>
         protected void InsertDeleteRows()
         {
@@ -95,13 +95,14 @@ namespace AdminAPI.CC.Add
         }
 
         /// <summary>
-        /// Inserts an empty row after the selected position. Rows m_Idx..end are snapshotted,
-        /// deleted, then inserted again after one new empty row, so they end up behind it. Example:
-        /// with 10 rows and index 7 selected, rows 7, 8 and 9 are moved.
+        /// Inserts an empty row after the selected position. Rows m_Idx..end, those behind the
+        /// selected one, are snapshotted, deleted, then inserted again after one new empty row, so
+        /// they end up behind it. Example: with 10 rows and index 7 selected, rows 8 and 9 are moved
+        /// and the new row, at index 8, is selected.
         /// </summary>
         public void InsertNewAfter()
         {
-            m_Idx = m_Grid.GetSelectedRowIndex();
+            m_Idx = m_Grid.GetSelectedRowIndex() + 1;
             
             // The snapshot goes into a separate table, because the DataRow objects held in
             // m_InsertRows become unreadable once they are deleted.
