@@ -80,6 +80,7 @@ namespace Netstar.Tests.Extras
 			// the page's menu item opens the wizard at its users panel, modal: it is driven from a
 			// timer as the user would, and finished
 			string result = null;
+			bool nextWithoutPath = true;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += delegate {
 				foreach (Form f in Application.OpenForms)
@@ -90,6 +91,11 @@ namespace Netstar.Tests.Extras
 					timer.Stop();
 					try
 					{
+						// an import path typed and then cleared again leaves Next off
+						Field<RadioButton>(w, "rdImport").Checked = true;
+						Field<TextBox>(w, "tbxImportPath").Text = Csv("profile.csv", Header);
+						Field<TextBox>(w, "tbxImportPath").Text = "";
+						nextWithoutPath = Field<Button>(w, "button2").Enabled;
 						Field<RadioButton>(w, "rdAuto").Checked = true;
 						Field<TextBox>(w, "tbxNumberPlanStartAVL").Text = "200";
 						Field<NumericUpDown>(w, "tbxStationsCntAVL").Value = 2;
@@ -113,6 +119,7 @@ namespace Netstar.Tests.Extras
 				typeof(SummaryTree).GetMethod("automatickeZalozeniToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
 					.Invoke(tree, new object[] { null, EventArgs.Empty });
 			timer.Dispose();
+			Assert.False(nextWithoutPath);
 			Assert.Equal("The stations were created.", result);
 
 			Restart();

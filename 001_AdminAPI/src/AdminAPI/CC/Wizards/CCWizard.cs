@@ -348,8 +348,8 @@ namespace AdminAPI.CC.Wizards
 
         private void tbxPath_TextChanged(object sender, EventArgs e)
         {
-            // An empty path leaves the Next state unchanged. Any path that FileInfo rejects counts
-            // as not existing.
+            // An empty path turns Next off. Any path that FileInfo rejects counts as not
+            // existing.
             if (((TextBox)sender).Text != "")
             {
                 FileInfo fileInfo = null;
@@ -371,6 +371,10 @@ namespace AdminAPI.CC.Wizards
                 {
                 }
                 EnableNextButton(fileInfo != null && fileInfo.Exists);
+            }
+            else
+            {
+                EnableNextButton(false);
             }
         }
 
