@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -142,6 +143,56 @@ namespace Netstar.Tests.Extras
 			}
 			timer.Dispose();
 			Assert.Equal(1, opened);
+		}
+
+		/// <summary>
+		/// On a machine whose region is none of the locations no destination is chosen: ticking
+		/// Advanced and pressing Finish save nothing, so the wizard comes again.
+		/// </summary>
+		[Fact]
+		public void WithoutADestinationAdvancedAndFinishSaveNothing()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-AT");
+			CultureInfo.CurrentCulture.ClearCachedData();
+			string error = null;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate {
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.GetType().Name != "TWizard")
+						continue;
+					timer.Stop();
+					try
+					{
+						LocalisationSettings loc = Item<LocalisationSettings>(f);
+						Assert.Null(Field<ComboBox>(loc, "cmbDestinace").SelectedItem);
+						Field<CheckBox>(loc, "cbxAdvanced").Checked = true;
+						Field<Button>(f, "button3").PerformClick();	// Finish
+					}
+					catch (Exception e)
+					{
+						error = e.ToString();
+					}
+					finally
+					{
+						f.Close();
+					}
+					return;
+				}
+			};
+			timer.Start();
+			CCWizardChecker.CheckCCWizard(WizardButtons.Finish);
+			for (int i = 0; i < 100 && timer.Enabled; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			timer.Dispose();
+			Thread.CurrentThread.CurrentCulture = culture;
+			CultureInfo.CurrentCulture.ClearCachedData();
+			Assert.True(error == null, error);
+			Assert.Empty(m_View.m_Accessor.GetTable("CCT_GLOBAL").Rows);
 		}
 
 		/// <summary>

@@ -151,6 +151,11 @@ namespace AdminAPI.CC.Wizards
 
         private void SaveGlobalData()
         {
+            // Without a chosen location there is no language to save, so nothing is saved.
+            if (cmbDestinace.SelectedItem == null)
+            {
+                return;
+            }
             // Starts a chain of callbacks: CCInsertCCGlobal, then WizardDefaultsCCTGlobal, then
             // "Default IN", then "Default OUT", then the language pack. Each step starts only from
             // the previous one's done callback, so reordering the delegates changes the save
@@ -289,7 +294,7 @@ namespace AdminAPI.CC.Wizards
             pnlAdvanced.Enabled = ((CheckBox)sender).Checked;
             // Unticking Advanced reloads the chosen location's defaults, discarding any edits made
             // in the advanced panel.
-            if (!cbxAdvanced.Checked)
+            if (!cbxAdvanced.Checked && cmbDestinace.SelectedItem != null)
             {
                 loadFormData(((AdminAPI.Global.Localisation.CmbDestinaceItem)cmbDestinace.SelectedItem).Name);
             }

@@ -103,7 +103,8 @@ namespace AdminAPI.CC.Wizards.WizardItems
         /// </summary>
         public void Process()
         {
-            if (processed)
+            // Without a chosen destination there is no language to save, so nothing is saved.
+            if (processed || cmbDestinace.SelectedItem == null)
             {
                 return;
             }
@@ -112,7 +113,7 @@ namespace AdminAPI.CC.Wizards.WizardItems
             DbXmlTaskDone done = new DbXmlTaskDone(DefaultsAfterGlobal);
             // The arguments are positional and must match the parameter order of
             // "CCInsertCCGlobal". Reading Rows[0] to Rows[2] relies on the three rows added in
-            // InitializePanel. An empty cell is sent as "". A destination must be selected.
+            // InitializePanel. An empty cell is sent as "".
             object[] args = new object[] {
                 cbxLocalPossible.Checked,
                 false,
@@ -246,7 +247,7 @@ namespace AdminAPI.CC.Wizards.WizardItems
 
             // Showing the panel reloads the selected location's international values, which
             // replaces any edits to them.
-            if (cbxAdvanced.Checked)
+            if (cbxAdvanced.Checked && cmbDestinace.SelectedItem != null)
             {
                 loadFormData(((CmbDestinaceItem)cmbDestinace.SelectedItem).Name);
             }
