@@ -316,7 +316,7 @@ namespace Wrapper
           TraceAddress[] El = Stp2.GetLinked(typeof(Stp), "SETUP_IND");
           List<TraceAddress> Lst = new List<TraceAddress>();
 
-          for (int y = 0; y < El.Length; y++)
+          for (int y = 0; El != null && y < El.Length; y++)
           {
             if (Ids.IndexOf(El[y].Id) == -1)
             {

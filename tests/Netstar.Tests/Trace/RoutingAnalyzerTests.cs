@@ -88,8 +88,12 @@ namespace Netstar.Tests.Trace
 		/// </summary>
 		static RoutingDisplay Analyze(params byte[][] Records)
 		{
+			return Analyze(new TraceMain(), Records);
+		}
+
+		static RoutingDisplay Analyze(TraceMain M, params byte[][] Records)
+		{
 			byte[] Data = Records.SelectMany(r => r).ToArray();
-			TraceMain M = new TraceMain();
 			Wrapper.Trace.TraceTab Tab = new Wrapper.Trace.TraceTab();
 			Tab.Init(M);
 			M.AddRecords(new MemoryStream(Data), Data.Length, true, false, null);
@@ -186,6 +190,23 @@ namespace Netstar.Tests.Trace
 
 			Assert.Equal(1, D.m_List.Items.Count);
 			Assert.Equal("PORT[2] <- CR:26", Tree(D)[0]);
+		}
+
+		/// <summary>
+		/// A live trace: the call's outbound leg is set up, then the call's reference is used again
+		/// for an outbound call; the listed call still shows its tree.
+		/// </summary>
+		[Fact]
+		public void CallWhoseReferenceTurnsOutboundShowsItsTree()
+		{
+			TraceMain M = new TraceMain();
+			RoutingDisplay D = Analyze(M, Setup(), Accept(), Msg(120, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP,
+				(int)KER_MESS_ENUM_CP.CP_SETUP_REQ, Ie(KerDefinesIEs.CP_IE_CR, 0x2b), Ie(KerDefinesIEs.CP_IE_TID, Cr)));
+			byte[] Later = Msg(200, KerDefinesTraceIds.CP_MESS, KerDefinesMessGroups.CP, (int)KER_MESS_ENUM_CP.CP_SETUP_REQ,
+				Ie(KerDefinesIEs.CP_IE_CR, Cr));
+			M.AddRecords(new MemoryStream(Later), Later.Length, false, true, null);
+
+			Assert.Equal(new[] { "PORT[2]", "  STATION[7]", "    USER[4]" }, Tree(D));
 		}
 
 		/// <summary>
