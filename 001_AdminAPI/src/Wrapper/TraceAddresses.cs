@@ -647,7 +647,7 @@ namespace Wrapper
 
         public List<TraceAddress> GetAllLinked(Type AddressType, params object[] Values)
         {
-            return this.Linked(this, AddressType, null, -1, Values);
+            return this.Linked(this, AddressType, null, -1, Values, new List<TraceAddress>());
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace Wrapper
             return Result;
         }
 
-        private List<TraceAddress> Linked(TraceAddress Address, Type AddressType, List<TraceAddress> List, int Parent, object[] Values)
+        private List<TraceAddress> Linked(TraceAddress Address, Type AddressType, List<TraceAddress> List, int Parent, object[] Values, List<TraceAddress> Seen)
         {
             List<TraceAddress> Result;
 
@@ -740,8 +740,10 @@ namespace Wrapper
             bool Match;
             foreach (int LinkId in Address.m_Links)
             {
-                if (LinkId != Parent && Result.IndexOf(m_Tm.m_AllAddress[LinkId]) < 0 && m_Tm.m_AllAddress[LinkId].GetType() == AddressType)
+                // Seen holds every address walked, matching or not, and so stops cycles.
+                if (LinkId != Parent && Seen.IndexOf(m_Tm.m_AllAddress[LinkId]) < 0 && m_Tm.m_AllAddress[LinkId].GetType() == AddressType)
                 {
+                    Seen.Add(m_Tm.m_AllAddress[LinkId]);
                     Match = true;
                     if (Values != null)
                     {
@@ -763,7 +765,7 @@ namespace Wrapper
                         Result.Add(m_Tm.m_AllAddress[LinkId]);
                     }
 
-                    Result = this.Linked(m_Tm.m_AllAddress[LinkId], AddressType, Result, Address.Id);
+                    Result = this.Linked(m_Tm.m_AllAddress[LinkId], AddressType, Result, Address.Id, Values, Seen);
                 }
             }
 
