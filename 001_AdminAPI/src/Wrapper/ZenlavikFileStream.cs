@@ -99,8 +99,8 @@ namespace Wrapper
 		{
 			switch (mode)
 			{
-			// Append and OpenOrCreate also map to CreateAlways. Unlisted modes map to
-			// OpenExisting.
+			// Append also maps to CreateAlways: writes are posted without an offset, so no
+			// disposition appends. Unlisted modes map to OpenExisting.
 			case FileMode.Append:
 				return ZenlavikFileDisposition.CreateAlways;
 			case FileMode.Create:
@@ -110,7 +110,7 @@ namespace Wrapper
 			case FileMode.Open:
 				return ZenlavikFileDisposition.OpenExisting;
 			case FileMode.OpenOrCreate:
-				return ZenlavikFileDisposition.CreateAlways;
+				return ZenlavikFileDisposition.OpenAlways;
 			case FileMode.Truncate:
 				return ZenlavikFileDisposition.TruncateExisting;
 			default:

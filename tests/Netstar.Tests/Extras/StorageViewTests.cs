@@ -87,6 +87,13 @@ namespace Netstar.Tests.Extras
 			file.UploadFile(local, addr, checkedName.FileName);
 			Run();
 			file.Close();
+			// opened again for reading and writing, or made if missing: it keeps its contents
+			ZenlavikFileStream stream = new ZenlavikFileStream(addr, checkedName.FileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+			stream.Open();
+			Run();
+			Assert.Equal(9, stream.Length);
+			stream.Close();
+			Run();
 
 			view.RefreshDir();
 			Run();
