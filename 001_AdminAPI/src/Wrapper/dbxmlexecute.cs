@@ -853,7 +853,7 @@ namespace Wrapper
                             }
                             else if (row.Table.Columns[f].DataType == typeof(byte[]))
                             {
-                                str = "#b0#";
+                                str = "#b#";
                             }
 
                             fields = fields + "," + f;
@@ -893,9 +893,9 @@ namespace Wrapper
                                 }
                                 else if (row.Table.Columns[f].DataType == typeof(string))
                                 {
-                                    // String values are quoted with single quotes and not escaped,
-                                    // so a value containing a quote is written as is.
-                                    str = str + ",'" + Convert.ToString(row[f]) + "'";
+                                    // String values are quoted with single quotes; a backslash and a
+                                    // quote take a backslash before them, as the reader expects.
+                                    str = str + ",'" + Convert.ToString(row[f]).Replace("\\", "\\\\").Replace("'", "\\'") + "'";
                                 }
                                 else if (row.Table.Columns[f].DataType == typeof(bool))
                                 {
@@ -907,7 +907,8 @@ namespace Wrapper
                                 }
                                 else if (row.Table.Columns[f].DataType == typeof(byte[]))
                                 {
-                                    str = str + ",#b" + Convert.ToString(row[f]) + "#";
+                                    // Two hex digits per byte, as the reader expects.
+                                    str = str + ",#b" + BitConverter.ToString(row[f] as byte[] ?? new byte[0]).Replace("-", "") + "#";
                                 }
                             }
                             if (str.Length > 0)

@@ -336,6 +336,26 @@ namespace Netstar.Tests.Xml
 			}
 		}
 
+		/// <summary>
+		/// Rows a script exports to an XML file read back as a table: a text with a quote, a comma
+		/// and a backslash, and bytes, come back as they were.
+		/// </summary>
+		[Fact]
+		public void ExportedRowsReadBackAsTheyWere()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "nsexp" + Guid.NewGuid().ToString("N") + ".xml");
+			Assert.NotNull(Run("<root><table Name='Note' Fields='Id,Text,Key' Default=\"0,'',#b00#\"><rec Rec=\"1,'it\\'s a, b\\\\c',#b0AFF#\"/></table>" +
+				"<func Name='Main' Pars='F'><xml_select Table=\"'Note'\" Var='R'/><exporttables2xml File='F' OverWrite='true'>" +
+				"<table Name=\"'Copy'\" Rows='R' Columns='Id,Text,Key'/></exporttables2xml></func></root>", "Main", file));
+			int id = DbXmlExecutor.AddResource("copy", File.ReadAllText(file));
+			File.Delete(file);
+			Assert.NotEqual(-1, id);
+			DataRow row = DbXmlExecutor.GetTable("Copy").Rows[0];
+			DbXmlExecutor.DeleteItems(id);
+			Assert.Equal("it's a, b\\c", row["Text"]);
+			Assert.Equal(new byte[] { 0x0a, 0xff }, row["Key"]);
+		}
+
 		[Fact]
 		public void HasBindsTighterThanAnd()
 		{
