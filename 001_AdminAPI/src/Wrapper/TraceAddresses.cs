@@ -647,7 +647,7 @@ namespace Wrapper
 
         public List<TraceAddress> GetAllLinked(Type AddressType, params object[] Values)
         {
-            return this.Linked(this, AddressType, null, -1, Values, new List<TraceAddress>());
+            return this.Linked(this, AddressType, null, -1, Values);
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace Wrapper
             return Result;
         }
 
-        private List<TraceAddress> Linked(TraceAddress Address, Type AddressType, List<TraceAddress> List, int Parent, object[] Values, List<TraceAddress> Seen)
+        private List<TraceAddress> Linked(TraceAddress Address, Type AddressType, List<TraceAddress> List, int Parent, object[] Values)
         {
             List<TraceAddress> Result;
 
@@ -740,10 +740,8 @@ namespace Wrapper
             bool Match;
             foreach (int LinkId in Address.m_Links)
             {
-                // Seen holds every address walked, matching or not, and so stops cycles.
-                if (LinkId != Parent && Seen.IndexOf(m_Tm.m_AllAddress[LinkId]) < 0 && m_Tm.m_AllAddress[LinkId].GetType() == AddressType)
+                if (LinkId != Parent && Result.IndexOf(m_Tm.m_AllAddress[LinkId]) < 0 && m_Tm.m_AllAddress[LinkId].GetType() == AddressType)
                 {
-                    Seen.Add(m_Tm.m_AllAddress[LinkId]);
                     Match = true;
                     if (Values != null)
                     {
@@ -765,7 +763,7 @@ namespace Wrapper
                         Result.Add(m_Tm.m_AllAddress[LinkId]);
                     }
 
-                    Result = this.Linked(m_Tm.m_AllAddress[LinkId], AddressType, Result, Address.Id, Values, Seen);
+                    Result = this.Linked(m_Tm.m_AllAddress[LinkId], AddressType, Result, Address.Id);
                 }
             }
 
