@@ -50,29 +50,31 @@ namespace Netstar.Tests.Extras
 	
 		/// <summary>
 		/// The XML form the export writes (one table, its Fields, Default typed from the first row,
-		/// one Rec per row) is read back by the import under the table's name, with its types.
+		/// one Rec per row) is read back by the import under the table's name, with its types: a name
+		/// with a quote, an empty cell and an int among them.
 		/// </summary>
 		[Fact]
 		public void XmlExportIsReadBackWithItsColumnsAndTypes()
 		{
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			DataTable table = new DataTable("TELNUMS");
-			foreach (string col in new[] { "Prezdivka", "Jmeno", "Schema", "PrefixID", "CisloURL", "RingTon", "Photo", "Since" })
+			foreach (string col in new[] { "Prezdivka", "Jmeno", "Schema", "PrefixID", "CisloURL", "RingTon", "Photo", "Since", "CFNAId" })
 				table.Columns.Add(col, typeof(object));
-			table.Rows.Add("jan", "Jan Novak", "TEL", 2m, "123456", true, new byte[] { 10, 255 }, new DateTime(2024, 1, 31, 10, 0, 0));
+			table.Rows.Add("jan", "Jan O'Brien", DBNull.Value, 2m, "123456", true, new byte[] { 10, 255 }, new DateTime(2024, 1, 31, 10, 0, 0), 5);
 			string file = Path.Combine(Path.GetTempPath(), "netstar_import_" + Path.GetRandomFileName() + ".xml");
 			Assert.True(CSVXMLExport.WriteDataTableToXMLFile(table, file));
-			Assert.Contains("Default=\"'','','',0,'',false,#b#,#d1/1/1601 0:00:00#\"", File.ReadAllText(file));
-			Assert.Contains("true,#b0AFF#,#d31/1/2024 10:00:00#\"", File.ReadAllText(file));
+			Assert.Contains("Default=\"'','','',0,'',false,#b#,#d1/1/1601 0:00:00#,0\"", File.ReadAllText(file));
+			Assert.Contains("'jan','Jan O\\'Brien','',2,'123456',true,#b0AFF#,#d31/1/2024 10:00:00#,5\"", File.ReadAllText(file));
 			// the CSV form keeps the bytes the same way
 			Assert.True(CSVXMLExport.WriteDataTableToCSVFile(table, file + ".csv"));
 			Assert.Contains(",#b0AFF#,", File.ReadAllText(file + ".csv"));
 
 			ColumnMappingCollection cmc = PreparedColumnMappingCollections.GetColumnMappingCollection(PreparedColumnMappingCollections.PreparedCollections.TELNUMS);
 			DataTransferParam row = (DataTransferParam)new Probe(cmc, file).Rows()[0];
-			Assert.Equal("Jan Novak", row.Get("Name"));
+			Assert.Equal("Jan O'Brien", row.Get("Name"));
 			Assert.Equal(2m, row.Get("Contact_Prefix"));
 			Assert.Equal("123456", row.Get("Contact_pInfo"));
+			Assert.Equal(5m, row.Get("CFNADest_Id"));
 			// a ring tone that is no number takes its default
 			Assert.Equal(-1, row.Get("RingPatternId"));
 

@@ -245,8 +245,8 @@ namespace Netstar.Tests.Extras
 			Assert.True(export.Execute());
 			string[] lines = File.ReadAllLines(file);
 			Assert.Equal("Prezdivka,Jmeno,Schema,PrefixID,CisloURL,RingTon,CFNAId,CFNAType,CFUId,CFUType,CFECId,CFECType", lines[0]);
-			// the defaults -1 are no decimals: the export writes none of them
-			Assert.Equal("'Jan Novak','123456','DEFAULT','DEFAULT','DEFAULT'", lines[1]);
+			// each value stays under its column: an entry not set is an empty part, a default -1 a number
+			Assert.Equal(",'Jan Novak',,,'123456',-1,-1,'DEFAULT',-1,'DEFAULT',-1,'DEFAULT'", lines[1]);
 			Assert.Equal(3, lines.Length);
 		}
 

@@ -75,9 +75,9 @@ namespace AdminAPI.CC.Add
 						if( dc.ColumnName == "__pp" )	// skipping primary keys
 							continue;
 						def = "";
-						if(data.Rows[0][dc.ColumnName] is decimal)
+						if(data.Rows[0][dc.ColumnName] is decimal || data.Rows[0][dc.ColumnName] is int)
 							def = "0";
-						else if(data.Rows[0][dc.ColumnName] is string)
+						else if(data.Rows[0][dc.ColumnName] is string || data.Rows[0][dc.ColumnName] is DBNull)
 							def = "''";
 						else if(data.Rows[0][dc.ColumnName] is bool)
 							def = "false";
@@ -122,13 +122,15 @@ namespace AdminAPI.CC.Add
 					{
 						if( dc.ColumnName == "__pp" )	// skipping primary keys
 							continue;
-						// Decimals are written plain, strings in single quotes, bools in lower
-						// case, dates as #d...# (day first) and byte arrays as #b...# in hex.
-						// DBNull or any other type adds nothing to the row.
-						if(dr[dc.ColumnName] is decimal)
+						// Decimals and ints are written plain, strings in single quotes with a
+						// backslash before a backslash or a quote, as the reader expects, and
+						// DBNull as '' (the reader takes no empty value), bools in lower case,
+						// dates as #d...# (day first) and byte arrays as #b...# in hex. Any other
+						// type adds nothing to the row.
+						if(dr[dc.ColumnName] is decimal || dr[dc.ColumnName] is int)
 							row = row + "," + Convert.ToString(dr[dc.ColumnName], CultureInfo.InvariantCulture);
-						else if(dr[dc.ColumnName] is string)
-							row = row + ",'" + Convert.ToString(dr[dc.ColumnName])+"'";
+						else if(dr[dc.ColumnName] is string || dr[dc.ColumnName] is DBNull)
+							row = row + ",'" + Convert.ToString(dr[dc.ColumnName]).Replace("\\", "\\\\").Replace("'", "\\'")+"'";
 						else if(dr[dc.ColumnName] is bool)
 							row = row + "," + Convert.ToString(dr[dc.ColumnName]).ToLower();
 						else if(dr[dc.ColumnName] is DateTime)
@@ -163,8 +165,9 @@ namespace AdminAPI.CC.Add
 
 		/// <summary>
 		/// Writes a header line of column names, then one line per live row with the same value
-		/// encoding as the XML rec values, except dates, written as #...# in the current culture
-		/// as ReadCSV reads them. Any exception makes it return false.
+		/// encoding as the XML rec values, except dates, written as #...# in the current culture,
+		/// strings, written as they are, and DBNull, an empty part, as ReadCSV reads them. Any
+		/// exception makes it return false.
 		/// </summary>
 		public static bool WriteDataTableToCSVFile( DataTable data, string filename )
 		{
@@ -196,8 +199,10 @@ namespace AdminAPI.CC.Add
 
 					foreach( DataColumn dc in data.Columns )
 					{
-						if(dr[dc.ColumnName] is decimal)
+						if(dr[dc.ColumnName] is decimal || dr[dc.ColumnName] is int)
 							row = row + delimiter + Convert.ToString(dr[dc.ColumnName]);
+						else if(dr[dc.ColumnName] is DBNull)
+							row = row + delimiter;
 						else if(dr[dc.ColumnName] is string)
 							row = row + delimiter + "'" + Convert.ToString(dr[dc.ColumnName])+"'";
 						else if(dr[dc.ColumnName] is bool)
